@@ -1257,8 +1257,8 @@ namespace Telvovio.SzrRob.Server
         private GWhereBuilder PripravAsyncPozadavkuFiltry(params GFilter<FiltrAsyncPozadavku>[] filters)
         {
             GWhereBuilder wb = new GWhereBuilder();
-            // Each filter becomes one condition on the szrsasc column named after the enum member.
-            // Both branches build the same column name, so the Aifo case has no special handling.
+            // Each filter becomes one condition on the szrsasc column named after the enum member,
+            // written in the column's form (IszrZadostId -> iszr_zadost_id).
             foreach (GFilter<FiltrAsyncPozadavku> filtr in filters)
             {
                 GWhere where = new GWhere(filtr);
@@ -1268,7 +1268,7 @@ namespace Telvovio.SzrRob.Server
                 }
                 else
                 {
-                    where.Column = "szrsasc." + filtr.FilterId.ToString();
+                    where.Column = "szrsasc." + System.Text.RegularExpressions.Regex.Replace(filtr.FilterId.ToString(), "(?<=[a-z])(?=[A-Z])", "_").ToLower();
                 }
                 wb.Add(where);
             }
