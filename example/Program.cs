@@ -6,6 +6,7 @@ using System.IO;
 using Microsoft.Data.Sqlite;
 using Telvovio.General;
 using Telvovio.General.ApplicationServer;
+using Telvovio.Iszr.Interface;
 using Telvovio.SzrRob.Interface;
 using Telvovio.SzrRob.Server;
 
@@ -13,6 +14,9 @@ namespace Telvovio.SzrRob.Example
 {
 	public static class Program
 	{
+		private const string Agenda = "A1001";
+		private const string Role = "CR1";
+
 		public static int Main(string[] args)
 		{
 			if (args.Length < 3)
@@ -29,8 +33,20 @@ namespace Telvovio.SzrRob.Example
 			GApplicationServer.SharedLogic = new GSharedLogic
 			{
 				SessionInfo = new GSessionInfo { IxsZmp = 1, IxsFun = 1 },
-				IszrDefaultAgenda = "A1234"
+				IszrDefaultAgenda = Agenda
 			};
+
+			// The register settings: who asks, for which agenda and why; synchronous answers.
+			GRobCtiAifo server = GApplicationServer.CreateServer<GRobCtiAifo>();
+			server.SetConfig(new ISZRConfiguration
+			{
+				WS_SyncMode = true,
+				RegistrDataSoubor = Path.GetFullPath(args[1]),
+				ISZR_ZadostInfoIszr = new ZadostInfoIszrType { Agenda = Agenda, AgendovaRole = Role, Ovm = "00012345", Ais = 1, Uzivatel = "example", DuvodUcel = "ukázka" }
+			});
+			IGRobCtiAifo robCtiAifo = server;
+			robCtiAifo.RobCtiAifo(args[2]);
+			Console.WriteLine("Stav: " + ((IGSzrCommon)robCtiAifo).ErrInfoTxt);
 
 			IGRobBase rob = GApplicationServer.CreateServer<GRobBase>();
 			GSzrsrobDataSet osoba = rob.RobCtiAifoDataDb(args[2]);
@@ -48,6 +64,11 @@ namespace Telvovio.SzrRob.Example
 				using (SqliteCommand cmd = connection.CreateCommand())
 				{
 					cmd.CommandText = schema;
+					cmd.ExecuteNonQuery();
+					// The items that the agenda role may read from ROB.
+					cmd.CommandText = "INSERT INTO szrsagr (agenda, agendova_role, seznam_udaju) VALUES ($agenda, $role, 'Jmeno Prijmeni DatumNarozeni AdresaPobytu Doklad Obcanstvi')";
+					cmd.Parameters.AddWithValue("$agenda", Agenda);
+					cmd.Parameters.AddWithValue("$role", Role);
 					cmd.ExecuteNonQuery();
 				}
 			}

@@ -11,7 +11,7 @@ using Telvovio.Gin.Server;
 
 namespace Telvovio.SzrRob.Server
 {
-    public class GRobCommon : Telvovio.SzrRob.Server.GSzrCommon, IGRobCommon
+    public partial class GRobCommon : Telvovio.SzrRob.Server.GSzrCommon, IGRobCommon
     {
         /// <summary>
         /// Reads the data list allowed for the configured agenda and role. A null, Null or blank
@@ -51,7 +51,8 @@ namespace Telvovio.SzrRob.Server
                     MistoNarozeni = vstup.MistoNarozeni,
                     MistoUmrti = vstup.MistoUmrti,
                     Obcanstvi = vstup.Obcanstvi,
-                    Prijmeni = vstup.Prijmeni
+                    Prijmeni = vstup.Prijmeni,
+                    Certifikaty = vstup.Certifikaty
                 };
 
                 return vystup;
@@ -1280,7 +1281,7 @@ namespace Telvovio.SzrRob.Server
                     inBuild.Add("platnost_do", (GDbType)new GDateTime(certifikat.PlatnostDo));
                     if (certifikat.OdvolanoOdSpecified)
                     {
-                        inBuild.Add("platnost_do", (GDbType)new GDateTime(certifikat.PlatnostDo));
+                        inBuild.Add("odvolano_od", (GDbType)new GDateTime(certifikat.OdvolanoOd));
                     }
                     if (certifikat.stavSpecified)
                     {

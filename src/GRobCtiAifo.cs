@@ -16,7 +16,7 @@ namespace Telvovio.SzrRob.Server
     /// from an eIdentity BSI to an AIFO. m_sErrInfoTxt is overwritten by each read, so it holds the
     /// status text of the latest call only.
     /// </summary>
-    public class GRobCtiAifo : GRobCommon, IGRobCtiAifo
+    public partial class GRobCtiAifo : GRobCommon, IGRobCtiAifo
     {
         /// <summary>
         /// Volání WS
@@ -106,7 +106,7 @@ namespace Telvovio.SzrRob.Server
                     if (response.OdpovedInfo.Status.VysledekKod == VysledekKodType.OK)
                     {
                         //pri asynchronnim modu se naopak uklada Odpoved a hodnota parametru se predava v message
-                        RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), -1, param);
+                        RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), -1, param, true);
                     }
                 }
                 // The response is returned whatever its status, so callers must check OdpovedInfo
@@ -251,7 +251,7 @@ namespace Telvovio.SzrRob.Server
                     if (response.OdpovedInfo.Status.VysledekKod == VysledekKodType.OK)
                     {
                         //pri asynchronnim modu se naopak uklada Odpoved a hodnota parametru se predava v message
-                        RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), -1, param);
+                        RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), -1, param, true);
                     }
                 }
                 return response;
@@ -339,7 +339,7 @@ namespace Telvovio.SzrRob.Server
                     niaAplikacniStatus = response.EidentitaOdpoved.EidentitaCtiAifoDataResponse.AplikacniStatus;
                     if (response.EidentitaOdpoved.EidentitaCtiAifoDataResponse.AplikacniStatus.VysledekKod == VysledekKodType.OK)
                     {
-                        int lokalniAifo = response.MapaAifo.lokalniAifoOd;
+                        int lokalniAifo = response.MapaAifo?.lokalniAifoOd ?? 0;
                         MapaAifoType mapaAifo = response.MapaAifo;
 
                         if (mapaAifo != null)

@@ -327,3 +327,9 @@ CREATE TABLE ginscas (id INTEGER);
 INSERT INTO ginscas VALUES (1);
 
 CREATE TABLE tttsrob (prijmeni TEXT, jmeno TEXT, adresni_misto_kod INTEGER);
+
+-- Protocol of events (written by the transaction protocol)
+CREATE TABLE ginlprt (proj TEXT, popis TEXT, ktg_evn INTEGER, vaznost INTEGER, kanal INTEGER, ucl_evn TEXT, polozky TEXT, dat_zmena TEXT, zmenu_prov INTEGER);
+
+-- History of changes made on behalf of a subject
+CREATE TABLE ginlhes (ic TEXT, provozovatel INTEGER, dat_zmena TEXT, zmenu_prov INTEGER);

@@ -5,6 +5,7 @@ using System.Data;
 using System.IO;
 using Microsoft.Data.Sqlite;
 using Telvovio.General.ApplicationServer;
+using Telvovio.Iszr.Interface;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -14,7 +15,9 @@ namespace Telvovio.SzrRob.Tests
 	public abstract class SzrRobTest : IDisposable
 	{
 		protected const string Agenda = "A1234";
+		protected const string Role = "CR1";
 		protected readonly string DatabaseFile = Path.Combine(Path.GetTempPath(), "szrrob-" + Guid.NewGuid().ToString("N") + ".db");
+		protected readonly string RegistrFile = Path.Combine(Path.GetTempPath(), "registr-" + Guid.NewGuid().ToString("N") + ".xml");
 
 		protected SzrRobTest()
 		{
@@ -25,6 +28,26 @@ namespace Telvovio.SzrRob.Tests
 				SessionInfo = new GSessionInfo { IxsZmp = 7, IxsFun = 3 },
 				IszrDefaultAgenda = Agenda
 			};
+		}
+
+		/// <summary>A server class as the host creates it, with the register settings of the tests.</summary>
+		protected T Server<T>(bool synchronne = true) where T : GAppLogic, IGISZRConfigurable, new()
+		{
+			T server = GApplicationServer.CreateServer<T>();
+			server.SetConfig(new ISZRConfiguration
+			{
+				WS_SyncMode = synchronne,
+				RegistrDataSoubor = RegistrFile,
+				ISZR_ZadostInfoIszr = new ZadostInfoIszrType { Agenda = Agenda, AgendovaRole = Role, Ovm = "OVM1", Ais = 5, Uzivatel = "tester", DuvodUcel = "test" }
+			});
+			return server;
+		}
+
+		/// <summary>Writes the register data file; the role may ask for the items listed.</summary>
+		protected void Registr(string xml)
+		{
+			File.WriteAllText(RegistrFile, "<registr>" + xml + "</registr>");
+			Sql("INSERT INTO szrsagr (agenda, agendova_role, seznam_udaju) VALUES ($1, $2, 'Jmeno Prijmeni AdresaPobytu')", Agenda, Role);
 		}
 
 		/// <summary>Runs SQL on the database file outside the server code.</summary>
@@ -69,7 +92,7 @@ namespace Telvovio.SzrRob.Tests
 		public void Dispose()
 		{
 			SqliteConnection.ClearAllPools();
-			foreach (string file in new[] { DatabaseFile, DatabaseFile + "-wal", DatabaseFile + "-shm" })
+			foreach (string file in new[] { DatabaseFile, DatabaseFile + "-wal", DatabaseFile + "-shm", RegistrFile })
 				File.Delete(file);
 		}
 	}

@@ -8,6 +8,8 @@ namespace Telvovio.SzrRob.Interface
 	/// </summary>
 	public interface IGSzrCommon
 	{
+		/// <summary>Stavový text posledního volání ISZR.</summary>
+		string ErrInfoTxt { get; }
 		GBoolean JePovolenoNacitaniFotekADokladu();
 		GInt16 VratPocetDotazuAsync(GString iszrZadostId, bool newTransaction = true);
 		GString VratSeznamUdajuISEO(GString agenda, GString role, bool newTransaction = true);

@@ -79,16 +79,23 @@ namespace Telvovio.General.ApplicationServer
 			get { return s_contexts ?? (s_contexts = new Stack<GServerContext>()); }
 		}
 
-		/// <summary>The context of the running call; outside any call, one that commits nothing.</summary>
+		/// <summary>
+		/// The context of the running call; outside any call, one that commits nothing (made anew
+		/// when the host points at another database).
+		/// </summary>
 		public static GServerContext Current
 		{
 			get
 			{
+				if (Contexts.Count == 1 && Contexts.Peek().m_file != GApplicationServer.DatabaseFile)
+					Pop();
 				if (Contexts.Count == 0)
 					Contexts.Push(new GServerContext());
 				return Contexts.Peek();
 			}
 		}
+
+		private readonly string m_file = GApplicationServer.DatabaseFile;
 
 		internal static void Push()
 		{
@@ -117,14 +124,14 @@ namespace Telvovio.General.ApplicationServer
 			{
 				if (m_connection == null)
 				{
-					if (string.IsNullOrEmpty(GApplicationServer.DatabaseFile))
+					if (string.IsNullOrEmpty(m_file))
 						throw new InvalidOperationException("Databáze není nastavena (GApplicationServer.DatabaseFile).");
 					m_connection = new SqliteConnection("Data Source=:memory:;Pooling=False");
 					m_connection.Open();
 					using (SqliteCommand attach = m_connection.CreateCommand())
 					{
 						attach.CommandText = "ATTACH DATABASE $file AS vas; PRAGMA vas.journal_mode = WAL; PRAGMA busy_timeout = 10000;";
-						attach.Parameters.AddWithValue("$file", GApplicationServer.DatabaseFile);
+						attach.Parameters.AddWithValue("$file", m_file);
 						attach.ExecuteNonQuery();
 					}
 				}

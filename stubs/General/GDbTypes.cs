@@ -93,7 +93,7 @@ namespace Telvovio.General
 			get { return m_isNull; }
 		}
 
-		/// <summary>The value; reading it from a Null value is an error.</summary>
+		/// <summary>The value; reading it from a Null value is an error, setting it makes it not Null.</summary>
 		public T Value
 		{
 			get
@@ -102,6 +102,7 @@ namespace Telvovio.General
 					throw new InvalidOperationException("Hodnota je Null.");
 				return m_value;
 			}
+			set { Set(value); }
 		}
 
 		public override object DbValue
@@ -270,10 +271,13 @@ namespace Telvovio.General
 		public static GInt16 Null { get { return new GInt16(); } }
 		public GInt16() { }
 		public GInt16(short value) { Set(value); }
+		public GInt16(int value) { Set(checked((short)value)); }
 
 		public static implicit operator GInt16(short value) { return new GInt16(value); }
 		public static explicit operator short(GInt16 value) { return value.Value; }
 		public static implicit operator GInt32(GInt16 value) { return IsNullRef(value) ? new GInt32() : new GInt32(value.m_value); }
+		/// <summary>Null when either side is Null.</summary>
+		public static GInt16 operator +(GInt16 a, GInt16 b) { return IsNullRef(a) || IsNullRef(b) ? new GInt16() : new GInt16(a.m_value + b.m_value); }
 		public static bool operator ==(GInt16 a, GInt16 b) { return Same(a, b); }
 		public static bool operator !=(GInt16 a, GInt16 b) { return !Same(a, b); }
 		public static bool operator <(GInt16 a, GInt16 b) { return Comparable(a, b) && Compare(a, b) < 0; }
@@ -379,6 +383,7 @@ namespace Telvovio.General
 		}
 
 		public static implicit operator GDate(DateTime value) { return new GDate(value); }
+		public static explicit operator GDateTime(GDate value) { return IsNullRef(value) ? new GDateTime() : new GDateTime(value.m_value); }
 		public static explicit operator DateTime(GDate value) { return value.Value; }
 		public static bool operator ==(GDate a, GDate b) { return Same(a, b); }
 		public static bool operator !=(GDate a, GDate b) { return !Same(a, b); }

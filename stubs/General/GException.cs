@@ -89,3 +89,16 @@ namespace Telvovio.General.GeneratedBy
 	{
 	}
 }
+
+namespace Telvovio.General.ApplicationInterface
+{
+	/// <summary>A server class as the host sees it.</summary>
+	public interface IGAppLogic
+	{
+	}
+
+	/// <summary>An object of the application.</summary>
+	public interface IGObject
+	{
+	}
+}

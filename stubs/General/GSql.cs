@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Text;
 using Microsoft.Data.Sqlite;
 using Telvovio.General;
+using Telvovio.Support.Database;
 
 namespace Database
 {
@@ -19,6 +20,18 @@ namespace Database
 		public static string Sysdate
 		{
 			get { return "datetime('now','localtime')"; }
+		}
+	}
+}
+
+namespace Telvovio.Support.Database
+{
+	/// <summary>SQL constants reached through the database.</summary>
+	public class GDBConst
+	{
+		public string Sysdate
+		{
+			get { return global::Database.DBConst.Sysdate; }
 		}
 	}
 }
@@ -52,15 +65,6 @@ namespace Telvovio.General.ApplicationServer
 			{
 				throw new GException(errCode, errCode, ex);
 			}
-		}
-	}
-
-	/// <summary>SQL constants reached through the database.</summary>
-	public class GDBConst
-	{
-		public string Sysdate
-		{
-			get { return global::Database.DBConst.Sysdate; }
 		}
 	}
 
