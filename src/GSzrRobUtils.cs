@@ -57,6 +57,32 @@ namespace Telvovio.SzrRob.Server
 				("RobAplikacniStatus", odpoved.RobAplikacniStatus?.VysledekRobKodType.ToString()));
 		}
 
+		/// <summary>
+		/// Žádost o vyhledání osoby podle údajů (zadané údaje).
+		/// </summary>
+		public static string FormatRobCtiPodleUdajuTypeZadost(RobCtiPodleUdajuTypeZadost zadost)
+		{
+			RobCtiPodleUdajuDataType data = zadost?.RobCtiPodleUdajuData;
+			if (data == null)
+				return "";
+			return Spoj(("Jmeno", data.Jmeno), ("Prijmeni", data.Prijmeni),
+				("DatumNarozeni", data.DatumNarozeniSpecified ? data.DatumNarozeni.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) : null),
+				("RodneCislo", data.RodneCislo),
+				("AdresaPobytu", data.AdresaPobytuSpecified ? data.AdresaPobytu.ToString(CultureInfo.InvariantCulture) : null));
+		}
+
+		/// <summary>
+		/// Osoby nalezené podle údajů (jméno a příjmení) a stav odpovědi ROB.
+		/// </summary>
+		public static string FormatRobCtiPodleUdajuDataResponseType(RobCtiPodleUdajuDataResponseType odpoved)
+		{
+			if (odpoved == null)
+				return "";
+			string osoby = odpoved.Osoba == null ? null
+				: string.Join(", ", odpoved.Osoba.Where(o => o != null).Select(o => (o.Jmeno?.Value + " " + o.Prijmeni?.Value).Trim()));
+			return Spoj(("Osoby", osoby), ("RobAplikacniStatus", odpoved.RobAplikacniStatus?.VysledekRobKodType.ToString()));
+		}
+
 		private static string Spoj(params (string Nazev, string Hodnota)[] polozky)
 		{
 			return string.Join("; ", polozky.Where(p => !string.IsNullOrEmpty(p.Hodnota)).Select(p => p.Nazev + ": " + p.Hodnota));

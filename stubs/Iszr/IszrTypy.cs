@@ -329,6 +329,7 @@ namespace Telvovio.Iszr.Interface
 
 	public class RobCtiPodleUdajuDataResponseType
 	{
+		public RobAplikacniStatusType RobAplikacniStatus { get; set; }
 		public RobCtiPodleUdajuDataResponseTypeOsoba[] Osoba { get; set; }
 	}
 
@@ -338,6 +339,7 @@ namespace Telvovio.Iszr.Interface
 
 	public class RobCtiHromadneAifoDataResponseType
 	{
+		public RobAplikacniStatusType RobAplikacniStatus { get; set; }
 		public RobCtiHromadneAifoDataResponseTypeOsoba[] Osoba { get; set; }
 	}
 
