@@ -127,7 +127,7 @@ namespace Telvovio.SzrRob.Server
 			
 			if (respose.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0 && ServerContext.TestMinDbVersion(525, 2, 29, 525, 3, 3))
 			{
-				RobUlozStavPrihlas(aifo, new GInt16(1), true, false);
+				RobUlozStavPrihlas(aifo, new GInt16(1), true, true);
 				RobUlozAktualizace(m_iszrConfig.ISZR_ZadostInfoIszr, true);
 			}
 

@@ -60,7 +60,7 @@ namespace Telvovio.SzrRob.Server
 					#region 2) uloz odpoved jako stav
 					// State 1 marks the identifier as subscribed; unsubscribing writes 0 for the
 					// same identifier.
-					RobUlozStavPrihlas(aifo, new GInt16(1), false, false);
+					RobUlozStavPrihlas(aifo, new GInt16(1), false, true);
 					#endregion
 
 					#region 3) ulozi IZSR zadost Info
@@ -140,7 +140,7 @@ namespace Telvovio.SzrRob.Server
                         #endregion
 
                         #region 2) uloz odpoved jako atav
-                        RobUlozStavPrihlas(aifo, new GInt16(0), false, false);
+                        RobUlozStavPrihlas(aifo, new GInt16(0), false, true);
                         #endregion
 
                         #region 3) Uloží se asyncRegister

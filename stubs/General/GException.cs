@@ -76,6 +76,11 @@ namespace Telvovio.General.ApplicationServer
 			ExceptionType = exceptionType;
 		}
 
+		public GTransactionExceptionAttribute(int errCode, int unit)
+			: this(errCode, unit, typeof(GException))
+		{
+		}
+
 		public int ErrCode { get; private set; }
 		public int Unit { get; private set; }
 		public Type ExceptionType { get; private set; }
