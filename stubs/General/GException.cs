@@ -77,7 +77,7 @@ namespace Telvovio.General.ApplicationServer
 		}
 
 		public GTransactionExceptionAttribute(int errCode, int unit)
-			: this(errCode, unit, typeof(Telvovio.General.GException))
+			: this(errCode, unit, typeof(GException))
 		{
 		}
 
