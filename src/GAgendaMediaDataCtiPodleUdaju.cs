@@ -199,7 +199,7 @@ namespace Telvovio.SzrRob.Server
                                     {
                                         lstOut.Add(new MediaDataDto()
                                         {
-                                            typMedia = MediaType.Foto,
+                                            typMedia = MediaType.FOTOGRAFIE,
                                             datumVydani = pFoto.DatumVydani,
                                             foto = DesifrujMedia(pFoto.Fotka, cert),
                                             aifo = aifoOutA
@@ -222,7 +222,7 @@ namespace Telvovio.SzrRob.Server
                                     {
                                         lstOut.Add(new MediaDataDto()
                                         {
-                                            typMedia = MediaType.Podpis,
+                                            typMedia = MediaType.PODPIS,
                                             datumVydani = pPodpis.DatumVydani,
                                             podpis = DesifrujMedia(pPodpis.Podpis, cert),
                                             aifo = aifoOutA
@@ -257,7 +257,7 @@ namespace Telvovio.SzrRob.Server
                                     {
                                         lstOut.Add(new MediaDataDto()
                                         {
-                                            typMedia = MediaType.Foto,
+                                            typMedia = MediaType.FOTOGRAFIE,
                                             datumVydani = pFoto.DatumVydani,
                                             foto = DesifrujMedia(pFoto.Fotka, cert),
                                             aifo = aifoOutA
@@ -278,7 +278,7 @@ namespace Telvovio.SzrRob.Server
                                     {
                                         lstOut.Add(new MediaDataDto()
                                         {
-                                            typMedia = MediaType.Podpis,
+                                            typMedia = MediaType.PODPIS,
                                             datumVydani = pPodpis.DatumVydani,
                                             podpis = DesifrujMedia(pPodpis.Podpis, cert),
                                             aifo = aifoOutA

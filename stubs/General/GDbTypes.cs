@@ -384,6 +384,7 @@ namespace Telvovio.General
 
 		public static implicit operator GDate(DateTime value) { return new GDate(value); }
 		public static explicit operator GDateTime(GDate value) { return IsNullRef(value) ? new GDateTime() : new GDateTime(value.m_value); }
+		public static explicit operator GDate(GDateTime value) { return IsNullRef(value) ? new GDate() : new GDate(value.Value); }
 		public static explicit operator DateTime(GDate value) { return value.Value; }
 		public static bool operator ==(GDate a, GDate b) { return Same(a, b); }
 		public static bool operator !=(GDate a, GDate b) { return !Same(a, b); }

@@ -59,6 +59,12 @@ namespace Telvovio.General
 			ParamName = paramName;
 		}
 
+		/// <summary>A missing argument told by its error code and unit code alone.</summary>
+		public GArgumentNullException(int errCode, int unit)
+			: base(errCode, unit, (Exception)null)
+		{
+		}
+
 		public string ParamName { get; private set; }
 	}
 }
@@ -96,7 +102,10 @@ namespace Telvovio.General.ApplicationInterface
 	public interface IGAppLogic
 	{
 	}
+}
 
+namespace Telvovio.General
+{
 	/// <summary>An object of the application.</summary>
 	public interface IGObject
 	{
