@@ -593,7 +593,7 @@ namespace Telvovio.SzrRob.Server
                 , GString.Null //typ_pobytu_od
                 , GString.Null //c_obec_csu
                 , GString.Null //mc_obec_csu
-                , (GString)adresa.MNOkresKodCSU //obec_csu
+                , (GString)adresa.MNObecKodCSU //obec_csu
                 , (GString)adresa.MNOkresKodCSU //okres_csu
                 , GString.Null //sp_obec_csu
                 , (GString)adresa.MNStatKod //stat_kod
@@ -641,7 +641,7 @@ namespace Telvovio.SzrRob.Server
                 , GString.Null //typ_pobytu_od
                 , GString.Null //c_obec_csu
                 , GString.Null //mc_obec_csu
-                , (GString)adresa.MUOkresKodCSU //obec_csu
+                , (GString)adresa.MUObecKodCSU //obec_csu
                 , (GString)adresa.MUOkresKodCSU //okres_csu
                 , GString.Null //sp_obec_csu
                 , (GString)adresa.MUStatKod //stat_kod

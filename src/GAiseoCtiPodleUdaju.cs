@@ -331,7 +331,7 @@ namespace Telvovio.SzrRob.Server
         private void Trans_Commit_AiseoUlozOsobuPodleUdaju(
            AiseoCtiPodleUdaju2ResponseType1 parametry)
         {
-            m_oSzrAiseoDataSet = NaplnDataSetAiseo(parametry.MapaAifo, parametry.AiseoOdpoved.AiseoCtiAifo2DataResponse.Osoba.Aifo, parametry.AiseoOdpoved.AiseoCtiAifo2DataResponse.Osoba.OsobaEO, parametry.OdpovedInfo);
+            m_oSzrAiseoDataSet = NaplnDataSetAiseo(parametry.MapaAifo, parametry.AiseoOdpoved.AiseoCtiPodleUdaju2DataResponse.Osoba.Aifo, parametry.AiseoOdpoved.AiseoCtiPodleUdaju2DataResponse.Osoba.OsobaEO, parametry.OdpovedInfo);
 
             AiseoUlozOsobuVse(m_oSzrAiseoDataSet, new GString("szrlieo"), false);
             AiseoUlozOsobuVse(m_oSzrAiseoDataSet, new GString("szrsieo"), false);

@@ -105,6 +105,12 @@ namespace Telvovio.General
 			set { Set(value); }
 		}
 
+		/// <summary>The value as stored, its type's default when Null.</summary>
+		public T BaseValue
+		{
+			get { return m_value; }
+		}
+
 		public override object DbValue
 		{
 			get { return m_isNull ? DBNull.Value : (object)m_value; }
