@@ -1,2 +1,14 @@
-// Stand-in for the maker's framework (Telvovio.Gin.ApplicationInterface): the GeneratedBy holder of the generator marker.
-namespace Telvovio.Gin.ApplicationInterface { public static class GeneratedBy { public interface GALServerGenerator482 : Telvovio.General.GeneratedBy.GALServerGenerator482 { } } }
+// Stand-in for the maker's application interface (Telvovio.Gin.ApplicationInterface): the marker of
+// classes made by the server generator, as the files that import this namespace name it.
+using System;
+
+namespace Telvovio.Gin.ApplicationInterface
+{
+	public static class GeneratedBy
+	{
+		/// <summary>A server class made by the generator (GeneratedBy.GALServerGenerator482).</summary>
+		public interface GALServerGenerator482 : global::Telvovio.General.GeneratedBy.GALServerGenerator482
+		{
+		}
+	}
+}
