@@ -288,7 +288,7 @@ namespace Telvovio.SzrRob.Server
       // This map is built outside the try block. Two items with the same local number make
       // Dictionary.Add throw ArgumentException, and that exception is not wrapped in GException
       // 25600118.
-      for (int i = 0; i < aiscCtiPodleUdajuResponse.MapaAifo.Items.Length; i++)
+      for (int i = 0; aiscCtiPodleUdajuResponse.MapaAifo != null && i < aiscCtiPodleUdajuResponse.MapaAifo.Items.Length; i++)
       {
         mapa_aifo.Add(aiscCtiPodleUdajuResponse.MapaAifo.Items[i].LokalniAifo.Value, Convert.ToBase64String(aiscCtiPodleUdajuResponse.MapaAifo.Items[i].GlobalniAifo));
       }
@@ -794,8 +794,9 @@ namespace Telvovio.SzrRob.Server
           query.RunInsert(Database, table.ToString(), true);
 
           // Log entries are only ever inserted. No existing log row is deactivated or changed.
-          AiscUlozAdresuPobytu(szrAiscDataSet, "szrladc", false);
-          AiscUlozObcanstvi(szrAiscDataSet, "szrlocz", false);
+          // Each person's child rows are logged once, with that person.
+          AiscUlozAdresuPobytu(szrAiscDataSet.DataOsoby(dr.aifo), "szrladc", false);
+          AiscUlozObcanstvi(szrAiscDataSet.DataOsoby(dr.aifo), "szrlocz", false);
         }
       }
     }
@@ -1185,7 +1186,7 @@ namespace Telvovio.SzrRob.Server
 
       // As in the first format, a duplicate local number throws before the try block and is not
       // wrapped.
-      for (int i = 0; i < aiscCtiPodleUdaju2Response.MapaAifo.Items.Length; i++)
+      for (int i = 0; aiscCtiPodleUdaju2Response.MapaAifo != null && i < aiscCtiPodleUdaju2Response.MapaAifo.Items.Length; i++)
       {
         mapa_aifo.Add(aiscCtiPodleUdaju2Response.MapaAifo.Items[i].LokalniAifo.Value, Convert.ToBase64String(aiscCtiPodleUdaju2Response.MapaAifo.Items[i].GlobalniAifo));
       }
@@ -1625,6 +1626,15 @@ namespace Telvovio.SzrRob.Server
           for (int i = 0; i < svepravnost.Length; i++)
           {
             stav_svp = VratStavTypeIszr(svepravnost[i].stav);
+            // Each entry starts empty, so none keeps the values of the entry before it.
+            pravni_moc = GString.Null;
+            cislo_jednaci = GString.Null;
+            datum_od = new GDateTime();
+            datum_do = new GDateTime();
+            soud_kod = GString.Null;
+            soud_nazev = GString.Null;
+            kod = GString.Null;
+            nazev = GString.Null;
 
             if (svepravnost[i].PravniMoc != null)
             {
@@ -2008,11 +2018,11 @@ namespace Telvovio.SzrRob.Server
           query.Add("aifo", dr.aifo);
           query.RunInsert(Database, table.ToString(), true);
 
-          AiscUlozAdresuPobytu2(szrAiscDataSet, "szrladc", false);
-          AiscUlozObcanstvi2(szrAiscDataSet, "szrlocz", false);
+          AiscUlozAdresuPobytu2(szrAiscDataSet.DataOsoby(dr.aifo), "szrladc", false);
+          AiscUlozObcanstvi2(szrAiscDataSet.DataOsoby(dr.aifo), "szrlocz", false);
           // Parents and representatives have no log table. In the log path, Szrszak rows are never
           // saved.
-          AiscUlozSvepravnost2(szrAiscDataSet, "szrlsvp", false);
+          AiscUlozSvepravnost2(szrAiscDataSet.DataOsoby(dr.aifo), "szrlsvp", false);
         }
       }
     }

@@ -13,7 +13,7 @@ namespace Telvovio.SzrRob.Server
 	/// <summary>
 	/// Třída implementující metody rozhraní IGAiscCtiAifo pro aplikační logiku v serverové části aplikace.
 	/// </summary>
-	public class GAiscCtiAifo : GAiscCommon, IGAiscCtiAifo
+	public partial class GAiscCtiAifo : GAiscCommon, IGAiscCtiAifo
 	{
 		private GSzrAiscDataSet m_oSzrAiscDataSet = new GSzrAiscDataSet();
 

@@ -83,7 +83,7 @@ namespace Telvovio.SzrRob.Server
 					// Persons are stored only when the application status is Nalezen and a person
 					// list is present. Any other status leaves the data set from the previous call
 					// in place.
-					if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekAiscKodType == VysledekKodType.Nalezen)
+					if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse != null && odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekAiscKodType == VysledekKodType.Nalezen)
 					{
 						if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse != null &&
 							odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.SeznamOsob != null)
@@ -192,7 +192,7 @@ namespace Telvovio.SzrRob.Server
 				{
 					// Persons are stored only for the Nalezen status with a non-null person list.
 					// Otherwise the data set held by this instance keeps its previous contents.
-					if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekAiscKodType == VysledekKodType.Nalezen)
+					if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse != null && odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekAiscKodType == VysledekKodType.Nalezen)
 					{
 						if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse != null &&
 							odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.SeznamOsob != null)

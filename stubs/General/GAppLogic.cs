@@ -53,6 +53,9 @@ namespace Telvovio.General.ApplicationServer
 			return new GString(IszrDefaultAgenda);
 		}
 
+		/// <summary>The kind of the office that asks AISC (TypOvm of its requests).</summary>
+		public string IszrTypOvmAisc { get; set; }
+
 		/// <summary>
 		/// Whether a licence certificate of the product exists. This replacement holds no
 		/// certificates, so the answer is always false.

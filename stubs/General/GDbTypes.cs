@@ -105,6 +105,12 @@ namespace Telvovio.General
 			set { Set(value); }
 		}
 
+		/// <summary>The value, as Value reads it.</summary>
+		public T BaseValue
+		{
+			get { return Value; }
+		}
+
 		public override object DbValue
 		{
 			get { return m_isNull ? DBNull.Value : (object)m_value; }
@@ -274,6 +280,8 @@ namespace Telvovio.General
 		public GInt16(int value) { Set(checked((short)value)); }
 
 		public static implicit operator GInt16(short value) { return new GInt16(value); }
+		/// <summary>An int that does not fit a short is an error.</summary>
+		public static implicit operator GInt16(int value) { return new GInt16(value); }
 		public static explicit operator short(GInt16 value) { return value.Value; }
 		public static implicit operator GInt32(GInt16 value) { return IsNullRef(value) ? new GInt32() : new GInt32(value.m_value); }
 		/// <summary>Null when either side is Null.</summary>
@@ -393,6 +401,12 @@ namespace Telvovio.General
 		public override string ToString()
 		{
 			return m_isNull ? "" : m_value.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+		}
+
+		/// <summary>The date in the given format; empty when Null.</summary>
+		public string ToString(string format)
+		{
+			return m_isNull ? "" : m_value.ToString(format, CultureInfo.InvariantCulture);
 		}
 	}
 }
