@@ -110,7 +110,7 @@ namespace Telvovio.SzrRob.Tests
 			Assert.Equal(Podpis, media[1].podpis);
 			Assert.Equal(FotoEcd, Assert.Single(server.AgendaMediaDataCtiAifoData(Aifo, AgendaZdrojMediaDataType.ECD, certifikat.Thumbprint, out info, out status, out aiscStatus)).foto);
 			Assert.Equal(PodpisAisc, Assert.Single(server.AgendaMediaDataCtiAifoData(Aifo, AgendaZdrojMediaDataType.AISC, certifikat.Thumbprint, out info, out status, out aiscStatus)).podpis);
-			Assert.Equal(VysledekKodType.OK, aiscStatus.VysledekKod);
+			Assert.Equal(VysledekKodType.OK, aiscStatus.VysledekAiscKodType);
 			Assert.Empty(server.AgendaMediaDataCtiAifoData(Aifo, AgendaZdrojMediaDataType.EOP, certifikat.Thumbprint, out info, out status, out aiscStatus, new DateTime(2022, 1, 1)));
 
 			GException chyba = Assert.ThrowsAny<GException>(() => server.AgendaMediaDataCtiAifo(Aifo, AgendaZdrojMediaDataType.EOP, new string('0', 40)));

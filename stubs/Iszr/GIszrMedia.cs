@@ -59,13 +59,13 @@ namespace Telvovio.Iszr.Server
 				{
 					aisc.AiscAplikacniStatus = new AiscAplikacniStatusType2
 					{
-						VysledekKod = VysledekKodType.Item1,
+						VysledekAiscKodType = VysledekKodType.Item1,
 						VysledekDetail = new[] { new VysledekDetailType { VysledekSubKod = VysledekSubKodType.Item1, VysledekPopis = popis } }
 					};
 				}
 				else
 				{
-					aisc.AiscAplikacniStatus = new AiscAplikacniStatusType2 { VysledekKod = VysledekKodType.OK };
+					aisc.AiscAplikacniStatus = new AiscAplikacniStatusType2 { VysledekAiscKodType = VysledekKodType.OK };
 					aisc.Fotky = GIszrMediaData.Media(osoba, zdroj, "foto", fotky, dotaz.KlicProSifrovani)
 						.Select(m => new FotoType { DatumVydani = m.Key.ToString("yyyy-MM-dd"), Fotka = m.Value }).ToArray();
 					aisc.Podpisy = GIszrMediaData.Media(osoba, zdroj, "podpis", podpisy, dotaz.KlicProSifrovani)

@@ -272,13 +272,6 @@ namespace Telvovio.Iszr.Interface
 		public byte[] Podpis { get; set; }
 	}
 
-	/// <summary>Answer of the AISC itself.</summary>
-	public class AiscAplikacniStatusType2
-	{
-		public VysledekKodType VysledekKod { get; set; }
-		public VysledekDetailType[] VysledekDetail { get; set; }
-	}
-
 	/// <summary>Media of an EOP or ECD answer.</summary>
 	public class AisMediaOdpovedV1Type
 	{
