@@ -137,7 +137,7 @@ namespace Telvovio.SzrRob.Server
                                 m_bChybaIszr = false;
                                 if (robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.Osoba != null)
                                 {
-                                    RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, false);
+                                    RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                                     robCtiPodleUdaju.SetConfig(m_iszrConfig);
                                     robCtiPodleUdaju.RobUlozOsoby(robCtiPodleUdajuOdpoved, true);
                                 }
@@ -166,7 +166,7 @@ namespace Telvovio.SzrRob.Server
                         if (robCtiAifoOdpoved.RobOdpoved != null)
                         {
                             //uložit osobu
-                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, false);
+                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                             robCtiAifo.SetConfig(m_iszrConfig);
                             robCtiAifo.RobUlozOsobuAifo((RobCtiAifoResponseType)robCtiAifoOdpoved, true);
                         }
@@ -176,7 +176,7 @@ namespace Telvovio.SzrRob.Server
                         if (robCtiHrmdAifoOdpoved.RobOdpoved != null)
                         {
                             //uložit osobu
-                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, false);
+                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                             robCtiHrmdAifo.SetConfig(m_iszrConfig);
                             robCtiHrmdAifo.RobUlozOsobyHromadneAifo((RobCtiHromadneAifoResponseType)robCtiHrmdAifoOdpoved, true);
                         }

@@ -1572,29 +1572,29 @@ namespace Telvovio.SzrRob.Server
             {
                 inBuild.Add("adresni_misto_kod", (GDbType)new GInt32(((AdresaPobytuType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).AdresaPobytu).Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatovaSchranka.Value != null)
+            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatovaSchranka?.Value != null)
             {
                 inBuild.Add("id_ds", (GDbType)new GString(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatovaSchranka.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumNarozeni.Value != null)
+            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumNarozeni?.Value != null)
             {
                 inBuild.Add("datum_narozeni", (GDbType)new GDate(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumNarozeni.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumUmrti.Value != null)
+            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumUmrti?.Value != null)
             {
                 inBuild.Add("datum_umrti", (GDbType)new GDate(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumUmrti.Value));
 
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumPravniMociUmrti.Value != null)
+            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumPravniMociUmrti?.Value != null)
             {
                 inBuild.Add("dat_prav_moc_umrti", (GDbType)new GDate(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumPravniMociUmrti.Value));
 
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Jmeno.Value != null)
+            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Jmeno?.Value != null)
             {
                 inBuild.Add("jmeno", (GDbType)new GString(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Jmeno.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Prijmeni.Value != null)
+            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Prijmeni?.Value != null)
             {
                 inBuild.Add("prijmeni", (GDbType)new GString(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Prijmeni.Value));
             }

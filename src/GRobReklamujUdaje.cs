@@ -67,8 +67,14 @@ namespace Telvovio.SzrRob.Server
 				// E-62 Souhlas s reklamovaným zápisem byl předán poskytovateli.
 				m_param.Add(ParametryAsyncUlozeni.KodStavuReklamace, new GString("E62"));	// počáteční nastavení, vystyuduje se s novým kódem
 
+				response = ReklamujUdajeRobIszr(aifo, popisReklamace, zduvodneni, navrhovaneHodnoty);
+				m_sErrInfoTxt = response.OdpovedInfo.Status.VysledekKod.ToString();
 				switch (response.OdpovedInfo.Status.VysledekKod)
 				{
+					case VysledekKodType.OK:
+						RobUlozReklamaceUdajuRequest(aifo, popisReklamace, zduvodneni, navrhovaneHodnoty, response.OdpovedInfo, true);
+						RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), new GInt16(-1), m_param, true);
+						break;
 				}
 
 				return response;
@@ -91,7 +97,8 @@ namespace Telvovio.SzrRob.Server
 		/// <exception cref="GException">Kód: 25600020.</exception>
 		private IszrReklamujUdajeRobResponseType ReklamujUdajeRobIszr(GString aifo,
 																	GString popisReklamace,
-																	GString zduvodneni)
+																	GString zduvodneni,
+																	IszrReklamujUdajeRobDataTypeNavrhovaneHodnoty navrhovaneHodnoty)
 		{
 			try
 			{
@@ -122,12 +129,10 @@ namespace Telvovio.SzrRob.Server
 
 
 
-				request.Zadost.IszrReklamujUdajeRobData.NavrhovaneHodnoty = new IszrReklamujUdajeRobDataTypeNavrhovaneHodnoty();
-				request.Zadost.IszrReklamujUdajeRobData.NavrhovaneHodnoty.RobZmenObyvateleData = new RobZmenObyvatele2DataType();
+				request.Zadost.IszrReklamujUdajeRobData.NavrhovaneHodnoty = navrhovaneHodnoty;
 				// Value 1 points back to the local AIFO entry declared in MapaAifo.
 				request.Zadost.IszrReklamujUdajeRobData.NavrhovaneHodnoty.RobZmenObyvateleData.Aifo = new LokalniAifoStavType() { Value = 1, stavSpecified = true };
 				request.Zadost.IszrReklamujUdajeRobData.NavrhovaneHodnoty.RobZmenObyvateleData.TypOsoby = TypOsobyType.F;
-				request.Zadost.IszrReklamujUdajeRobData.NavrhovaneHodnoty.RobZmenObyvateleData.Jmeno = new JmenoStavType() { Value = "Petr" };
 
 
 

@@ -333,3 +333,93 @@ CREATE TABLE ginlprt (proj TEXT, popis TEXT, ktg_evn INTEGER, vaznost INTEGER, k
 
 -- History of changes made on behalf of a subject
 CREATE TABLE ginlhes (ic TEXT, provozovatel INTEGER, dat_zmena TEXT, zmenu_prov INTEGER);
+
+-- ROB usage report (request and its entries) and complaint (header, proposed values, citizenships and documents)
+CREATE TABLE szrlrvq (
+	agenda_zadost_id TEXT,
+	iszr_zadost_id TEXT,
+	cas_zadosti TEXT,
+	aifo TEXT,
+	ovm TEXT,
+	ais INTEGER,
+	agenda TEXT,
+	agendova_role TEXT,
+	uzivatel TEXT,
+	duvod_ucel TEXT,
+	cas_od TEXT,
+	cas_do TEXT,
+	dat_zmena TEXT,
+	zmenu_prov INTEGER,
+	UNIQUE (agenda_zadost_id)
+);
+
+CREATE TABLE szrlrvs (
+	agenda_zadost_id TEXT,
+	iszr_zadost_id TEXT,
+	cas_odpovedi TEXT,
+	aifo TEXT,
+	typ_vyuziti TEXT,
+	agenda TEXT,
+	subjekt TEXT,
+	uzivatel TEXT,
+	ovm TEXT,
+	cas_vyuziti TEXT,
+	duvod_ucel TEXT,
+	seznam_udaju TEXT,
+	agenda_zadost_idv TEXT,
+	iszr_zadost_idv TEXT,
+	dat_zmena TEXT,
+	zmenu_prov INTEGER
+);
+
+CREATE TABLE szrsrkl (
+	agenda_zadost_id TEXT,
+	iszr_zadost_id TEXT,
+	cas_zadosti TEXT,
+	aifo TEXT,
+	ovm TEXT,
+	ais INTEGER,
+	agenda TEXT,
+	agendova_role TEXT,
+	uzivatel TEXT,
+	duvod_ucel TEXT,
+	popis_reklamace TEXT,
+	zduvodneni TEXT,
+	dat_zmena TEXT,
+	zmenu_prov INTEGER
+);
+
+CREATE TABLE szrvrkb (
+	agenda_zadost_id TEXT,
+	aifo TEXT,
+	adresni_misto_kod INTEGER,
+	id_ds TEXT,
+	datum_narozeni TEXT,
+	datum_umrti TEXT,
+	dat_prav_moc_umrti TEXT,
+	jmeno TEXT,
+	prijmeni TEXT,
+	doruc_adr_cr INTEGER,
+	doruc_adr_ostatni TEXT,
+	misto_naroz_cr INTEGER,
+	misto_naroz_svet TEXT,
+	stat_kod_naroz INTEGER,
+	misto_umrti_cr INTEGER,
+	misto_umrti_svet TEXT,
+	stat_kod_umrti INTEGER,
+	dat_zmena TEXT,
+	zmenu_prov INTEGER
+);
+
+CREATE TABLE szrlrkb (
+	agenda_zadost_id TEXT,
+	por_cislo INTEGER,
+	kod_stat_novy INTEGER,
+	kod_stat_puv INTEGER,
+	doklad_druh_novy TEXT,
+	doklad_cislo_novy TEXT,
+	doklad_druh_puv TEXT,
+	doklad_cislo_puv TEXT,
+	dat_zmena TEXT,
+	zmenu_prov INTEGER
+);

@@ -353,6 +353,13 @@ namespace Telvovio.General
 			return new GDateTime(DateTime.ParseExact(text.Trim(), formats, CultureInfo.InvariantCulture, DateTimeStyles.None));
 		}
 
+		public int Year { get { return Value.Year; } }
+		public int Month { get { return Value.Month; } }
+		public int Day { get { return Value.Day; } }
+		public int Hour { get { return Value.Hour; } }
+		public int Minute { get { return Value.Minute; } }
+		public int Second { get { return Value.Second; } }
+
 		public static implicit operator GDateTime(DateTime value) { return new GDateTime(value); }
 		public static explicit operator DateTime(GDateTime value) { return value.Value; }
 		public static bool operator ==(GDateTime a, GDateTime b) { return Same(a, b); }

@@ -467,6 +467,7 @@ namespace Telvovio.Iszr.Interface
 	public class RobZmenObyvateleDataType
 	{
 		public LokalniAifoStavType Aifo { get; set; }
+		public TypOsobyType TypOsoby { get; set; }
 		public AdresaPobytuType AdresaPobytu { get; set; }
 		public TextStavType DatovaSchranka { get; set; }
 		public DatumStavType DatumNarozeni { get; set; }
