@@ -48,7 +48,6 @@ namespace Telvovio.SzrRob.Tests
 			Assert.True(new GInt16() == GInt16.Null);
 			Assert.False(new GInt16(0) == GInt16.Null);
 			Assert.True(new GString("x") != GString.Null);
-			Assert.False(GDateTime.Null >= new GDateTime(DateTime.Now));
 			Assert.True(GString.Left("abcdef", 3) == "abc");
 		}
 

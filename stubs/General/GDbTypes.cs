@@ -83,7 +83,7 @@ namespace Telvovio.General
 	}
 
 	/// <summary>Common part of the value types over a CLR struct.</summary>
-	public abstract class GValueType<T> : GDbType, IComparable where T : struct, IComparable
+	public abstract class GValueType<T> : GDbType where T : struct
 	{
 		protected T m_value;
 		protected bool m_isNull = true;
@@ -129,33 +129,13 @@ namespace Telvovio.General
 			m_isNull = false;
 		}
 
-		public int CompareTo(object obj)
-		{
-			GValueType<T> other = obj as GValueType<T>;
-			bool thisNull = m_isNull, otherNull = IsNullRef(other);
-			if (thisNull || otherNull)
-				return thisNull == otherNull ? 0 : (thisNull ? -1 : 1);
-			return m_value.CompareTo(other.m_value);
-		}
-
-		internal static int Compare(GValueType<T> a, GValueType<T> b)
-		{
-			return ReferenceEquals(a, null) ? (IsNullRef(b) ? 0 : -1) : a.CompareTo(b);
-		}
-
-		/// <summary>A comparison with Null is false, as in SQL.</summary>
-		internal static bool Comparable(GValueType<T> a, GValueType<T> b)
-		{
-			return !IsNullRef(a) && !IsNullRef(b);
-		}
-
 		public override string ToString()
 		{
 			return m_isNull ? "" : Convert.ToString(m_value, CultureInfo.InvariantCulture);
 		}
 	}
 
-	public sealed class GString : GDbType, IComparable
+	public sealed class GString : GDbType
 	{
 		private string m_value;
 
@@ -174,10 +154,7 @@ namespace Telvovio.General
 		/// <summary>A Null text of the given maximal length, to be filled by a select.</summary>
 		public GString(ushort maxLength)
 		{
-			MaxLength = maxLength;
 		}
-
-		public ushort MaxLength { get; private set; }
 
 		public override bool IsNull
 		{
@@ -230,17 +207,10 @@ namespace Telvovio.General
 			return text.m_value.Length <= length ? new GString(text.m_value) : new GString(text.m_value.Substring(0, length));
 		}
 
-		/// <summary>A text of the given maximal length.</summary>
+		/// <summary>A text of at most the given length.</summary>
 		public static GString ReadOnly(string value, ushort maxLength)
 		{
-			GString text = Left(value, maxLength);
-			text.MaxLength = maxLength;
-			return text;
-		}
-
-		public int CompareTo(object obj)
-		{
-			return string.CompareOrdinal(m_value, (obj as GString)?.m_value);
+			return Left(value, maxLength);
 		}
 
 		public override string ToString()
@@ -279,7 +249,6 @@ namespace Telvovio.General
 		public GInt16(short value) { Set(value); }
 		public GInt16(int value) { Set(checked((short)value)); }
 
-		public static implicit operator GInt16(short value) { return new GInt16(value); }
 		/// <summary>An int that does not fit a short is an error.</summary>
 		public static implicit operator GInt16(int value) { return new GInt16(value); }
 		public static explicit operator short(GInt16 value) { return value.Value; }
@@ -288,10 +257,6 @@ namespace Telvovio.General
 		public static GInt16 operator +(GInt16 a, GInt16 b) { return IsNullRef(a) || IsNullRef(b) ? new GInt16() : new GInt16(a.m_value + b.m_value); }
 		public static bool operator ==(GInt16 a, GInt16 b) { return Same(a, b); }
 		public static bool operator !=(GInt16 a, GInt16 b) { return !Same(a, b); }
-		public static bool operator <(GInt16 a, GInt16 b) { return Comparable(a, b) && Compare(a, b) < 0; }
-		public static bool operator >(GInt16 a, GInt16 b) { return Comparable(a, b) && Compare(a, b) > 0; }
-		public static bool operator <=(GInt16 a, GInt16 b) { return Comparable(a, b) && Compare(a, b) <= 0; }
-		public static bool operator >=(GInt16 a, GInt16 b) { return Comparable(a, b) && Compare(a, b) >= 0; }
 		public override bool Equals(object obj) { return base.Equals(obj); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 	}
@@ -306,10 +271,6 @@ namespace Telvovio.General
 		public static explicit operator int(GInt32 value) { return value.Value; }
 		public static bool operator ==(GInt32 a, GInt32 b) { return Same(a, b); }
 		public static bool operator !=(GInt32 a, GInt32 b) { return !Same(a, b); }
-		public static bool operator <(GInt32 a, GInt32 b) { return Comparable(a, b) && Compare(a, b) < 0; }
-		public static bool operator >(GInt32 a, GInt32 b) { return Comparable(a, b) && Compare(a, b) > 0; }
-		public static bool operator <=(GInt32 a, GInt32 b) { return Comparable(a, b) && Compare(a, b) <= 0; }
-		public static bool operator >=(GInt32 a, GInt32 b) { return Comparable(a, b) && Compare(a, b) >= 0; }
 		public override bool Equals(object obj) { return base.Equals(obj); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 	}
@@ -372,10 +333,6 @@ namespace Telvovio.General
 		public static explicit operator DateTime(GDateTime value) { return value.Value; }
 		public static bool operator ==(GDateTime a, GDateTime b) { return Same(a, b); }
 		public static bool operator !=(GDateTime a, GDateTime b) { return !Same(a, b); }
-		public static bool operator <(GDateTime a, GDateTime b) { return Comparable(a, b) && Compare(a, b) < 0; }
-		public static bool operator >(GDateTime a, GDateTime b) { return Comparable(a, b) && Compare(a, b) > 0; }
-		public static bool operator <=(GDateTime a, GDateTime b) { return Comparable(a, b) && Compare(a, b) <= 0; }
-		public static bool operator >=(GDateTime a, GDateTime b) { return Comparable(a, b) && Compare(a, b) >= 0; }
 		public override bool Equals(object obj) { return base.Equals(obj); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 

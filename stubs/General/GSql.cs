@@ -41,11 +41,8 @@ namespace Telvovio.General.ApplicationServer
 	/// <summary>The database of a server context.</summary>
 	public class GDatabase
 	{
-		private readonly GServerContext m_context;
-
 		internal GDatabase(GServerContext context)
 		{
-			m_context = context;
 			SQL = new GSql(context);
 		}
 

@@ -8,6 +8,8 @@ using System.Text;
 using System.Xml.Linq;
 using Telvovio.Iszr.Interface;
 
+using static Telvovio.Iszr.Server.GIszrRegistr;
+
 namespace Telvovio.Iszr.Server
 {
 	/// <summary>
@@ -518,12 +520,6 @@ namespace Telvovio.Iszr.Server
 		{
 			T[] pole = hodnoty.ToArray();
 			return pole.Length == 0 ? null : pole;
-		}
-
-		/// <summary>An attribute of the element, or its text when no attribute is named; null when absent.</summary>
-		private static string Text(XElement e, string atribut = null)
-		{
-			return GIszrRegistr.Text(e, atribut);
 		}
 
 		/// <summary>A date (xs:date) as the AISC answers give it: dd.MM.yyyy; null when absent.</summary>

@@ -200,14 +200,8 @@ namespace Telvovio.Iszr.Server
 		/// <summary>Whether the record has the values given; a value not given (null or empty) is not compared.</summary>
 		internal static bool Shoda(OsobaEOType o, string rc, string jmeno, string prijmeni, string rodnePrijmeni, DateTime? datumNarozeni)
 		{
-			return Stejne(rc, o.RodneCislo) && Stejne(jmeno, o.Jmeno) && Stejne(prijmeni, o.Prijmeni) && Stejne(rodnePrijmeni, o.RodnePrijmeni)
+			return GIszrRegistr.Shoduje(rc, o.RodneCislo) && GIszrRegistr.Shoduje(jmeno, o.Jmeno) && GIszrRegistr.Shoduje(prijmeni, o.Prijmeni) && GIszrRegistr.Shoduje(rodnePrijmeni, o.RodnePrijmeni)
 				&& (!datumNarozeni.HasValue || (o.DatumNarozeniSpecified && o.DatumNarozeni.Date == datumNarozeni.Value.Date));
-		}
-
-		/// <summary>Comparison TypPorovnaniAiseo: case and surrounding spaces do not count.</summary>
-		private static bool Stejne(string hledane, string udaj)
-		{
-			return string.IsNullOrWhiteSpace(hledane) || string.Equals(hledane.Trim(), (udaj ?? "").Trim(), StringComparison.OrdinalIgnoreCase);
 		}
 
 		/// <summary>The ISEO record from the iseo element; the parents only when a map to extend is given.</summary>

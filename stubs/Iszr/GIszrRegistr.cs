@@ -91,6 +91,15 @@ namespace Telvovio.Iszr.Server
 			return a == null ? null : a.Value.Trim();
 		}
 
+		/// <summary>
+		/// Whether a register value matches a searched one: a value not searched matches; case and
+		/// surrounding spaces do not count.
+		/// </summary>
+		public static bool Shoduje(string hledane, string udaj)
+		{
+			return string.IsNullOrWhiteSpace(hledane) || string.Equals(hledane.Trim(), (udaj ?? "").Trim(), StringComparison.OrdinalIgnoreCase);
+		}
+
 		/// <summary>A date or date and time (xs:date, xs:dateTime), as Text reads it.</summary>
 		public static DateTime? Datum(XElement prvek, string atribut = null)
 		{

@@ -191,8 +191,8 @@ namespace Telvovio.Iszr.Server
 
 		private static bool Odpovida(XElement osoba, RobCtiPodleUdajuDataType hledane)
 		{
-			return (string.IsNullOrWhiteSpace(hledane.Jmeno) || string.Equals(GIszrRegistr.Text(osoba.Element("jmeno")), hledane.Jmeno.Trim(), StringComparison.OrdinalIgnoreCase))
-				&& (string.IsNullOrWhiteSpace(hledane.Prijmeni) || string.Equals(GIszrRegistr.Text(osoba.Element("prijmeni")), hledane.Prijmeni.Trim(), StringComparison.OrdinalIgnoreCase))
+			return GIszrRegistr.Shoduje(hledane.Jmeno, GIszrRegistr.Text(osoba.Element("jmeno")))
+				&& GIszrRegistr.Shoduje(hledane.Prijmeni, GIszrRegistr.Text(osoba.Element("prijmeni")))
 				&& (!hledane.DatumNarozeniSpecified || GIszrRegistr.Datum(osoba.Element("datumNarozeni"))?.Date == hledane.DatumNarozeni.Date)
 				&& (string.IsNullOrWhiteSpace(hledane.RodneCislo) || GIszrRegistr.Text(osoba.Element("rodneCislo")) == hledane.RodneCislo.Trim())
 				&& (!hledane.AdresaPobytuSpecified || GIszrRegistr.Cislo(osoba.Element("adresaPobytu"), "kod") == hledane.AdresaPobytu);
