@@ -52,6 +52,9 @@ namespace Telvovio.SzrRob.Server
                 RobCtiPodleUdajuResponseType robCtiPodleUdajuOdpoved = null;
                 RobCtiAifoResponseType robCtiAifoOdpoved = null;
                 RobCtiHromadneAifoResponseType robCtiHrmdAifoOdpoved = null;
+                RobCtiPodleUdaju2ResponseType robCtiPodleUdaju2Odpoved = null;
+                RobCtiAifo2ResponseType robCtiAifo2Odpoved = null;
+                RobCtiHromadneAifo2ResponseType robCtiHrmdAifo2Odpoved = null;
                 OrgPrihlasAifoResponseType orgPrihlasAifoOdpoved = null;
                 OrgOdhlasAifoResponseType orgOdhlasAifoOdpoved = null;
                 RobVypisVyuzitiPoskytnutiResponseType vyuzitiOdpoved = null;
@@ -100,6 +103,21 @@ namespace Telvovio.SzrRob.Server
                                 robCtiHrmdAifoOdpoved = unknownObject as RobCtiHromadneAifoResponseType;
                                 break;
                             }
+                            else if (unknownObject is RobCtiPodleUdaju2ResponseType)
+                            {
+                                robCtiPodleUdaju2Odpoved = unknownObject as RobCtiPodleUdaju2ResponseType;
+                                break;
+                            }
+                            else if (unknownObject is RobCtiAifo2ResponseType)
+                            {
+                                robCtiAifo2Odpoved = unknownObject as RobCtiAifo2ResponseType;
+                                break;
+                            }
+                            else if (unknownObject is RobCtiHromadneAifo2ResponseType)
+                            {
+                                robCtiHrmdAifo2Odpoved = unknownObject as RobCtiHromadneAifo2ResponseType;
+                                break;
+                            }
                             else if (unknownObject is OrgPrihlasAifoResponseType)
                             {
                                 orgPrihlasAifoOdpoved = unknownObject as OrgPrihlasAifoResponseType;
@@ -124,37 +142,42 @@ namespace Telvovio.SzrRob.Server
                         RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(10), paramAsync, true);
                     }
 
-                    if (robCtiPodleUdajuOdpoved != null)
+                    if (robCtiPodleUdajuOdpoved != null || robCtiPodleUdaju2Odpoved != null)
                     {
-                        if (robCtiPodleUdajuOdpoved.RobOdpoved != null)
+                        // druhá verze hledání nese tatáž data pod jiným jménem
+                        RobCtiPodleUdajuDataResponseType podleUdajuData = robCtiPodleUdaju2Odpoved == null ? robCtiPodleUdajuOdpoved.RobOdpoved?.RobCtiPodleUdajuDataResponse : robCtiPodleUdaju2Odpoved.RobOdpoved?.RobCtiPodleUdaju2DataResponse;
+                        if (podleUdajuData != null)
                         {
-                            if (robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekRobKodType == VysledekKodType.Item1)
+                            if (podleUdajuData.RobAplikacniStatus.VysledekRobKodType == VysledekKodType.Item1)
                             {
                                 m_bChybaIszr = true;
                             }
                             else
                             {
                                 m_bChybaIszr = false;
-                                if (robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.Osoba != null)
+                                if (podleUdajuData.Osoba != null)
                                 {
                                     RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                                     robCtiPodleUdaju.SetConfig(m_iszrConfig);
-                                    robCtiPodleUdaju.RobUlozOsoby(robCtiPodleUdajuOdpoved, true);
+                                    if (robCtiPodleUdaju2Odpoved != null)
+                                        robCtiPodleUdaju.RobUlozOsoby2(robCtiPodleUdaju2Odpoved, true);
+                                    else
+                                        robCtiPodleUdaju.RobUlozOsoby(robCtiPodleUdajuOdpoved, true);
                                 }
                                 else
                                 {
                                     RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(90), paramAsync, true);
-                                    m_sErrInfoTxt = m_sErrInfoTxt + " " + ((IszrOdpovedAbstractType)robCtiPodleUdajuOdpoved).OdpovedInfo.Status.VysledekKod.ToString();
-                                    m_sErrInfoTxt = m_sErrInfoTxt + " " + robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekRobKodType.ToString();
-                                    if (robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
+                                    m_sErrInfoTxt = m_sErrInfoTxt + " " + ((IszrOdpovedAbstractType)robCtiPodleUdajuOdpoved ?? robCtiPodleUdaju2Odpoved).OdpovedInfo.Status.VysledekKod.ToString();
+                                    m_sErrInfoTxt = m_sErrInfoTxt + " " + podleUdajuData.RobAplikacniStatus.VysledekRobKodType.ToString();
+                                    if (podleUdajuData.RobAplikacniStatus.VysledekDetail[0] != null)
                                     {
-                                        if (robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
+                                        if (podleUdajuData.RobAplikacniStatus.VysledekDetail[0] != null)
                                         {
-                                            m_sErrInfoTxt = m_sErrInfoTxt + " " + robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod.ToString();
+                                            m_sErrInfoTxt = m_sErrInfoTxt + " " + podleUdajuData.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod.ToString();
                                         }
-                                        if (robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
+                                        if (podleUdajuData.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
                                         {
-                                            m_sErrInfoTxt = m_sErrInfoTxt + " " + robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis.ToString();
+                                            m_sErrInfoTxt = m_sErrInfoTxt + " " + podleUdajuData.RobAplikacniStatus.VysledekDetail[0].VysledekPopis.ToString();
                                         }
                                     }
                                 }
@@ -179,6 +202,26 @@ namespace Telvovio.SzrRob.Server
                             RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                             robCtiHrmdAifo.SetConfig(m_iszrConfig);
                             robCtiHrmdAifo.RobUlozOsobyHromadneAifo((RobCtiHromadneAifoResponseType)robCtiHrmdAifoOdpoved, true);
+                        }
+                    }
+                    else if (robCtiAifo2Odpoved != null)
+                    {
+                        if (robCtiAifo2Odpoved.RobOdpoved != null)
+                        {
+                            //uložit osobu
+                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                            robCtiAifo.SetConfig(m_iszrConfig);
+                            robCtiAifo.RobUlozOsobuAifo2(robCtiAifo2Odpoved, true);
+                        }
+                    }
+                    else if (robCtiHrmdAifo2Odpoved != null)
+                    {
+                        if (robCtiHrmdAifo2Odpoved.RobOdpoved != null)
+                        {
+                            //uložit osoby
+                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                            robCtiHrmdAifo.SetConfig(m_iszrConfig);
+                            robCtiHrmdAifo.RobUlozOsobyHromadneAifo2(robCtiHrmdAifo2Odpoved, true);
                         }
                     }
                     else if (orgPrihlasAifoOdpoved != null)
@@ -268,6 +311,8 @@ namespace Telvovio.SzrRob.Server
                 IszrAsyncOdpovedZFrontyResponseTypeGINIS odpovedIszr = new IszrAsyncOdpovedZFrontyResponseTypeGINIS();
                 RobCtiPodleUdajuResponseType robCtiPodleUdajuOdpoved = null;
                 RobCtiAifoResponseType robCtiAifoOdpoved = null;
+                RobCtiPodleUdaju2ResponseType robCtiPodleUdaju2Odpoved = null;
+                RobCtiAifo2ResponseType robCtiAifo2Odpoved = null;
 
                 RobCtiPodleUdajuDataResponseTypeOsoba osoba = new RobCtiPodleUdajuDataResponseTypeOsoba();
 
@@ -290,21 +335,33 @@ namespace Telvovio.SzrRob.Server
                             robCtiAifoOdpoved = unknownObject as RobCtiAifoResponseType;
                             break;
                         }
+                        else if (unknownObject is RobCtiPodleUdaju2ResponseType)
+                        {
+                            robCtiPodleUdaju2Odpoved = unknownObject as RobCtiPodleUdaju2ResponseType;
+                            break;
+                        }
+                        else if (unknownObject is RobCtiAifo2ResponseType)
+                        {
+                            robCtiAifo2Odpoved = unknownObject as RobCtiAifo2ResponseType;
+                            break;
+                        }
                     }
                 }
 
-                if (robCtiPodleUdajuOdpoved != null)
+                if (robCtiPodleUdajuOdpoved != null || robCtiPodleUdaju2Odpoved != null)
                 {
-                    if (robCtiPodleUdajuOdpoved.RobOdpoved != null)
+                    // druhá verze hledání nese tatáž data pod jiným jménem
+                    RobCtiPodleUdajuDataResponseType podleUdajuData = robCtiPodleUdaju2Odpoved == null ? robCtiPodleUdajuOdpoved.RobOdpoved?.RobCtiPodleUdajuDataResponse : robCtiPodleUdaju2Odpoved.RobOdpoved?.RobCtiPodleUdaju2DataResponse;
+                    if (podleUdajuData != null)
                     {
-                        robAplikacniStatus = robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus;
-                        if (robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.Osoba != null)
+                        robAplikacniStatus = podleUdajuData.RobAplikacniStatus;
+                        if (podleUdajuData.Osoba != null)
                         {
                             int i = 0;
                             GString m_sAifoString = new GString("");
-                            foreach (RobCtiPodleUdajuDataResponseTypeOsoba specosoba in robCtiPodleUdajuOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.Osoba)
+                            foreach (RobCtiPodleUdajuDataResponseTypeOsoba specosoba in podleUdajuData.Osoba)
                             {
-                                m_sAifoString = new GString(Convert.ToBase64String(((IszrOdpovedAifoStIdAdrAbstractType)robCtiPodleUdajuOdpoved).MapaAifo.Items[i].GlobalniAifo));
+                                m_sAifoString = new GString(Convert.ToBase64String(((IszrOdpovedAifoStIdAdrAbstractType)robCtiPodleUdajuOdpoved ?? robCtiPodleUdaju2Odpoved).MapaAifo.Items[i].GlobalniAifo));
 
                                 odpovedNoActivities = NaplnSzrsrobDataSet(m_sAifoString, specosoba, odpovedIszr.IszrResult.OdpovedInfo, 10);
                                 odpoved.Szrsrob.ImportRow(odpovedNoActivities.Szrsrob.Rows[0]);
@@ -314,13 +371,14 @@ namespace Telvovio.SzrRob.Server
                         }
                     }
                 }
-                else if (robCtiAifoOdpoved != null)
+                else if (robCtiAifoOdpoved != null || robCtiAifo2Odpoved != null)
                 {
-                    if (robCtiAifoOdpoved.RobOdpoved != null)
+                    RobCtiAifoDataResponseType aifoData = robCtiAifo2Odpoved == null ? robCtiAifoOdpoved.RobOdpoved?.RobCtiAifoDataResponse : robCtiAifo2Odpoved.RobOdpoved?.RobCtiAifo2DataResponse;
+                    if (aifoData != null)
                     {
-                        robAplikacniStatus = robCtiAifoOdpoved.RobOdpoved.RobCtiAifoDataResponse.RobAplikacniStatus;
-                        osoba = VratRobCtiPodleUdajuOsoba(robCtiAifoOdpoved.RobOdpoved.RobCtiAifoDataResponse);
-                        odpoved = NaplnSzrsrobDataSet(new GString(Convert.ToBase64String(((IszrOdpovedAifoStIdAdrAbstractType)robCtiAifoOdpoved).MapaAifo.Items[0].GlobalniAifo)), osoba, odpovedIszr.IszrResult.OdpovedInfo, 10);
+                        robAplikacniStatus = aifoData.RobAplikacniStatus;
+                        osoba = VratRobCtiPodleUdajuOsoba(aifoData);
+                        odpoved = NaplnSzrsrobDataSet(new GString(Convert.ToBase64String(((IszrOdpovedAifoStIdAdrAbstractType)robCtiAifoOdpoved ?? robCtiAifo2Odpoved).MapaAifo.Items[0].GlobalniAifo)), osoba, odpovedIszr.IszrResult.OdpovedInfo, 10);
                     }
                 }
 

@@ -70,6 +70,22 @@ namespace Telvovio.SzrRob.Tests
 		}
 
 		[Fact]
+		public void OdpovedZFrontyData_PoDruhychVerzichCteniVratiAUloziOsoby()
+		{
+			string aifo2 = Server<GRobCtiAifo>(false).RobCtiAifo2(Jan).OdpovedInfo.IszrZadostId;
+			GSzrsrobDataSet data = fronta.OdpovedZFrontyData(aifo2, out OdpovedInfoType info, out RobAplikacniStatusType status);
+			Assert.Equal(Jan, Assert.Single(data.Szrsrob.Rows.Cast<DataRow>())["aifo"]);
+			Assert.Equal(new object[] { 20L, 1L }, new[] { Stav(aifo2), Scalar("SELECT COUNT(*) FROM szrlrob WHERE aifo = $1", Jan) });
+
+			RobCtiPodleUdaju2Type kos = new RobCtiPodleUdaju2Type { Zadost = new RobCtiPodleUdaju2TypeZadost { RobCtiPodleUdaju2Data = new RobCtiPodleUdajuDataType { Prijmeni = "Kos" } } };
+			string hledani = Server<GRobCtiPodleUdaju>(false).RobCtiPodleUdaju2(kos).OdpovedInfo.IszrZadostId;
+			data = fronta.OdpovedZFrontyData(hledani, out info, out status);
+			Assert.Equal(VysledekKodType.OK, status.VysledekRobKodType);
+			Assert.Equal(2, data.Szrsrob.Rows.Count);
+			Assert.Equal(new object[] { 20L, 3L }, new[] { Stav(hledani), Scalar("SELECT COUNT(*) FROM szrlrob WHERE aifo IN ($1, $2)", Jan, Eva) });
+		}
+
+		[Fact]
 		public void OdpovedZFrontyVypisVyuziti_UloziVypisAVratiPosledniVyuziti()
 		{
 			Server<GRobCtiAifo>().RobCtiAifo(Jan);
@@ -153,11 +169,11 @@ namespace Telvovio.SzrRob.Tests
 			Assert.Equal(20L, Stav(prvni));
 			Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM szrlrob"));
 
-			// Odpověď druhé služby hromadného čtení kód nezpracuje: požadavek dál čeká, nic se neuloží.
+			// Odpověď druhé služby hromadného čtení se zpracuje stejně.
 			string druhe = hromadne.RobCtiHromadneAifo2(aifo).OdpovedInfo.IszrZadostId;
 			Assert.IsType<RobCtiHromadneAifo2ResponseType>(Assert.Single(fronta.OdpovedZFronty(druhe).ObjectResults));
-			Assert.Equal(10L, Stav(druhe));
-			Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM szrlrob"));
+			Assert.Equal(20L, Stav(druhe));
+			Assert.Equal(4L, Scalar("SELECT COUNT(*) FROM szrlrob"));
 		}
 
 		[Fact]
