@@ -123,6 +123,7 @@ namespace Telvovio.SzrRob.Tests
 		public void ReklamujUdajeRob_NavrhOdesleAUlozi()
 		{
 			IGRobReklamujUdaje server = Server<GRobReklamujUdaje>(false);
+			DateTime pred = DateTime.Now;
 			IszrReklamujUdajeRobResponseType odpoved = server.ReklamujUdajeRob(Jan, "Chybné jméno", "Podle rodného listu", Navrh());
 			Assert.Equal(VysledekKodType.OK, odpoved.OdpovedInfo.Status.VysledekKod);
 
@@ -130,6 +131,7 @@ namespace Telvovio.SzrRob.Tests
 			Assert.Equal(new[] { "Chybné jméno", "Podle rodného listu", "Jenda" }, new[] { reklamace.PopisReklamace, reklamace.Zduvodneni, reklamace.NavrhovaneHodnoty.Jmeno.Value });
 			string agendaZadostId = odpoved.OdpovedInfo.AgendaZadostId;
 			Assert.Equal("Chybné jméno", Scalar("SELECT popis_reklamace FROM szrsrkl WHERE agenda_zadost_id = $1 AND aifo = $2", agendaZadostId, Jan));
+			Assert.InRange(DateTime.Parse((string)Scalar("SELECT cas_zadosti FROM szrsrkl WHERE agenda_zadost_id = $1", agendaZadostId)), pred.AddSeconds(-1), DateTime.Now);
 			Assert.Equal(21771740L, Scalar("SELECT adresni_misto_kod FROM szrvrkb WHERE agenda_zadost_id = $1 AND jmeno = 'Jenda' AND prijmeni IS NULL", agendaZadostId));
 			Assert.Equal(203L, Scalar("SELECT kod_stat_novy FROM szrlrkb WHERE agenda_zadost_id = $1 AND por_cislo = 1", agendaZadostId));
 			Assert.Equal("998877", Scalar("SELECT doklad_cislo_puv FROM szrlrkb WHERE agenda_zadost_id = $1 AND por_cislo = 2", agendaZadostId));

@@ -60,26 +60,18 @@ namespace Telvovio.Iszr.Server
 		}
 
 		/// <summary>
-		/// The request header. When the caller sent none, it is filled from the settings, as the
-		/// client does before sending: the time of the request and, when the settings have none, a
-		/// new agenda request id.
+		/// The request header. When the caller sent none, the client stamps the time of the request
+		/// and a new agenda request id into the settings' own header (ISZR_ZadostInfoIszr) and sends
+		/// that header, as the client does before sending; the caller reads both from its settings.
 		/// </summary>
 		protected ZadostInfoType PripravZadostInfo(IszrZadostAbstractType zadost)
 		{
 			if (zadost.ZadostInfo == null)
 			{
-				ZadostInfoType nastaveni = Config.ISZR_ZadostInfoIszr ?? new ZadostInfoIszrType();
-				zadost.ZadostInfo = new ZadostInfoType
-				{
-					CasZadosti = nastaveni.CasZadosti == default(DateTime) ? DateTime.Now : nastaveni.CasZadosti,
-					Agenda = nastaveni.Agenda,
-					AgendovaRole = nastaveni.AgendovaRole,
-					Ovm = nastaveni.Ovm,
-					Ais = nastaveni.Ais,
-					Uzivatel = nastaveni.Uzivatel,
-					DuvodUcel = nastaveni.DuvodUcel,
-					AgendaZadostId = string.IsNullOrEmpty(nastaveni.AgendaZadostId) ? Guid.NewGuid().ToString() : nastaveni.AgendaZadostId
-				};
+				ZadostInfoIszrType nastaveni = Config.ISZR_ZadostInfoIszr;
+				nastaveni.CasZadosti = DateTime.Now;
+				nastaveni.AgendaZadostId = Guid.NewGuid().ToString();
+				zadost.ZadostInfo = nastaveni;
 			}
 			return zadost.ZadostInfo;
 		}
