@@ -34,6 +34,8 @@ namespace Telvovio.SzrRob.Server
 
 				_param.Add(ParametryAsyncUlozeni._KodAppData_, new GString("E162"));
 
+				// The person of an earlier call is dropped, so the data set holds only this call's.
+				m_oSzrAiscDataSet = new GSzrAiscDataSet();
 				vysledek = AiscCtiAifoIszr(aifo);
 
 				if (vysledek.OdpovedInfo != null)
@@ -75,7 +77,7 @@ namespace Telvovio.SzrRob.Server
 				}
 
 				// Person data is stored only when the application status is OK. Any other status
-				// returns the response unchanged and writes nothing.
+				// returns the response unchanged, writes nothing and leaves the data set empty.
 				if (vysledek.AiscOdpoved != null)
 				{
 					if (vysledek.AiscOdpoved.AiscCtiAifoDataResponse.AiscAplikacniStatus.VysledekAiscKodType == VysledekKodType.OK)
@@ -117,8 +119,7 @@ namespace Telvovio.SzrRob.Server
 					aisAplikacniStatus = null;
 				}
 				// This returns the field filled by the commit step. When nothing was stored in
-				// this call, it holds what an earlier call left, or the empty data set created
-				// with the instance.
+				// this call, it is empty.
 				return m_oSzrAiscDataSet;
 			}
 			catch (Exception eEx)
@@ -145,6 +146,8 @@ namespace Telvovio.SzrRob.Server
 
 				_param.Add(ParametryAsyncUlozeni._KodAppData_, new GString("E173"));
 
+				// As in the first version, the data set starts empty on every call.
+				m_oSzrAiscDataSet = new GSzrAiscDataSet();
 				vysledek = AiscCtiAifo2Iszr(aifo);
 
 				if (vysledek.OdpovedInfo != null)
@@ -215,7 +218,7 @@ namespace Telvovio.SzrRob.Server
 					aisAplikacniStatus = null;
 				}
 				// Same rule as the first version: without a successful store, the returned data
-				// set is not from this call.
+				// set is empty.
 				return m_oSzrAiscDataSet;
 			}
 			catch (Exception eEx)

@@ -32,6 +32,8 @@ namespace Telvovio.SzrRob.Server
 				Dictionary<ParametryAsyncUlozeni, GString> paramAsyncPom = (paramAsync == null ? new Dictionary<ParametryAsyncUlozeni, GString>() : new Dictionary<ParametryAsyncUlozeni, GString>(paramAsync));
 				paramAsyncPom.Add(ParametryAsyncUlozeni.Pageid, "E163");
 
+				// The persons of an earlier call are dropped, so the data set holds only this call's.
+				m_oSzrAiscDataSet = new GSzrAiscDataSet();
 				odpoved = this.AiscCtiPodleUdajuIszr(rodneCislo, jmeno, prijmeni, rodnePrijmeni, datumNarozeni);
 				
 				if (odpoved.OdpovedInfo != null)
@@ -47,7 +49,7 @@ namespace Telvovio.SzrRob.Server
 							{
 								m_sErrInfoTxt += " " + odpoved.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod;
 							}
-							if (odpoved.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
+							if (odpoved.OdpovedInfo.Status.VysledekDetail[i] != null && odpoved.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
 							{
 								m_sErrInfoTxt += " " + odpoved.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis;
 							}
@@ -68,7 +70,7 @@ namespace Telvovio.SzrRob.Server
 								{
 									m_sErrInfoTxt += " " + odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i].VysledekSubKod;
 								}
-								if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
+								if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i] != null && odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
 								{
 									m_sErrInfoTxt += " " + odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i].VysledekPopis;
 								}
@@ -81,8 +83,7 @@ namespace Telvovio.SzrRob.Server
 				if (odpoved.AiscOdpoved != null)
 				{
 					// Persons are stored only when the application status is Nalezen and a person
-					// list is present. Any other status leaves the data set from the previous call
-					// in place.
+					// list is present. Any other status leaves the data set empty.
 					if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse != null && odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekAiscKodType == VysledekKodType.Nalezen)
 					{
 						if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse != null &&
@@ -125,7 +126,7 @@ namespace Telvovio.SzrRob.Server
 				}
 
 				// This returns the instance field. It holds persons only if this call stored some;
-				// otherwise it holds whatever an earlier call on the same object left there.
+				// otherwise it is empty.
 				return m_oSzrAiscDataSet;
 			}
 			catch (Exception ex)
@@ -143,6 +144,8 @@ namespace Telvovio.SzrRob.Server
 				Dictionary<ParametryAsyncUlozeni, GString> paramAsyncPom = (paramAsync == null ? new Dictionary<ParametryAsyncUlozeni, GString>() : new Dictionary<ParametryAsyncUlozeni, GString>(paramAsync));
 				paramAsyncPom.Add(ParametryAsyncUlozeni.Pageid, "E174");
 
+				// The persons of an earlier call are dropped, so the data set holds only this call's.
+				m_oSzrAiscDataSet = new GSzrAiscDataSet();
 				odpoved = this.AiscCtiPodleUdaju2Iszr(rodneCislo, jmeno, prijmeni, rodnePrijmeni, datumNarozeni);
 
 				if (odpoved.OdpovedInfo != null)
@@ -159,7 +162,7 @@ namespace Telvovio.SzrRob.Server
 							{
 								m_sErrInfoTxt += " " + odpoved.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod;
 							}
-							if (odpoved.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
+							if (odpoved.OdpovedInfo.Status.VysledekDetail[i] != null && odpoved.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
 							{
 								m_sErrInfoTxt += " " + odpoved.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis;
 							}
@@ -178,7 +181,7 @@ namespace Telvovio.SzrRob.Server
 								{
 									m_sErrInfoTxt += " " + odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i].VysledekSubKod;
 								}
-								if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
+								if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i] != null && odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
 								{
 									m_sErrInfoTxt += " " + odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekDetail[i].VysledekPopis;
 								}
@@ -191,7 +194,7 @@ namespace Telvovio.SzrRob.Server
 				if (odpoved.AiscOdpoved != null)
 				{
 					// Persons are stored only for the Nalezen status with a non-null person list.
-					// Otherwise the data set held by this instance keeps its previous contents.
+					// Otherwise the data set held by this instance stays empty.
 					if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse != null && odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus.VysledekAiscKodType == VysledekKodType.Nalezen)
 					{
 						if (odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse != null &&
@@ -230,8 +233,7 @@ namespace Telvovio.SzrRob.Server
 					aiscAplikacniStatus = odpoved.AiscOdpoved.AiscCtiPodleUdajuDataResponse.AiscAplikacniStatus;
 				}
 
-				// This returns the field, which reflects this call only when persons were found
-				// and saved.
+				// This returns the field: the persons found and saved by this call, or none.
 				return m_oSzrAiscDataSet;
 			}
 			catch (Exception ex)

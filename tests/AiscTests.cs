@@ -91,10 +91,13 @@ namespace Telvovio.SzrRob.Tests
 			GSzrAiscDataSet data = server.AiscCtiPodleUdajuData("780101/1234", Nic, Nic, Nic, GDate.Null, out OdpovedInfoType info, out AiscAplikacniStatusType status);
 			Assert.Equal(VysledekKodType.Nalezen, status.VysledekAiscKodType);
 			Assert.Equal(Smith, Radek(data.Szrlisc)["aifo"]);
-			GSzrAiscDataSet data2 = server.AiscCtiPodleUdaju2Data(Nic, Nic, Nic, Nic, new GDate(new DateTime(1990, 2, 3)), out info, out AiscAplikacniStatusType2 status2);
+			// A search that finds nobody returns no person of the search before it.
+			Assert.Equal(0, server.AiscCtiPodleUdaju2Data(Nic, "Jane", Nic, Nic, GDate.Null, out info, out AiscAplikacniStatusType2 status2).Szrlisc.Rows.Count);
+			GSzrAiscDataSet data2 = server.AiscCtiPodleUdaju2Data(Nic, Nic, Nic, Nic, new GDate(new DateTime(1990, 2, 3)), out info, out status2);
 			Assert.Equal(VysledekKodType.Nalezen, status2.VysledekAiscKodType);
 			Assert.Equal(Smith2, Radek(data2.Szrlisc)["aifo"]);
 			Assert.Equal(1, data2.Szrlsvp.Rows.Count);
+			Assert.Equal(0, server.AiscCtiPodleUdajuData(Nic, "Jane", Nic, Nic, GDate.Null, out info, out status).Szrlisc.Rows.Count);
 		}
 
 		[Fact]
