@@ -506,12 +506,13 @@ namespace Telvovio.SzrRob.Server
             );
         }
         /// <summary>
-        /// Adds the original addresses with type 40. Every row uses por_cislo 0, and the save step
-        /// keys on aifo, type and por_cislo, so several original addresses end up in the same
-        /// stored row, and the last one saved wins.
+        /// Adds the original addresses with type 40, numbered 0, 1, … in por_cislo in the order of
+        /// the response. The save step keys on aifo, type and por_cislo, so each original address
+        /// keeps its own stored row.
         /// </summary>
         protected void NaplnDataAdresaPuv(GString aifo, AdresaEOType[] puvodniAdresy, OdpovedInfoType odpovedInfo, ref GSzrAiseoDataSet szrAiseoDataSet)
         {
+            short porCislo = 0;
             if (puvodniAdresy != null && puvodniAdresy.Length > 0)
                 foreach (AdresaEOType adresa in puvodniAdresy) {
                     GInt16 gTypAde = new GInt16(40);
@@ -519,7 +520,7 @@ namespace Telvovio.SzrRob.Server
                         aifo //aifo
                         , gTypAde //typ_ade
                         , VratTypAdeTxt(gTypAde) //typ_ade_txt
-                        , new GInt16(0) // Opakuje se v jednom na osobu
+                        , new GInt16(porCislo++) //por_cislo
                         , (GString)adresa.CisDomu //cislo_domu
                         , (GString)adresa.CisDomuDruh //cislo_domu_dr
                         , (GString)adresa.CisO //cislo_o

@@ -12,7 +12,8 @@ namespace Telvovio.SzrRob.Server
     /// <summary>
     /// Service for registry lookups by an AIFO identifier. The extended lookup also saves the
     /// returned person into local tables. m_sErrInfoTxt holds the status text of the last lookup,
-    /// and m_oSzrAiseoDataSet holds the last stored person.
+    /// and m_oSzrAiseoDataSet holds the last stored person; the extended data lookup empties it
+    /// before it reads.
     /// </summary>
     public class GAiseoCtiAifo : GAiseoCommon, IGAiseoCtiAifo
     {
@@ -54,10 +55,8 @@ namespace Telvovio.SzrRob.Server
                 {
                     param = new Dictionary<ParametryAsyncUlozeni, GString>();
                 }
-                // The caller's dictionary is copied, so adding the receive value never changes it.
-                // Dictionary.Add throws if the caller already supplied ReceiveValue, and the catch
-                // below wraps that exception as a GException.
-                param.Add(ParametryAsyncUlozeni.ReceiveValue, new GString("E159"));
+                // The caller's dictionary is copied, so setting the receive value never changes it.
+                param[ParametryAsyncUlozeni.ReceiveValue] = new GString("E159");
 
                 oAiseoCtiAifoResponse = AiseoCtiAifoIszr( aifo );
                 if (oAiseoCtiAifoResponse.OdpovedInfo != null)
@@ -75,7 +74,7 @@ namespace Telvovio.SzrRob.Server
                             {
                                 m_sErrInfoTxt += " " + oAiseoCtiAifoResponse.OdpovedInfo.Status.VysledekDetail[j].VysledekSubKod.ToString();
                             }
-                            if (oAiseoCtiAifoResponse.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis != null)
+                            if (oAiseoCtiAifoResponse.OdpovedInfo.Status.VysledekDetail[j] != null && oAiseoCtiAifoResponse.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis != null)
                             {
                                 m_sErrInfoTxt += " " + oAiseoCtiAifoResponse.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis.ToString(); ;
                             }
@@ -95,7 +94,7 @@ namespace Telvovio.SzrRob.Server
                                 {
                                     m_sErrInfoTxt += " " + oAiseoCtiAifoResponse.AiseoOdpoved.AiseoCtiAifoDataResponse.AiseoAplikacniStatus.VysledekDetail[j].VysledekSubKod.ToString();
                                 }
-                                if (oAiseoCtiAifoResponse.AiseoOdpoved.AiseoCtiAifoDataResponse.AiseoAplikacniStatus.VysledekDetail[j].VysledekPopis != null)
+                                if (oAiseoCtiAifoResponse.AiseoOdpoved.AiseoCtiAifoDataResponse.AiseoAplikacniStatus.VysledekDetail[j] != null && oAiseoCtiAifoResponse.AiseoOdpoved.AiseoCtiAifoDataResponse.AiseoAplikacniStatus.VysledekDetail[j].VysledekPopis != null)
                                 {
                                     m_sErrInfoTxt += " " + oAiseoCtiAifoResponse.AiseoOdpoved.AiseoCtiAifoDataResponse.AiseoAplikacniStatus.VysledekDetail[j].VysledekPopis.ToString(); ;
                                 }
@@ -151,7 +150,7 @@ namespace Telvovio.SzrRob.Server
                 {
                     param = new Dictionary<ParametryAsyncUlozeni, GString>();
                 }
-                param.Add(ParametryAsyncUlozeni.ReceiveValue, new GString("E171"));
+                param[ParametryAsyncUlozeni.ReceiveValue] = new GString("E171");
 
                 
 
@@ -168,7 +167,7 @@ namespace Telvovio.SzrRob.Server
                             {
                                 m_sErrInfoTxt += " " + aiseoCtiAifo2Response.OdpovedInfo.Status.VysledekDetail[j].VysledekSubKod.ToString();
                             }
-                            if (aiseoCtiAifo2Response.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis != null)
+                            if (aiseoCtiAifo2Response.OdpovedInfo.Status.VysledekDetail[j] != null && aiseoCtiAifo2Response.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis != null)
                             {
                                 m_sErrInfoTxt += " " + aiseoCtiAifo2Response.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis.ToString(); ;
                             }
@@ -185,7 +184,7 @@ namespace Telvovio.SzrRob.Server
                                 {
                                     m_sErrInfoTxt += " " + aiseoCtiAifo2Response.AiseoOdpoved.AiseoCtiAifo2DataResponse.AiseoAplikacniStatus.VysledekDetail[j].VysledekSubKod.ToString();
                                 }
-                                if (aiseoCtiAifo2Response.AiseoOdpoved.AiseoCtiAifo2DataResponse.AiseoAplikacniStatus.VysledekDetail[j].VysledekPopis != null)
+                                if (aiseoCtiAifo2Response.AiseoOdpoved.AiseoCtiAifo2DataResponse.AiseoAplikacniStatus.VysledekDetail[j] != null && aiseoCtiAifo2Response.AiseoOdpoved.AiseoCtiAifo2DataResponse.AiseoAplikacniStatus.VysledekDetail[j].VysledekPopis != null)
                                 {
                                     m_sErrInfoTxt += " " + aiseoCtiAifo2Response.AiseoOdpoved.AiseoCtiAifo2DataResponse.AiseoAplikacniStatus.VysledekDetail[j].VysledekPopis.ToString(); ;
                                 }
@@ -223,8 +222,7 @@ namespace Telvovio.SzrRob.Server
 
         /// <summary>
         /// Runs the extended lookup and returns the dataset filled by the store step. The dataset
-        /// is refilled only when the application status is 0. Otherwise the returned dataset is the
-        /// one left by an earlier successful call on this instance, or an empty one.
+        /// is filled only when the application status is 0; otherwise it is empty.
         /// aisAplikacniStatus stays null when the response has no AiseoOdpoved.
         /// </summary>
         public GSzrAiseoDataSet AiseoCtiAifo2Data(GString aifo, out OdpovedInfoType odpovedInfo, out AiseoAplikacniStatusType aisAplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null)
@@ -232,6 +230,7 @@ namespace Telvovio.SzrRob.Server
             try
             {
                 AiseoCtiAifo2ResponseType aiseoCtiAifo2Response = new AiseoCtiAifo2ResponseType();
+                m_oSzrAiseoDataSet = new GSzrAiseoDataSet();
 
                 aiseoCtiAifo2Response = AiseoCtiAifo2(aifo, paramAsync);
 

@@ -64,7 +64,7 @@ namespace Telvovio.SzrRob.Server
                     parametryAsync = new Dictionary<ParametryAsyncUlozeni, GString>(paramAsync);
                 else
                     parametryAsync = new Dictionary<ParametryAsyncUlozeni, GString>();
-                parametryAsync.Add(ParametryAsyncUlozeni.eEventSource, new GString("E172"));
+                parametryAsync[ParametryAsyncUlozeni.eEventSource] = new GString("E172");
                 parametry = AiseoCtiPodleUdaju2Iszr(typHledaniAiseo,
                                                     typPorovnani,
                                                     rc,
@@ -80,7 +80,7 @@ namespace Telvovio.SzrRob.Server
                         {
                             if (null != parametry.OdpovedInfo.Status.VysledekDetail[i])
                                 m_sErrInfoTxt += (" " + parametry.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod.ToString());
-                            if (null != parametry.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis)
+                            if (null != parametry.OdpovedInfo.Status.VysledekDetail[i] && null != parametry.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis)
                                 m_sErrInfoTxt += (" " + parametry.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis.ToString());
                         }
                 }
@@ -138,6 +138,7 @@ namespace Telvovio.SzrRob.Server
             {
                 AiseoCtiPodleUdaju2ResponseType1 parametry =
                     new AiseoCtiPodleUdaju2ResponseType1();
+                m_oSzrAiseoDataSet = new GSzrAiseoDataSet();
 
                 parametry = AiseoCtiPodleUdaju2(typHledaniAiseo,
                                                 typPorovnani,

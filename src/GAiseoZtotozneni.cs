@@ -37,10 +37,9 @@ namespace Telvovio.SzrRob.Server
                     parametryAsync = new Dictionary<ParametryAsyncUlozeni, GString>(paramAsync);
                 else
                     parametryAsync = new Dictionary<ParametryAsyncUlozeni, GString>();
-                // Add throws if the caller's dictionary already holds eEventSource; the copy keeps
-                // the caller's dictionary unchanged, but the result is never passed on to the
-                // gateway call below.
-                parametryAsync.Add(ParametryAsyncUlozeni.eEventSource, new GString("E158"));
+                // The copy keeps the caller's dictionary unchanged, but the result is never passed
+                // on to the gateway call below.
+                parametryAsync[ParametryAsyncUlozeni.eEventSource] = new GString("E158");
                 parametry = AiseoZtotozneniIszr(rc,
                                                 jmeno,
                                                 prijmeni,
@@ -58,10 +57,7 @@ namespace Telvovio.SzrRob.Server
                         {
                             if (null != parametry.OdpovedInfo.Status.VysledekDetail[i])
                                 m_sErrInfoTxt += (" " + parametry.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod.ToString());
-                            // This check dereferences the detail element even when the null test
-                            // just above skipped it, so a null entry in VysledekDetail throws and
-                            // ends up wrapped in the GException below.
-                            if (null != parametry.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis)
+                            if (null != parametry.OdpovedInfo.Status.VysledekDetail[i] && null != parametry.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis)
                                 m_sErrInfoTxt += (" " + parametry.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis.ToString());
                         }
                     if (null != parametry.AiseoOdpoved)
@@ -75,7 +71,7 @@ namespace Telvovio.SzrRob.Server
                             {
                                 if (null != parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekDetail[i])
                                     m_sErrInfoTxt += (" " + parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekDetail[i].VysledekSubKod.ToString());
-                                if (null != parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekDetail[i].VysledekPopis)
+                                if (null != parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekDetail[i] && null != parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekDetail[i].VysledekPopis)
                                     m_sErrInfoTxt += (" " + parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekDetail[i].VysledekPopis.ToString());
                             }
                     }

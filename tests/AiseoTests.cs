@@ -68,7 +68,7 @@ namespace Telvovio.SzrRob.Tests
 			Assert.Equal(5, data.Szrsade.Rows.Count);
 			Assert.Equal(4, data.Szrvieo.Rows.Count);
 			Assert.Equal(6L, Pocet("szrlieo"));
-			Assert.Equal(0, ((IGAiseoCtiAifo)Server<GAiseoCtiAifo>()).AiseoCtiAifo2Data(Neznamy, out info, out status).Szrsieo.Count);
+			Assert.Equal(0, server.AiseoCtiAifo2Data(Neznamy, out info, out status).Szrsieo.Count);
 			Assert.Equal(VysledekKodType.Item1, status.VysledekAiseoKodType);
 		}
 
@@ -78,8 +78,8 @@ namespace Telvovio.SzrRob.Tests
 			Server<GAiseoCtiAifo>().AiseoCtiAifo2(Aifo);
 			GSzrAiseoDataSet data = aiseo.AiseoData(Aifo);
 			Assert.Equal("8553140012", Radek(data.Szrsieo)["rc"]);
-			Assert.Equal(3, data.Szrsade.Rows.Count);
-			Assert.Equal(3, GApplicationServer.CreateServer<GAiseoBase>().AiseoAdresyData(Aifo, true).Rows.Count);
+			Assert.Equal(4, data.Szrsade.Rows.Count);
+			Assert.Equal(4, GApplicationServer.CreateServer<GAiseoBase>().AiseoAdresyData(Aifo, true).Rows.Count);
 			DataRow[] vazby = aiseo.AiseoVazbyAifo(Aifo).Szrvieo.Select("", "typ_vaifo");
 			Assert.Equal(new[] { "Matka", "Otec" }, vazby.Select(v => (string)v["typ_vaifo_txt"]));
 			Assert.Equal("Eva", vazby[0]["jmeno"]);
@@ -113,6 +113,7 @@ namespace Telvovio.SzrRob.Tests
 			Assert.Equal(VysledekKodType.OK, status.VysledekAiseoKodType);
 			Assert.Equal(Aifo, data.Szrsieo.Rows[0]["aifo"]);
 			Assert.Equal(3L, Pocet("szrsieo"));
+			Assert.Equal(Matka, server.AiseoCtiPodleUdaju2Data(TypHledaniAiseo.eRCPrijmeniJmeno, "", "Eva", "Malá", "", Narozeni, out info, out status).Szrsieo.Rows[0]["aifo"]);
 		}
 
 		[Fact]
@@ -142,10 +143,10 @@ namespace Telvovio.SzrRob.Tests
 			Assert.Equal(1L, Pocet("szrsieo WHERE aifo = $1 AND nahradni_aifo = 1", otec));
 			Assert.Equal(3L, Pocet("szrsieo"));
 			Assert.Equal(0L, Pocet("szrvaeo WHERE aktivita = 900"));
-			// Typy adres: pobyt, místo narození a jediný řádek původních adres (poslední vyhrává).
+			// Typy adres: pobyt, místo narození a každá původní adresa ve vlastním řádku.
 			DataTable adresy = aiseo.AiseoData(Aifo).Szrsade;
-			Assert.Equal(new[] { "Aktuální adresa pobytu", "Místo narození", "Původní adresa pobytu" }, adresy.Select("", "typ_ade").Select(r => (string)r["typ_ade_txt"]));
-			Assert.Equal("Praha", adresy.Select("typ_ade = 40")[0]["obec_txt"]);
+			Assert.Equal(new[] { "Aktuální adresa pobytu", "Místo narození", "Původní adresa pobytu", "Původní adresa pobytu" }, adresy.Select("", "typ_ade").Select(r => (string)r["typ_ade_txt"]));
+			Assert.Equal(new[] { "Olomouc", "Praha" }, adresy.Select("typ_ade = 40", "por_cislo").Select(r => (string)r["obec_txt"]));
 			Assert.Equal("500496", Scalar("SELECT obec_csu FROM szrsade WHERE aifo = $1 AND typ_ade = 30", Matka));
 		}
 	}
