@@ -74,15 +74,15 @@ namespace Telvovio.SzrRob.Server
                         {
                             m_sErrInfoTxt = m_sErrInfoTxt + " " + ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekSubKod.ToString();
                         }
-                        if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekPopis != null)
+                        if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0] != null && ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekPopis != null)
                         {
                             m_sErrInfoTxt = m_sErrInfoTxt + " " + ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekPopis.ToString();
                         }
                     }
                 }
 
-                if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.Item0
-                  || ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.Item2)
+                if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo)?.Status.VysledekKod == VysledekKodType.Item0
+                  || ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo)?.Status.VysledekKod == VysledekKodType.Item2)
                 {
                     if ((object[])odpovedIszr.ObjectResults != null)
                     {
@@ -241,7 +241,7 @@ namespace Telvovio.SzrRob.Server
                     }
                     else if (vyuzitiOdpoved != null)
                     {
-                        if (vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse != null)
+                        if (vyuzitiOdpoved.RobOdpoved?.RobVypisVyuzitiPoskytnutiDataResponse != null)
                         {
                             //uložit data
                             RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
@@ -257,7 +257,7 @@ namespace Telvovio.SzrRob.Server
                         }
                     }
                 }
-                else if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekKod == VysledekKodType.Item1)
+                else if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo)?.Status.VysledekKod == VysledekKodType.Item1)
                 {
                     if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail != null)
                     {
@@ -425,11 +425,11 @@ namespace Telvovio.SzrRob.Server
                     }
                 }
 
-                if (vyuzitiOdpoved != null)
+                if (vyuzitiOdpoved?.RobOdpoved?.RobVypisVyuzitiPoskytnutiDataResponse != null)
                 {
                     robAplikacniStatus = vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.RobAplikacniStatus;
                     if (vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.RobAplikacniStatus.VysledekRobKodType == VysledekKodType.Item2
-                    && vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.RobAplikacniStatus.VysledekDetail[0] != null
+                    && vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.RobAplikacniStatus.VysledekDetail != null
                     && vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.RobAplikacniStatus.VysledekDetail[0] != null &&
                         vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod == VysledekSubKodRobType.Item7
                     && vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.VyuzitiPoskytnuti.Length > 0)

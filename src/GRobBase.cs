@@ -697,9 +697,9 @@ namespace Telvovio.SzrRob.Server
         {
             GInt16 stavAdresaUradu = new GInt16();
 
-            // The adresa_uradu column is only read from databases at this minimum version; on
-            // older ones the method returns an unset GInt16 without querying.
-            if (ServerContext.TestMinDbVersion(378, 5, 11))
+            // The adresa_uradu column is only read from databases at these minimum versions (as in
+            // the other reads of it); on older ones the method returns an unset GInt16 without querying.
+            if (ServerContext.TestMinDbVersion(378, 5, 11, 378, 6, 2))
             {
                 Database.SQL.SelectImmediate("SELECT adresa_uradu FROM vas.szrsrob WHERE aifo = ?", new IGDbType[] { aifo }, new IGDbType[] { stavAdresaUradu });
             }
@@ -1067,6 +1067,10 @@ namespace Telvovio.SzrRob.Server
                     ReinitServerContext();
                 }
                 Trans_AktualizujRobDleAifo(aifo, odpovedInfo);
+                if (newTransaction)
+                {
+                    Commit();
+                }
             }
             catch (GException)
             {
@@ -1131,8 +1135,8 @@ namespace Telvovio.SzrRob.Server
             where.Add("aktivita = 100");
             where.Add("stav_oso = 10");
             sb.Append(where.Where);
-            // There is no Commit here, even when newTransaction is true; the update is only kept
-            // if the surrounding context commits it.
+            // AktualizujRobDleAifo commits the update when it owns the transaction; otherwise
+            // the surrounding context decides whether it is kept.
             Database.SQL.Execute(sb.ToString(), iu.InParams);
             #endregion
         }

@@ -456,8 +456,8 @@ namespace Telvovio.SzrRob.Server
             GSzrsrobDataSet.SzrsdokDataTable doklady = new GSzrsrobDataSet.SzrsdokDataTable();
 
             // Kind, number, change time and status are declared outside the loop. An item that
-            // lacks a field takes the value from the previous document, or the initial value for
-            // the first.
+            // lacks its kind or number takes the value from the previous document, or the initial
+            // value for the first; change time and status start afresh for each document.
             GString Doklad_Druh = new GString();
             GString Doklad_Cislo = new GString();
             GDateTime Zmena_cas = new GDateTime();
@@ -469,6 +469,8 @@ namespace Telvovio.SzrRob.Server
                 {
                     foreach (DokladStavType doklad in osoba.Doklady)
                     {
+                        Zmena_cas = GDateTime.Null;
+                        Stav = new GInt16(0);
                         if (doklad.Cislo != null)
                         {
                             Doklad_Cislo = new GString(doklad.Cislo);
@@ -510,7 +512,8 @@ namespace Telvovio.SzrRob.Server
             GSzrsrobDataSet.SzrsoboDataTable obcanstvi = new GSzrsrobDataSet.SzrsoboDataTable();
 
             // State code, change time and status are reused across loop passes. The change time
-            // and status stay from the previous citizenship when an item does not specify them.
+            // and status start afresh for each citizenship, so an item that does not specify them
+            // has none and 0.
             GInt32 Stat_kod = new GInt32(0);
             GDateTime Zmena_cas = new GDateTime();
             GInt16 Stav = new GInt16(0);
@@ -522,6 +525,8 @@ namespace Telvovio.SzrRob.Server
                     foreach (ObcanstviStavType obcan in osoba.Obcanstvi)
                     {
                         Stat_kod = new GInt32(obcan.Value);
+                        Zmena_cas = GDateTime.Null;
+                        Stav = new GInt16(0);
 
                         if (obcan.zmenaCasSpecified)
                         {
@@ -600,11 +605,10 @@ namespace Telvovio.SzrRob.Server
 
                         platnost_do = (GDateTime)certifikat.PlatnostDo;
 
+                        // Each certificate starts without a revocation time; only a revoked one sets it.
+                        odvolano_od = GDateTime.Null;
                         if (certifikat.OdvolanoOdSpecified)
                         {
-                            // The revocation time is set on the same object each pass, so after
-                            // the first revoked certificate later rows keep that value unless
-                            // overwritten.
                             odvolano_od.Value = certifikat.OdvolanoOd;
                         }
 

@@ -64,7 +64,7 @@ namespace Telvovio.SzrRob.Server
                             {
                                 m_sErrInfoTxt = m_sErrInfoTxt + " " + response.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod.ToString();
                             }
-                            if (response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
+                            if (response.OdpovedInfo.Status.VysledekDetail[i] != null && response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
                             {
                                 m_sErrInfoTxt = m_sErrInfoTxt + " " + response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis.ToString();
                             }
@@ -82,7 +82,7 @@ namespace Telvovio.SzrRob.Server
                                 {
                                     m_sErrInfoTxt = m_sErrInfoTxt + " " + response.RobOdpoved.RobCtiAifoDataResponse.RobAplikacniStatus.VysledekDetail[i].VysledekSubKod.ToString();
                                 }
-                                if (response.RobOdpoved.RobCtiAifoDataResponse.RobAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
+                                if (response.RobOdpoved.RobCtiAifoDataResponse.RobAplikacniStatus.VysledekDetail[i] != null && response.RobOdpoved.RobCtiAifoDataResponse.RobAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
                                 {
                                     m_sErrInfoTxt = m_sErrInfoTxt + " " + response.RobOdpoved.RobCtiAifoDataResponse.RobAplikacniStatus.VysledekDetail[i].VysledekPopis.ToString();
                                 }
@@ -103,7 +103,7 @@ namespace Telvovio.SzrRob.Server
                 }
                 else if (!m_iszrConfig.WS_SyncMode)
                 {
-                    if (response.OdpovedInfo.Status.VysledekKod == VysledekKodType.OK)
+                    if (response.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
                     {
                         //pri asynchronnim modu se naopak uklada Odpoved a hodnota parametru se predava v message
                         RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), -1, param, true);
@@ -209,7 +209,7 @@ namespace Telvovio.SzrRob.Server
                             {
                                 m_sErrInfoTxt = m_sErrInfoTxt + " " + response.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod.ToString();
                             }
-                            if (response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
+                            if (response.OdpovedInfo.Status.VysledekDetail[i] != null && response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
                             {
                                 m_sErrInfoTxt = m_sErrInfoTxt + " " + response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis.ToString();
                             }
@@ -227,7 +227,7 @@ namespace Telvovio.SzrRob.Server
                                 {
                                     m_sErrInfoTxt = m_sErrInfoTxt + " " + response.RobOdpoved.RobCtiAifo2DataResponse.RobAplikacniStatus.VysledekDetail[i].VysledekSubKod.ToString();
                                 }
-                                if (response.RobOdpoved.RobCtiAifo2DataResponse.RobAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
+                                if (response.RobOdpoved.RobCtiAifo2DataResponse.RobAplikacniStatus.VysledekDetail[i] != null && response.RobOdpoved.RobCtiAifo2DataResponse.RobAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
                                 {
                                     m_sErrInfoTxt = m_sErrInfoTxt + " " + response.RobOdpoved.RobCtiAifo2DataResponse.RobAplikacniStatus.VysledekDetail[i].VysledekPopis.ToString();
                                 }
@@ -248,7 +248,7 @@ namespace Telvovio.SzrRob.Server
                 }
                 else if (!m_iszrConfig.WS_SyncMode)
                 {
-                    if (response.OdpovedInfo.Status.VysledekKod == VysledekKodType.OK)
+                    if (response.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
                     {
                         //pri asynchronnim modu se naopak uklada Odpoved a hodnota parametru se predava v message
                         RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), -1, param, true);
@@ -377,7 +377,7 @@ namespace Telvovio.SzrRob.Server
                                 {
                                     m_sErrInfoTxt = m_sErrInfoTxt + " " + response.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod.ToString();
                                 }
-                                if (response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
+                                if (response.OdpovedInfo.Status.VysledekDetail[i] != null && response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
                                 {
                                     m_sErrInfoTxt = m_sErrInfoTxt + " " + response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis.ToString();
                                 }
@@ -395,7 +395,7 @@ namespace Telvovio.SzrRob.Server
                                     {
                                         m_sErrInfoTxt = m_sErrInfoTxt + " " + response.EidentitaOdpoved.EidentitaCtiAifoDataResponse.AplikacniStatus.VysledekDetail[i].VysledekSubKod.ToString();
                                     }
-                                    if (response.EidentitaOdpoved.EidentitaCtiAifoDataResponse.AplikacniStatus.VysledekDetail[i].VysledekPopis != null)
+                                    if (response.EidentitaOdpoved.EidentitaCtiAifoDataResponse.AplikacniStatus.VysledekDetail[i] != null && response.EidentitaOdpoved.EidentitaCtiAifoDataResponse.AplikacniStatus.VysledekDetail[i].VysledekPopis != null)
                                     {
                                         m_sErrInfoTxt = m_sErrInfoTxt + " " + response.EidentitaOdpoved.EidentitaCtiAifoDataResponse.AplikacniStatus.VysledekDetail[i].VysledekPopis.ToString();
                                     }

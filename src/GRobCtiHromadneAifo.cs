@@ -49,7 +49,7 @@ namespace Telvovio.SzrRob.Server
 					{
 						m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
 					}
-					if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
+					if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null && f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
 					{
 						m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
 					}
@@ -64,14 +64,14 @@ namespace Telvovio.SzrRob.Server
 						{
 							m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
 						}
-						if (f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
+						if (f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0] != null && f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
 						{
 							m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
 						}
 					}
 				}
 			}
-			if (f___retValIszr.OdpovedInfo.Status.VysledekKod == VysledekKodType.OK)
+			if (f___retValIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
 			{
 				RobUlozAsyncOdpoved(f___retValIszr.OdpovedInfo.IszrZadostId, f___retValIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
 			}
@@ -110,7 +110,7 @@ namespace Telvovio.SzrRob.Server
 						{
 							m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
 						}
-						if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
+						if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null && f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
 						{
 							m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
 						}
@@ -125,14 +125,14 @@ namespace Telvovio.SzrRob.Server
 							{
 								m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
 							}
-							if (f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
+							if (f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0] != null && f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
 							{
 								m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
 							}
 						}
 					}
 				}
-				if (f___retValIszr.OdpovedInfo.Status.VysledekKod == VysledekKodType.OK)
+				if (f___retValIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
 				{
 					RobUlozAsyncOdpoved(f___retValIszr.OdpovedInfo.IszrZadostId, f___retValIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
 				}

@@ -58,12 +58,10 @@ namespace Telvovio.SzrRob.Server
 					if (oRobOdpoved.OdpovedInfo.Status.VysledekDetail != null)
 						for (int j = 0; j < oRobOdpoved.OdpovedInfo.Status.VysledekDetail.Length; j++)
 						{
-							// Only the subcode is guarded by this null check. The description
-							// check below reads the same element without the guard.
 							if (oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j] != null)
 								m_sErrInfoTxt += " " + oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j].VysledekSubKod.ToString();
 
-							if (oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis != null)
+							if (oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j] != null && oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis != null)
 								m_sErrInfoTxt += " " + oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis;
 						}
 
@@ -79,7 +77,7 @@ namespace Telvovio.SzrRob.Server
 								if (oRobOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[j] != null)
 									m_sErrInfoTxt += " " + oRobOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[j].VysledekSubKod.ToString();
 
-								if (oRobOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[j].VysledekPopis != null)
+								if (oRobOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[j] != null && oRobOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[j].VysledekPopis != null)
 									m_sErrInfoTxt += " " + oRobOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse.RobAplikacniStatus.VysledekDetail[j].VysledekPopis;
 							}
 					}
@@ -105,7 +103,7 @@ namespace Telvovio.SzrRob.Server
 					// and only when the result code is Neurceno. Any other case without data is
 					// returned to the caller and nothing is stored.
 					if ((!m_iszrConfig.WS_SyncMode)
-						&& (oRobOdpoved.OdpovedInfo.Status.VysledekKod == VysledekKodType.Neurceno)
+						&& (oRobOdpoved.OdpovedInfo?.Status.VysledekKod == VysledekKodType.Neurceno)
 					   )
 						RobUlozAsyncOdpoved(
 							oRobOdpoved.OdpovedInfo.IszrZadostId,
@@ -250,7 +248,7 @@ namespace Telvovio.SzrRob.Server
 							if (oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j] != null)
 								m_sErrInfoTxt += " " + oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j].VysledekSubKod.ToString();
 
-							if (oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis != null)
+							if (oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j] != null && oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis != null)
 								m_sErrInfoTxt += " " + oRobOdpoved.OdpovedInfo.Status.VysledekDetail[j].VysledekPopis;
 						}
 
@@ -264,7 +262,7 @@ namespace Telvovio.SzrRob.Server
 								if (oRobOdpoved.RobOdpoved.RobCtiPodleUdaju2DataResponse.RobAplikacniStatus.VysledekDetail[j] != null)
 									m_sErrInfoTxt += " " + oRobOdpoved.RobOdpoved.RobCtiPodleUdaju2DataResponse.RobAplikacniStatus.VysledekDetail[j].VysledekSubKod.ToString();
 
-								if (oRobOdpoved.RobOdpoved.RobCtiPodleUdaju2DataResponse.RobAplikacniStatus.VysledekDetail[j].VysledekPopis != null)
+								if (oRobOdpoved.RobOdpoved.RobCtiPodleUdaju2DataResponse.RobAplikacniStatus.VysledekDetail[j] != null && oRobOdpoved.RobOdpoved.RobCtiPodleUdaju2DataResponse.RobAplikacniStatus.VysledekDetail[j].VysledekPopis != null)
 									m_sErrInfoTxt += " " + oRobOdpoved.RobOdpoved.RobCtiPodleUdaju2DataResponse.RobAplikacniStatus.VysledekDetail[j].VysledekPopis;
 							}
 					}
@@ -283,7 +281,7 @@ namespace Telvovio.SzrRob.Server
 				else
 				{
 					if ((!m_iszrConfig.WS_SyncMode)
-						&& (oRobOdpoved.OdpovedInfo.Status.VysledekKod == VysledekKodType.Neurceno)
+						&& (oRobOdpoved.OdpovedInfo?.Status.VysledekKod == VysledekKodType.Neurceno)
 					   )
 						RobUlozAsyncOdpoved(
 							oRobOdpoved.OdpovedInfo.IszrZadostId,
@@ -552,10 +550,11 @@ namespace Telvovio.SzrRob.Server
 			{
 				if (parametry.MapaAifo != null)
 				{
-					// stav is declared outside the loop. A person without stavSpecified therefore
-					// reuses the previous person's state, or 0 for the first person.
+					// A person without stavSpecified gets state 0, whatever the previous person had.
 					if (odata.Aifo.stavSpecified)
 						stav = VratStavTypeIszr(odata.Aifo.stav);
+					else
+						stav = new GInt16(0);
 
 					// Every person is written to both szrsrob and szrlrob with the same global
 					// Aifo and state. The attribute runs both writes in one transaction, so a
@@ -644,7 +643,7 @@ namespace Telvovio.SzrRob.Server
 			GInt16 stav = new GInt16(0);
 
 			// This follows Trans_Commit_RobUlozOsoby: the map must not be null or hold duplicate
-			// keys, and stav carries over between persons.
+			// keys, and a person without a state gets 0.
 			Dictionary<int, string> oLokGlbAifo = new Dictionary<int, string>();
 
 			for (int j = 0; j < parametry.MapaAifo.Items.Length; j++)
@@ -658,6 +657,8 @@ namespace Telvovio.SzrRob.Server
 				{
 					if (odata.Aifo.stavSpecified)
 						stav = VratStavTypeIszr(odata.Aifo.stav);
+					else
+						stav = new GInt16(0);
 
 					RobUlozOsobu(
 						new GString(oLokGlbAifo[odata.Aifo.Value]),

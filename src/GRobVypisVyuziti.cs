@@ -64,13 +64,13 @@ namespace Telvovio.SzrRob.Server
 			DateTime m_Do;
 			// The current time is read once, so both default ends come from the same instant. For
 			// example, a call at 10:30:15 with no bounds asks for 10:30:15 on the same day a year
-			// earlier up to 10:30:15 today.
+			// earlier up to 10:30:15 today; on 29 February, from 28 February a year earlier.
 			GDateTime tmpDT = new GDateTime(DateTime.Now);
 			if (casOd == null)
 			{
 				m_Od = new DateTime(	tmpDT.Year - 1, 
 								(int)tmpDT.Month, 
-								(int)tmpDT.Day, 
+								Math.Min((int)tmpDT.Day, DateTime.DaysInMonth(tmpDT.Year - 1, (int)tmpDT.Month)), 
 								(int)tmpDT.Hour,
 								(int)tmpDT.Minute,
 								(int)tmpDT.Second);

@@ -20,8 +20,8 @@ namespace Telvovio.SzrRob.Tests
 		public RobCtiAifoTests()
 		{
 			Registr("<osoba aifo='" + Aifo + "'><jmeno>Jana</jmeno><prijmeni>Dvořáková</prijmeni><datumNarozeni>1985-03-14</datumNarozeni>" +
-				"<adresaPobytu kod='21771740'/><doklad druh='ID' cislo='204815162'/><doklad druh='P' cislo='45123789'/>" +
-				"<obcanstvi stat='203'/><obcanstvi stat='703'/><certifikat serioveCislo='7340032115' vydavatel='CN=CA' platnostDo='2027-06-30T23:59:59' odvolanoOd='2026-01-02T00:00:00'/></osoba>" +
+				"<adresaPobytu kod='21771740'/><doklad druh='ID' cislo='204815162' zmenaCas='2020-05-04T10:00:00'/><doklad druh='P' cislo='45123789'/>" +
+				"<obcanstvi stat='203' zmenaCas='2020-05-04T10:00:00'/><obcanstvi stat='703'/><certifikat serioveCislo='7340032115' vydavatel='CN=CA' platnostDo='2027-06-30T23:59:59' odvolanoOd='2026-01-02T00:00:00'/><certifikat serioveCislo='7340032116' vydavatel='CN=CA' platnostDo='2028-06-30T23:59:59'/></osoba>" +
 				"<eidentita bsi='bsi-1' agenda='" + Agenda + "' aifo='" + Aifo + "'/><eidentita bsi='bsi-2' agenda='A9999' aifo='" + Aifo + "'/>");
 		}
 
@@ -73,6 +73,7 @@ namespace Telvovio.SzrRob.Tests
 			Assert.Equal(VysledekKodType.OK, status.VysledekRobKodType);
 			Assert.Equal("Jana", Radek(data.Szrsrob)["jmeno"]);
 			Assert.Equal(2, data.Szrsobo.Rows.Count);
+			Assert.Equal(new object[] { DBNull.Value, DBNull.Value, DBNull.Value }, new[] { data.Szrsdok.Rows[1]["zmena_cas_doklady"], data.Szrsobo.Rows[1]["zmena_cas_obcanst"], data.Szrscrt.Rows[1]["odvolano_od"] });
 			Assert.Equal(0, server.RobCtiAifoData(Neznamy, out info, out status).Szrsrob.Rows.Count);
 			Assert.NotEqual(VysledekKodType.OK, status.VysledekRobKodType);
 		}
