@@ -121,7 +121,7 @@ namespace Telvovio.SzrRob.Server {
             else
                 dictAsync = new Dictionary<ParametryAsyncUlozeni, GString>();
 
-            dictAsync.Add(ParametryAsyncUlozeni.MAINGID, new GString("E197")); //udalost pro sluzbu
+            dictAsync[ParametryAsyncUlozeni.MAINGID] = new GString("E197"); //udalost pro sluzbu
             outResposeIszr = AiscCtiAifo2Iszr(aifo, zdrojDat, certHash, datumOd, datumDo);
             LOG.Info("Dokončeno volání iszr mojí metody");
 
@@ -135,7 +135,7 @@ namespace Telvovio.SzrRob.Server {
                                 if (outResposeIszr.OdpovedInfo.Status.VysledekDetail[i] != null) {
                                     base.m_sErrInfoTxt += " " + outResposeIszr.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod.ToString();
                                 }
-                                if (outResposeIszr.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null) {
+                                if (outResposeIszr.OdpovedInfo.Status.VysledekDetail[i] != null && outResposeIszr.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null) {
                                     base.m_sErrInfoTxt += " " + outResposeIszr.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis.ToString();
                                 }
                             }
@@ -152,7 +152,7 @@ namespace Telvovio.SzrRob.Server {
                                         if (aisMediaResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i] != null) {
                                             base.m_sErrInfoTxt += " " + aisMediaResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekSubKod.ToString();
                                         }
-                                        if (aisMediaResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null) {
+                                        if (aisMediaResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i] != null && aisMediaResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null) {
                                             base.m_sErrInfoTxt += " " + aisMediaResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis.ToString();
                                         }
 
@@ -171,7 +171,7 @@ namespace Telvovio.SzrRob.Server {
                                 if (outResposeIszr.OdpovedInfo.Status.VysledekDetail[i] != null) {
                                     base.m_sErrInfoTxt += " " + outResposeIszr.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod.ToString();
                                 }
-                                if (outResposeIszr.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null) {
+                                if (outResposeIszr.OdpovedInfo.Status.VysledekDetail[i] != null && outResposeIszr.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null) {
                                     base.m_sErrInfoTxt += " " + outResposeIszr.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis.ToString();
                                 }
                             }
@@ -188,7 +188,7 @@ namespace Telvovio.SzrRob.Server {
                                         if (aisMediaResponse.EcdOdpovedV1.AisAplikacniStatus.VysledekDetail[i] != null) {
                                             base.m_sErrInfoTxt += " " + aisMediaResponse.EcdOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekSubKod.ToString();
                                         }
-                                        if (aisMediaResponse.EcdOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null) {
+                                        if (aisMediaResponse.EcdOdpovedV1.AisAplikacniStatus.VysledekDetail[i] != null && aisMediaResponse.EcdOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null) {
                                             base.m_sErrInfoTxt += " " + aisMediaResponse.EcdOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis.ToString();
                                         }
 

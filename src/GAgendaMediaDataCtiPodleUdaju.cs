@@ -49,15 +49,14 @@ namespace Telvovio.SzrRob.Server
             Dictionary<ParametryAsyncUlozeni,GString> paramAsyncTmp;
             if (paramAsync != null)
             {
-                // Copying keeps the caller's dictionary unchanged when CALL_TYPE is added below.
+                // Copying keeps the caller's dictionary unchanged when CALL_TYPE is set below.
                 paramAsyncTmp = new Dictionary<ParametryAsyncUlozeni,GString>(paramAsync);
             }
             else
             {
                 paramAsyncTmp = new Dictionary<ParametryAsyncUlozeni, GString>();
             }
-            // Dictionary.Add throws ArgumentException if the caller already supplied CALL_TYPE.
-            paramAsyncTmp.Add(ParametryAsyncUlozeni.CALL_TYPE, new GString("E198"));
+            paramAsyncTmp[ParametryAsyncUlozeni.CALL_TYPE] = new GString("E198");
 
             // Passing false keeps the call inside the current server context, so no separate
             // reinit or disconnect happens.

@@ -36,7 +36,7 @@ namespace Telvovio.SzrRob.Server
                 paramAsync2 = new Dictionary<ParametryAsyncUlozeni, GString>();
             }            
             
-            paramAsync2.Add(ParametryAsyncUlozeni.SKDdefErrInfoTxt, new GString("E188"));
+            paramAsync2[ParametryAsyncUlozeni.SKDdefErrInfoTxt] = new GString("E188");
 
             response = AisEopCtiAifoIszr(aifo);
 
@@ -51,7 +51,7 @@ namespace Telvovio.SzrRob.Server
                         {
                             m_sErrInfoTxt = m_sErrInfoTxt + " " + response.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod.ToString();
                         }
-                        if (response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
+                        if (response.OdpovedInfo.Status.VysledekDetail[i] != null && response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
                         {
                             m_sErrInfoTxt = m_sErrInfoTxt + " " + response.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis.ToString();
                         }
@@ -68,7 +68,7 @@ namespace Telvovio.SzrRob.Server
                             {
                                 m_sErrInfoTxt = m_sErrInfoTxt + " " + response.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekSubKod.ToString();
                             }
-                            if (response.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
+                            if (response.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i] != null && response.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
                             {
                                 m_sErrInfoTxt = m_sErrInfoTxt + " " + response.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis.ToString();
                             }

@@ -46,7 +46,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
       {
         param = new Dictionary<ParametryAsyncUlozeni, GString>();
       }
-      param.Add(ParametryAsyncUlozeni.KgIdUdalosti, new GString("E194"));
+      param[ParametryAsyncUlozeni.KgIdUdalosti] = new GString("E194");
       // The registry query runs without reinitialising the context. Connection handling is left to
       // whichever public wrapper started the call.
       result = AisEopCtiIszr(hledaniDto, false);
@@ -64,7 +64,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
             {
               m_sErrInfoTxt += " " + result.OdpovedInfo.Status.VysledekDetail[i].VysledekSubKod;
             }
-            if (result.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
+            if (result.OdpovedInfo.Status.VysledekDetail[i] != null && result.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis != null)
             {
               m_sErrInfoTxt += " " + result.OdpovedInfo.Status.VysledekDetail[i].VysledekPopis;
             }
@@ -83,7 +83,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
               {
                 m_sErrInfoTxt += " " + result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekSubKod;
               }
-              if (result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
+              if (result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i] != null && result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
               {
                 m_sErrInfoTxt += " " + result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis;
               }
@@ -102,7 +102,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
               {
                 m_sErrInfoTxt += " " + result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekSubKod;
               }
-              if (result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
+              if (result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i] != null && result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis != null)
               {
                 m_sErrInfoTxt += " " + result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.AisAplikacniStatus.VysledekDetail[i].VysledekPopis;
               }
@@ -202,7 +202,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
               // reports that as GException 34200060.
               neplatneOp.Add(cislo, new neplatnyOpDto()
               {
-                OPCislo = (GString)cislo.ToString(), 
+                OPCislo = neplOP.OPCislo != null ? (GString)neplOP.OPCislo.Value : new GString(), 
                 OPSerie = serie, 
                 StavDokladuKod = kodDokladu, 
                 StavDokladuText = textDokladu,
@@ -284,7 +284,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
             // with duplicates making Add throw.
             neplatneOp.Add(cislo, new neplatnyOpDto()
               {
-                OPCislo = (GString)cislo.ToString(),
+                OPCislo = neplOP.OPCislo != null ? (GString)neplOP.OPCislo.Value : new GString(),
                 OPSerie = serie,
                 StavDokladuKod = kodDokladu,
                 StavDokladuText = textDokladu,
