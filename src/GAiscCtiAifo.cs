@@ -250,11 +250,11 @@ namespace Telvovio.SzrRob.Server
 			{
 				AiscCtiAifoResponseType pom = new AiscCtiAifoResponseType();
 				AiscCtiAifoType vstupniParametr = new AiscCtiAifoType();
-				GIszrAiscCtiAifo vDLE_IszrAiscCtiAifo = new GIszrAiscCtiAifo();
+				GIszrAiscCtiAifo oIszrAiscCtiAifo = new GIszrAiscCtiAifo();
 				// The service client takes the shared configuration and call-log settings before
 				// the request is sent.
-				vDLE_IszrAiscCtiAifo.SetConfig(m_iszrConfig);
-				vDLE_IszrAiscCtiAifo.SetCallLogConfig(m_iszrCallLogConfig);
+				oIszrAiscCtiAifo.SetConfig(m_iszrConfig);
+				oIszrAiscCtiAifo.SetCallLogConfig(m_iszrCallLogConfig);
 
 				GString pomSeznamUdaju = this.NactiAZkontrolujSeznamUdaju();
 
@@ -286,7 +286,7 @@ namespace Telvovio.SzrRob.Server
 				vstupniParametr.MapaAifo.nacistData = true;
 				vstupniParametr.MapaAifo.nacistDataSpecified = true;
 
-				return vDLE_IszrAiscCtiAifo.IszrAiscCtiAifo(vstupniParametr);
+				return oIszrAiscCtiAifo.IszrAiscCtiAifo(vstupniParametr);
 			}
 			catch (Exception eEx)
             {
@@ -330,9 +330,9 @@ namespace Telvovio.SzrRob.Server
 			{
 				AiscCtiAifo2ResponseType1 pom = new AiscCtiAifo2ResponseType1();
 				AiscCtiAifo2Type1 vstupniParametr = new AiscCtiAifo2Type1();
-				GIszrAiscCtiAifo2 vDLE_IszrAiscCtiAifo = new GIszrAiscCtiAifo2();
-				vDLE_IszrAiscCtiAifo.SetConfig(m_iszrConfig);
-                vDLE_IszrAiscCtiAifo.SetCallLogConfig(m_iszrCallLogConfig);
+				GIszrAiscCtiAifo2 oIszrAiscCtiAifo = new GIszrAiscCtiAifo2();
+				oIszrAiscCtiAifo.SetConfig(m_iszrConfig);
+                oIszrAiscCtiAifo.SetCallLogConfig(m_iszrCallLogConfig);
 
                 GString pomSeznamUdaju = this.NactiAZkontrolujSeznamUdaju();
 
@@ -358,7 +358,7 @@ namespace Telvovio.SzrRob.Server
 				vstupniParametr.MapaAifo.nacistData = true;
 				vstupniParametr.MapaAifo.nacistDataSpecified = true;
 
-				return vDLE_IszrAiscCtiAifo.IszrAiscCtiAifo2(vstupniParametr);
+				return oIszrAiscCtiAifo.IszrAiscCtiAifo2(vstupniParametr);
 			}
 			catch (Exception eEx)
 			{
