@@ -1711,8 +1711,8 @@ namespace Telvovio.SzrRob.Server
       ZakonnyZastupce2[] zakonnyZastupci = new ZakonnyZastupce2[0];
 
       GInt16 por_cislo = 0;
-      GString aifo_zasRid = GString.Null;
-      GString aifo_zasAct = GString.Null;
+      GString aifo_zasOtce = GString.Null;
+      GString aifo_zasMatky = GString.Null;
       GDate dat_nar = new GDate();
       GDate dat_narOtcova = new GDate();
       GInt16 nahradni_aifo = 0;
@@ -1752,15 +1752,15 @@ namespace Telvovio.SzrRob.Server
             {
               // A parent's local aifo must be present in the response map. Otherwise the indexer
               // throws and the whole person fails with GException 34200038.
-              aifo_zasRid = mapa_aifo[otec.LokalniAifo.Value];
+              aifo_zasOtce = mapa_aifo[otec.LokalniAifo.Value];
             }
             
             // If there is no global aifo, a random GUID in Base64 (24 characters) is used as a
             // substitute key, and nahradni_aifo is set to 1. The value is new on every call, so
             // the same parent receives a different substitute each time.
-            if (aifo_zasRid.IsNullOrEmpty)
+            if (aifo_zasOtce.IsNullOrEmpty)
             {
-              aifo_zasRid = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+              aifo_zasOtce = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
               nahradni_aifo = 1;
             }
 
@@ -1771,7 +1771,7 @@ namespace Telvovio.SzrRob.Server
 
             // The parent's own state comes from its stav field. Its citizenship state is stored
             // separately in obcs.
-            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zasRid, GString.Null, otec.RodneCislo, dat_narOtcova,
+            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zasOtce, GString.Null, otec.RodneCislo, dat_narOtcova,
               otec.Prijmeni, otec.Jmeno, otec.RodnePrijmeni, VratStavTypeIszr(otec.stav), otec.JmenoMatricni, otec.PrijmeniMatricni,
               30, "Otec", obck, obcn, obcc, obcs, nahradni_aifo);
 
@@ -1801,12 +1801,12 @@ namespace Telvovio.SzrRob.Server
 
             if (matka.LokalniAifo != null)
             {
-              aifo_zasAct = mapa_aifo[matka.LokalniAifo.Value];
+              aifo_zasMatky = mapa_aifo[matka.LokalniAifo.Value];
             }
 
-            if (aifo_zasAct.IsNullOrEmpty)
+            if (aifo_zasMatky.IsNullOrEmpty)
             {
-              aifo_zasAct = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+              aifo_zasMatky = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
               nahradni_aifo2 = 1;
             }
 
@@ -1815,7 +1815,7 @@ namespace Telvovio.SzrRob.Server
               dat_nar = DateTime.ParseExact(matka.DatumNarozeni, "dd.MM.yyyy", null);
             }
 
-            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zasAct, GString.Null, matka.RodneCislo, dat_nar,
+            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zasMatky, GString.Null, matka.RodneCislo, dat_nar,
               matka.Prijmeni, matka.Jmeno, matka.RodnePrijmeni, VratStavTypeIszr(osobaCis1.Rodice.Matka.stav), matka.JmenoMatricni, matka.PrijmeniMatricni,
               40, "Matka", obck, obcn, obcc, obcs, nahradni_aifo2);
 
@@ -1840,7 +1840,7 @@ namespace Telvovio.SzrRob.Server
             obcn = new GString();
             obcc = new GInt32();
             obcs = new GInt16();
-            GString matka_aifo = GString.Null;
+            GString aifo_zas = GString.Null;
             GString nazev = GString.Null;
             GString rc = GString.Null;
             GDate dat_nar_zak_zast = new GDate();
@@ -1848,7 +1848,7 @@ namespace Telvovio.SzrRob.Server
             GString jmeno = GString.Null;
             GString rprijmeni = GString.Null;
             // The state is always 0 for representatives, because the item's state is not read.
-            GInt16 types = new GInt16(0);
+            GInt16 stav_zas = new GInt16(0);
             GString jmeno_mat = GString.Null;
             GString prijmeni_mat = GString.Null;
 
@@ -1872,12 +1872,12 @@ namespace Telvovio.SzrRob.Server
 
               if (zakonnyZastupceObjekt.LokalniAifo != null)
               {
-                matka_aifo = mapa_aifo[zakonnyZastupceObjekt.LokalniAifo.Value];
+                aifo_zas = mapa_aifo[zakonnyZastupceObjekt.LokalniAifo.Value];
               }
 
-              if (matka_aifo.IsNullOrEmpty)
+              if (aifo_zas.IsNullOrEmpty)
               {
-                matka_aifo = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+                aifo_zas = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
                 nahradni_aifo3 = 1;
               }
 
@@ -1917,7 +1917,7 @@ namespace Telvovio.SzrRob.Server
               }
             }
 
-            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, matka_aifo, nazev, rc, dat_nar_zak_zast, prijmeni, jmeno, rprijmeni, types, jmeno_mat, prijmeni_mat,
+            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zas, nazev, rc, dat_nar_zak_zast, prijmeni, jmeno, rprijmeni, stav_zas, jmeno_mat, prijmeni_mat,
               70, "Zákonný zástupce", obck, obcn, obcc, obcs, nahradni_aifo3);
 
             por_cislo = (short)(por_cislo + 1);
