@@ -675,7 +675,7 @@ namespace Telvovio.SzrRob.Server
             stav_ocz = VratStavTypeIszr(dalsiObcanstvi[i].stav);
             // The counter is incremented before the row is added. For example, one main
             // citizenship plus two additional ones gives the numbers 0, 1 and 2.
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
             typ_ocz = 20;
             // Each additional citizenship starts with an empty code, name and statistical code, so
             // none of them keeps the values of the entry before it.
@@ -1560,7 +1560,7 @@ namespace Telvovio.SzrRob.Server
           for (int i = 0; i < dalsiObcanstvi.Length; i++)
           {
             stav_ocz = VratStavTypeIszr(dalsiObcanstvi[i].stav);
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
             typ_ocz = 20;
             kod = GString.Null;
             nazev = GString.Null;
@@ -1686,7 +1686,7 @@ namespace Telvovio.SzrRob.Server
               ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId,
               odpovedInfo.CasOdpovedi, por_cislo, soud_kod, nazev);
 
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
           }
         }
 
@@ -1775,7 +1775,7 @@ namespace Telvovio.SzrRob.Server
               otec.Prijmeni, otec.Jmeno, otec.RodnePrijmeni, VratStavTypeIszr(otec.stav), otec.JmenoMatricni, otec.PrijmeniMatricni,
               30, "Otec", obck, obcn, obcc, obcs, nahradni_aifo);
 
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
           }
         }
 
@@ -1819,7 +1819,7 @@ namespace Telvovio.SzrRob.Server
               matka.Prijmeni, matka.Jmeno, matka.RodnePrijmeni, VratStavTypeIszr(osobaCis1.Rodice.Matka.stav), matka.JmenoMatricni, matka.PrijmeniMatricni,
               40, "Matka", obck, obcn, obcc, obcs, nahradni_aifo2);
 
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
           }
         }
 
@@ -1920,7 +1920,7 @@ namespace Telvovio.SzrRob.Server
             szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zas, nazev, rc, dat_nar_zak_zast, prijmeni, jmeno, rprijmeni, stav_zas, jmeno_mat, prijmeni_mat,
               70, "Zákonný zástupce", obck, obcn, obcc, obcs, nahradni_aifo3);
 
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
           }
         }
 
