@@ -104,9 +104,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				AiscCtiAifoResponseType vysledek = new AiscCtiAifoResponseType();
-
-				vysledek = AiscCtiAifo(aifo, paramAsync);
+				AiscCtiAifoResponseType vysledek = AiscCtiAifo(aifo, paramAsync);
 				// The out values are set only when the call succeeds. When AiscOdpoved is missing,
 				// the application status is null, so callers must check it before use.
 				odpovedInfo = vysledek.OdpovedInfo;
@@ -203,9 +201,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				AiscCtiAifo2ResponseType1 vysledek = new AiscCtiAifo2ResponseType1();
-
-				vysledek = AiscCtiAifo2(aifo, paramAsync);
+				AiscCtiAifo2ResponseType1 vysledek = AiscCtiAifo2(aifo, paramAsync);
 				// The response info passes through as received. The application status is null
 				// when the service gave no application answer.
 				odpovedInfo = vysledek.OdpovedInfo;

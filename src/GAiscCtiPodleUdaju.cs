@@ -112,8 +112,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				AiscCtiPodleUdajuResponseType odpoved = new AiscCtiPodleUdajuResponseType();
-				odpoved = AiscCtiPodleUdaju(rodneCislo, jmeno, prijmeni, rodnePrijmeni, datumNarozeni, paramAsync);
+				AiscCtiPodleUdajuResponseType odpoved = AiscCtiPodleUdaju(rodneCislo, jmeno, prijmeni, rodnePrijmeni, datumNarozeni, paramAsync);
 				odpovedInfo = odpoved.OdpovedInfo;
 
 				// The output stays null when the response carries no application part, so callers
@@ -221,8 +220,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				AiscCtiPodleUdaju2ResponseType odpoved = new AiscCtiPodleUdaju2ResponseType();
-				odpoved = AiscCtiPodleUdaju2(rodneCislo, jmeno, prijmeni, rodnePrijmeni, datumNarozeni, paramAsync);
+				AiscCtiPodleUdaju2ResponseType odpoved = AiscCtiPodleUdaju2(rodneCislo, jmeno, prijmeni, rodnePrijmeni, datumNarozeni, paramAsync);
 				odpovedInfo = odpoved.OdpovedInfo;
 
 				// The output is null when the response has no application part.
