@@ -24,7 +24,6 @@ namespace Telvovio.SzrRob.Server
 			try
 			{
 				AiscCtiAifoResponseType vysledek = new AiscCtiAifoResponseType();
-				GSzrAiscDataSet pom = new GSzrAiscDataSet();
 				Dictionary<ParametryAsyncUlozeni, GString> _param;
 
 				if (paramAsync != null)
@@ -134,7 +133,6 @@ namespace Telvovio.SzrRob.Server
 			try
 			{
 				AiscCtiAifo2ResponseType1 vysledek = new AiscCtiAifo2ResponseType1();
-				GSzrAiscDataSet pom = new GSzrAiscDataSet();
 				Dictionary<ParametryAsyncUlozeni, GString> _param;
 
 				if (paramAsync != null)
@@ -244,7 +242,6 @@ namespace Telvovio.SzrRob.Server
 			}
 			try
 			{
-				AiscCtiAifoResponseType pom = new AiscCtiAifoResponseType();
 				AiscCtiAifoType vstupniParametr = new AiscCtiAifoType();
 				GIszrAiscCtiAifo oIszrAiscCtiAifo = new GIszrAiscCtiAifo();
 				// The service client takes the shared configuration and call-log settings before
@@ -297,7 +294,6 @@ namespace Telvovio.SzrRob.Server
 		[GTransactionException(25600065, 25600026, typeof(GException))]
 		private void Trans_Commit_AiscUlozOsobuAifo(GString aifo, AiscCtiAifoResponseType parametry)
 		{
-			GInt16 pocetProcesu = 10;
 			// This fills the data set from the returned person and the response info, and keeps it
 			// in the field for AiscCtiAifoData to return.
 			m_oSzrAiscDataSet = this.NaplnDataSetAisc(aifo, parametry.AiscOdpoved.AiscCtiAifoDataResponse.Osoba, parametry.OdpovedInfo);
@@ -324,7 +320,6 @@ namespace Telvovio.SzrRob.Server
 			}
 			try
 			{
-				AiscCtiAifo2ResponseType1 pom = new AiscCtiAifo2ResponseType1();
 				AiscCtiAifo2Type1 vstupniParametr = new AiscCtiAifo2Type1();
 				GIszrAiscCtiAifo2 oIszrAiscCtiAifo = new GIszrAiscCtiAifo2();
 				oIszrAiscCtiAifo.SetConfig(m_iszrConfig);
