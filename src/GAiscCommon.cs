@@ -58,8 +58,8 @@ namespace Telvovio.SzrRob.Server
       //postup nacitani je specificky - v nastaveni se nic neukaldame, pokud by nevratilo data, tak nema zastavit spravne fungovani ISZR
       //predpokladam kladny vysledek z predchozich kontrol
       GString prvniValues = "RodneCisloAISC JmenoAISC PrijmeniAISC RodnePrijmeniAISC OstatniJmenaAISC StatniPrislusnostAISC DatumNarozeniAISC MistoNarozeniAISC DatumUmrtiAISC MistoUmrtiAISC PohlaviAISC AdresaPobytuAISC TypPobytuAISC PovoleniPobytuAISC SkutecnyPobytAISC PravniZpusobilostAISC VyhosteniAISC RodinnyStavAISC MistoManzelstviPartnerstviAISC PartnerAISC MatkaAISC OtecAISC DorucovaciAdresaAISC OsvojeniAISC UkonceniManzelstviPartnerstviAISC ObcanstviPartneraAISC DetiAISC DetiMistoNarozeniAISC DetiObcanstviAISC RodiceObcanstviAISC ZakonnyZastupceAISC OsobyDlePismeneUAISC DrivejsiJmenaPrijmeniAISC DrivejsiRodnaCislaAISC DrivejsiRodnaPrijmeniAISC ZmenaPohlaviAISC PredchoziMistaPobytuAISC PredchoziManzelstviPartnerstviAISC StatniIntegracniProgramAISC VolbyAISC ZamestnaniAISC RodiceOsvojenceAISC NezvestnostAISC ZakazPobytuAISC AdresaUraduAISC Osvojenec.TypOsvojeniAISC Osvojenec.PuvodniRodneCisloAISC Osvojenec.PuvodniJmenoAISC Osvojenec.PuvodniPrijmeniAISC Osvojenec.OsvojitelkaDatumDoAISC Osvojenec.OsvojitelkaDatumOdAISC Osvojenec.OsvojitelDatumOdAISC Osvojenec.OsvojitelDatumDoAISC Osvojenec.OtecRodneCisloAISC Osvojenec.OtecDatumNarozeniAISC Osvojenec.OtecJmenoAISC Osvojenec.OtecPrijmeniAISC Osvojenec.OtecRodnePrijmeniAISC Osvojenec.OtecLokálníAifoAISC Osvojenec.MatkaRodneCisloAISC Osvojenec.MatkaDatumNarozeniAISC Osvojenec.MatkaJmenoAISC Osvojenec.MatkaPrijmeniAISC Osvojenec.MatkaRodnePrijmeniAISC Osvojenec.MatkaLokálníAifoAISC AdresaPobytu DatovaSchrankaROB DatumNarozeni DatumUmrti DatumPravniMociUmrti Doklad DorucovaciAdresa Jmeno MistoNarozeni MistoUmrti Obcanstvi Prijmeni OsvojeneDetiAISC ZivyMrtvyAISC";//prvotni nacitani seznamu udaju pouzitych v ISZR obsahujici vse
-      GString agendovaRole = ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole;
-      GString agenda = ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda;
+      GString agendovaRole = m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole;
+      GString agenda = m_iszrConfig.ISZR_ZadostInfoIszr.Agenda;
       GString values = "";
 
       // VratSeznamUdajuAISC is called only from this database version onward. Below it, the
@@ -259,9 +259,9 @@ namespace Telvovio.SzrRob.Server
         szrAiscDataSet.Szrlisc.AddSzrliscRow(aifo, 10, jmeno, jmenoStav, prijmeni, prijmeniStav, datumNarozeni, datumNarozeniStav, datumUmrti,
           datumUmrtiStav, datumPravniMociUmrti, datumPravniMociUmrtiStav, rc, ostatniJmena, pohlavi, rodPrijmeni, rodStavKod, rodStavNazev, rodStavDatOd,
           skutPobytDatOd, skutPobytDatDo, konecPobytuKod, konecPobytuNazev, povolPobytCislo, povolPobytDatOd, povolPobytDatDo, pravZpKod, pravZpNazev,
-          pravZpPopis, typPobytuKod, typPobytuNazev, zarazenDoSip, zivy, minPohlDat, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-          ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-          ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi, 0);
+          pravZpPopis, typPobytuKod, typPobytuNazev, zarazenDoSip, zivy, minPohlDat, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+          m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+          m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi, 0);
 
         //plnime data do ostatnich tabulek
         szrAiscDataSet.Szrladc.Merge(NaplnSzrladcRow(aifo, osobaCis, odpovedInfo));
@@ -398,9 +398,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
         
@@ -436,9 +436,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId,
             odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -480,9 +480,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -522,9 +522,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId,
             odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -600,9 +600,9 @@ namespace Telvovio.SzrRob.Server
             szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
               m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
               m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-              m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId,
+              m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId,
               odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
           }
         }
@@ -658,10 +658,10 @@ namespace Telvovio.SzrRob.Server
             kodCsu = obcanstvi.Obcanstvi.KodCsu;
           }
 
-          szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
+          szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+            m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+            m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
         }
 
         // Numbering continues from por_cislo even when there is no main citizenship, so the first
@@ -698,10 +698,10 @@ namespace Telvovio.SzrRob.Server
               kodCsu = dalsiObcanstvi[i].Obcanstvi.KodCsu;
             }
 
-            szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
+            szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+              m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+              m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
           }
         }
 
@@ -1157,9 +1157,9 @@ namespace Telvovio.SzrRob.Server
         szrAiscDataSet.Szrlisc.AddSzrliscRow(aifo, 10, jmeno, jmenoStav, prijmeni, prijmeniStav, datumNarozeni, datumNarozeniStav, datumUmrti,
           datumUmrtiStav, datumPravniMociUmrti, datumPravniMociUmrtiStav, rc, ostatniJmena, pohlavi, rodPrijmeni, rodStavKod, rodStavNazev, rodStavDatOd,
           skutPobytDatOd, skutPobytDatDo, konecPobytuKod, konecPobytuNazev, povolPobytCislo, povolPobytDatOd, povolPobytDatDo, pravZpKod, pravZpNazev,
-          pravZpPopis, typPobytuKod, typPobytuNazev, zarazenDoSip, zivy, minPohlDat, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-          ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-          ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi, 0);
+          pravZpPopis, typPobytuKod, typPobytuNazev, zarazenDoSip, zivy, minPohlDat, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+          m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+          m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi, 0);
 
         //plnime data do ostatnich tabulek
         szrAiscDataSet.Szrladc.Merge(NaplnSzrladcRow2(aifo, osobaCis1, odpovedInfo));
@@ -1292,9 +1292,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -1327,9 +1327,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -1373,9 +1373,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -1417,9 +1417,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -1492,9 +1492,9 @@ namespace Telvovio.SzrRob.Server
             szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
               m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
               m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-              m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+              m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
               odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
           }
         }
@@ -1545,10 +1545,10 @@ namespace Telvovio.SzrRob.Server
             kodCsu = obcanstvi.Obcanstvi.KodCsu;
           }
 
-          szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
+          szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+            m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+            m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
         }
 
         // Additional citizenships are nested under a wrapper element in this format. The numbering
@@ -1581,10 +1581,10 @@ namespace Telvovio.SzrRob.Server
               kodCsu = dalsiObcanstvi[i].Obcanstvi.KodCsu;
             }
 
-            szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
+            szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+              m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+              m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
           }
         }
 
@@ -1680,10 +1680,10 @@ namespace Telvovio.SzrRob.Server
               nazev = svepravnost[i].Nazev;
             }
 
-            szrlsvpDataTable.AddSzrlsvpRow(aifo, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, stav_svp,
-              pravni_moc, cislo_jednaci, datum_od, datum_do, soud_nazev, kod, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId,
+            szrlsvpDataTable.AddSzrlsvpRow(aifo, m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, stav_svp,
+              pravni_moc, cislo_jednaci, datum_od, datum_do, soud_nazev, kod, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+              m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+              m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId,
               odpovedInfo.CasOdpovedi, por_cislo, soud_kod, nazev);
 
             por_cislo = por_cislo + 1;
