@@ -251,7 +251,6 @@ namespace Telvovio.SzrRob.Server
 
 				GString pomSeznamUdaju = this.NactiAZkontrolujSeznamUdaju();
 
-				GString agenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
 				// The request asks for at most 10 records. The list of requested data items comes
 				// from NactiAZkontrolujSeznamUdaju.
 				vstupniParametr.AutorizaceInfo = new AutorizaceType()
@@ -327,7 +326,6 @@ namespace Telvovio.SzrRob.Server
 
                 GString pomSeznamUdaju = this.NactiAZkontrolujSeznamUdaju();
 
-				GString agenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
 				// In this version, the data item list is set directly on the authorisation, not
 				// wrapped in a nested object.
 				vstupniParametr.AutorizaceInfo = new AutorizaceType1()

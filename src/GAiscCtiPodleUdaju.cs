@@ -256,7 +256,6 @@ namespace Telvovio.SzrRob.Server
 				// The list of requested data items is loaded for the authorisation block of the
 				// request.
 				GString sSeznamUdaju = this.NactiAZkontrolujSeznamUdaju();
-				GString sAgenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
 				vstup.AutorizaceInfo = new AutorizaceType
 				{
 					SeznamUdaju = new AutorizaceTypeSeznamUdaju { RobSeznamUdaju = sSeznamUdaju }
@@ -394,7 +393,6 @@ namespace Telvovio.SzrRob.Server
 				oInter.SetCallLogConfig(m_iszrCallLogConfig);
 
 				GString sSeznamUdaju = this.NactiAZkontrolujSeznamUdaju();
-				GString sAgenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
 				vstup.AutorizaceInfo = new AutorizaceType
 				{
 					SeznamUdaju = new AutorizaceTypeSeznamUdaju { RobSeznamUdaju = sSeznamUdaju }
