@@ -58,8 +58,8 @@ namespace Telvovio.SzrRob.Server
       //postup nacitani je specificky - v nastaveni se nic neukaldame, pokud by nevratilo data, tak nema zastavit spravne fungovani ISZR
       //predpokladam kladny vysledek z predchozich kontrol
       GString prvniValues = "RodneCisloAISC JmenoAISC PrijmeniAISC RodnePrijmeniAISC OstatniJmenaAISC StatniPrislusnostAISC DatumNarozeniAISC MistoNarozeniAISC DatumUmrtiAISC MistoUmrtiAISC PohlaviAISC AdresaPobytuAISC TypPobytuAISC PovoleniPobytuAISC SkutecnyPobytAISC PravniZpusobilostAISC VyhosteniAISC RodinnyStavAISC MistoManzelstviPartnerstviAISC PartnerAISC MatkaAISC OtecAISC DorucovaciAdresaAISC OsvojeniAISC UkonceniManzelstviPartnerstviAISC ObcanstviPartneraAISC DetiAISC DetiMistoNarozeniAISC DetiObcanstviAISC RodiceObcanstviAISC ZakonnyZastupceAISC OsobyDlePismeneUAISC DrivejsiJmenaPrijmeniAISC DrivejsiRodnaCislaAISC DrivejsiRodnaPrijmeniAISC ZmenaPohlaviAISC PredchoziMistaPobytuAISC PredchoziManzelstviPartnerstviAISC StatniIntegracniProgramAISC VolbyAISC ZamestnaniAISC RodiceOsvojenceAISC NezvestnostAISC ZakazPobytuAISC AdresaUraduAISC Osvojenec.TypOsvojeniAISC Osvojenec.PuvodniRodneCisloAISC Osvojenec.PuvodniJmenoAISC Osvojenec.PuvodniPrijmeniAISC Osvojenec.OsvojitelkaDatumDoAISC Osvojenec.OsvojitelkaDatumOdAISC Osvojenec.OsvojitelDatumOdAISC Osvojenec.OsvojitelDatumDoAISC Osvojenec.OtecRodneCisloAISC Osvojenec.OtecDatumNarozeniAISC Osvojenec.OtecJmenoAISC Osvojenec.OtecPrijmeniAISC Osvojenec.OtecRodnePrijmeniAISC Osvojenec.OtecLokálníAifoAISC Osvojenec.MatkaRodneCisloAISC Osvojenec.MatkaDatumNarozeniAISC Osvojenec.MatkaJmenoAISC Osvojenec.MatkaPrijmeniAISC Osvojenec.MatkaRodnePrijmeniAISC Osvojenec.MatkaLokálníAifoAISC AdresaPobytu DatovaSchrankaROB DatumNarozeni DatumUmrti DatumPravniMociUmrti Doklad DorucovaciAdresa Jmeno MistoNarozeni MistoUmrti Obcanstvi Prijmeni OsvojeneDetiAISC ZivyMrtvyAISC";//prvotni nacitani seznamu udaju pouzitych v ISZR obsahujici vse
-      GString agendovaRole = ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole;
-      GString agenda = ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda;
+      GString agendovaRole = m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole;
+      GString agenda = m_iszrConfig.ISZR_ZadostInfoIszr.Agenda;
       GString values = "";
 
       // VratSeznamUdajuAISC is called only from this database version onward. Below it, the
@@ -259,9 +259,9 @@ namespace Telvovio.SzrRob.Server
         szrAiscDataSet.Szrlisc.AddSzrliscRow(aifo, 10, jmeno, jmenoStav, prijmeni, prijmeniStav, datumNarozeni, datumNarozeniStav, datumUmrti,
           datumUmrtiStav, datumPravniMociUmrti, datumPravniMociUmrtiStav, rc, ostatniJmena, pohlavi, rodPrijmeni, rodStavKod, rodStavNazev, rodStavDatOd,
           skutPobytDatOd, skutPobytDatDo, konecPobytuKod, konecPobytuNazev, povolPobytCislo, povolPobytDatOd, povolPobytDatDo, pravZpKod, pravZpNazev,
-          pravZpPopis, typPobytuKod, typPobytuNazev, zarazenDoSip, zivy, minPohlDat, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-          ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-          ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi, 0);
+          pravZpPopis, typPobytuKod, typPobytuNazev, zarazenDoSip, zivy, minPohlDat, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+          m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+          m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi, 0);
 
         //plnime data do ostatnich tabulek
         szrAiscDataSet.Szrladc.Merge(NaplnSzrladcRow(aifo, osobaCis, odpovedInfo));
@@ -398,9 +398,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
         
@@ -436,9 +436,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId,
             odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -480,9 +480,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -522,9 +522,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId,
             odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -600,9 +600,9 @@ namespace Telvovio.SzrRob.Server
             szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
               m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
               m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-              m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId,
+              m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId,
               odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
           }
         }
@@ -658,10 +658,10 @@ namespace Telvovio.SzrRob.Server
             kodCsu = obcanstvi.Obcanstvi.KodCsu;
           }
 
-          szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
+          szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+            m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+            m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
         }
 
         // Numbering continues from por_cislo even when there is no main citizenship, so the first
@@ -675,7 +675,7 @@ namespace Telvovio.SzrRob.Server
             stav_ocz = VratStavTypeIszr(dalsiObcanstvi[i].stav);
             // The counter is incremented before the row is added. For example, one main
             // citizenship plus two additional ones gives the numbers 0, 1 and 2.
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
             typ_ocz = 20;
             // Each additional citizenship starts with an empty code, name and statistical code, so
             // none of them keeps the values of the entry before it.
@@ -698,10 +698,10 @@ namespace Telvovio.SzrRob.Server
               kodCsu = dalsiObcanstvi[i].Obcanstvi.KodCsu;
             }
 
-            szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
+            szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+              m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+              m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
           }
         }
 
@@ -1157,9 +1157,9 @@ namespace Telvovio.SzrRob.Server
         szrAiscDataSet.Szrlisc.AddSzrliscRow(aifo, 10, jmeno, jmenoStav, prijmeni, prijmeniStav, datumNarozeni, datumNarozeniStav, datumUmrti,
           datumUmrtiStav, datumPravniMociUmrti, datumPravniMociUmrtiStav, rc, ostatniJmena, pohlavi, rodPrijmeni, rodStavKod, rodStavNazev, rodStavDatOd,
           skutPobytDatOd, skutPobytDatDo, konecPobytuKod, konecPobytuNazev, povolPobytCislo, povolPobytDatOd, povolPobytDatDo, pravZpKod, pravZpNazev,
-          pravZpPopis, typPobytuKod, typPobytuNazev, zarazenDoSip, zivy, minPohlDat, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-          ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-          ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi, 0);
+          pravZpPopis, typPobytuKod, typPobytuNazev, zarazenDoSip, zivy, minPohlDat, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+          m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+          m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi, 0);
 
         //plnime data do ostatnich tabulek
         szrAiscDataSet.Szrladc.Merge(NaplnSzrladcRow2(aifo, osobaCis1, odpovedInfo));
@@ -1292,9 +1292,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -1327,9 +1327,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -1373,9 +1373,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -1417,9 +1417,9 @@ namespace Telvovio.SzrRob.Server
           szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
             m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
             m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-            m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+            m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
             odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
         }
 
@@ -1492,9 +1492,9 @@ namespace Telvovio.SzrRob.Server
             szrladcDataTable.AddSzrladcRow(aifo, m_nStav_adc, m_nPor_cislo, m_nTyp_adc, VratStavTypAdc(m_nTyp_adc), m_sTyp_dor_adr, m_nIdam,
               m_nPcd, m_nPsc, m_sUlice, m_sCast_obce, m_sMestska_cast, m_sPrazsky_obvod, m_nKod_obce, m_sObec, m_nKod_okresu, m_sOkres,
               m_nCislo_domovni, m_sDruh_cisla_domov, m_nCislo_orientacni, m_sZnak_cisla_orien, m_dDatum_od, m_dDatum_do, m_sAdresa, m_sKod_statu,
-              m_sKod_statu_csu, m_sStat, m_sMisto, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel,
+              m_sKod_statu_csu, m_sStat, m_sMisto, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, m_iszrConfig.ISZR_ZadostInfoIszr.Ais,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel, m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel,
               odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId, odpovedInfo.CasOdpovedi);
           }
         }
@@ -1545,10 +1545,10 @@ namespace Telvovio.SzrRob.Server
             kodCsu = obcanstvi.Obcanstvi.KodCsu;
           }
 
-          szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-            ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
+          szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm,
+            m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+            m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+            m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
         }
 
         // Additional citizenships are nested under a wrapper element in this format. The numbering
@@ -1560,7 +1560,7 @@ namespace Telvovio.SzrRob.Server
           for (int i = 0; i < dalsiObcanstvi.Length; i++)
           {
             stav_ocz = VratStavTypeIszr(dalsiObcanstvi[i].stav);
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
             typ_ocz = 20;
             kod = GString.Null;
             nazev = GString.Null;
@@ -1581,10 +1581,10 @@ namespace Telvovio.SzrRob.Server
               kodCsu = dalsiObcanstvi[i].Obcanstvi.KodCsu;
             }
 
-            szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
+            szrloczDataTable.AddSzrloczRow(aifo, stav_ocz, por_cislo, typ_ocz, kod, nazev, kodCsu, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm,
+              m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+              m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+              m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId);
           }
         }
 
@@ -1680,13 +1680,13 @@ namespace Telvovio.SzrRob.Server
               nazev = svepravnost[i].Nazev;
             }
 
-            szrlsvpDataTable.AddSzrlsvpRow(aifo, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm, stav_svp,
-              pravni_moc, cislo_jednaci, datum_od, datum_do, soud_nazev, kod, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel,
-              ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId,
+            szrlsvpDataTable.AddSzrlsvpRow(aifo, m_iszrConfig.ISZR_ZadostInfoIszr.Ais, m_iszrConfig.ISZR_ZadostInfoIszr.Ovm, stav_svp,
+              pravni_moc, cislo_jednaci, datum_od, datum_do, soud_nazev, kod, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda,
+              m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole, m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel,
+              m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel, odpovedInfo.AgendaZadostId, odpovedInfo.IszrZadostId, odpovedInfo.RegOdpovedId,
               odpovedInfo.CasOdpovedi, por_cislo, soud_kod, nazev);
 
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
           }
         }
 
@@ -1711,8 +1711,8 @@ namespace Telvovio.SzrRob.Server
       ZakonnyZastupce2[] zakonnyZastupci = new ZakonnyZastupce2[0];
 
       GInt16 por_cislo = 0;
-      GString aifo_zasRid = GString.Null;
-      GString aifo_zasAct = GString.Null;
+      GString aifo_zasOtce = GString.Null;
+      GString aifo_zasMatky = GString.Null;
       GDate dat_nar = new GDate();
       GDate dat_narOtcova = new GDate();
       GInt16 nahradni_aifo = 0;
@@ -1752,15 +1752,15 @@ namespace Telvovio.SzrRob.Server
             {
               // A parent's local aifo must be present in the response map. Otherwise the indexer
               // throws and the whole person fails with GException 34200038.
-              aifo_zasRid = mapa_aifo[otec.LokalniAifo.Value];
+              aifo_zasOtce = mapa_aifo[otec.LokalniAifo.Value];
             }
             
             // If there is no global aifo, a random GUID in Base64 (24 characters) is used as a
             // substitute key, and nahradni_aifo is set to 1. The value is new on every call, so
             // the same parent receives a different substitute each time.
-            if (aifo_zasRid.IsNullOrEmpty)
+            if (aifo_zasOtce.IsNullOrEmpty)
             {
-              aifo_zasRid = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+              aifo_zasOtce = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
               nahradni_aifo = 1;
             }
 
@@ -1771,11 +1771,11 @@ namespace Telvovio.SzrRob.Server
 
             // The parent's own state comes from its stav field. Its citizenship state is stored
             // separately in obcs.
-            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zasRid, GString.Null, otec.RodneCislo, dat_narOtcova,
+            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zasOtce, GString.Null, otec.RodneCislo, dat_narOtcova,
               otec.Prijmeni, otec.Jmeno, otec.RodnePrijmeni, VratStavTypeIszr(otec.stav), otec.JmenoMatricni, otec.PrijmeniMatricni,
               30, "Otec", obck, obcn, obcc, obcs, nahradni_aifo);
 
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
           }
         }
 
@@ -1801,12 +1801,12 @@ namespace Telvovio.SzrRob.Server
 
             if (matka.LokalniAifo != null)
             {
-              aifo_zasAct = mapa_aifo[matka.LokalniAifo.Value];
+              aifo_zasMatky = mapa_aifo[matka.LokalniAifo.Value];
             }
 
-            if (aifo_zasAct.IsNullOrEmpty)
+            if (aifo_zasMatky.IsNullOrEmpty)
             {
-              aifo_zasAct = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+              aifo_zasMatky = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
               nahradni_aifo2 = 1;
             }
 
@@ -1815,11 +1815,11 @@ namespace Telvovio.SzrRob.Server
               dat_nar = DateTime.ParseExact(matka.DatumNarozeni, "dd.MM.yyyy", null);
             }
 
-            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zasAct, GString.Null, matka.RodneCislo, dat_nar,
+            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zasMatky, GString.Null, matka.RodneCislo, dat_nar,
               matka.Prijmeni, matka.Jmeno, matka.RodnePrijmeni, VratStavTypeIszr(osobaCis1.Rodice.Matka.stav), matka.JmenoMatricni, matka.PrijmeniMatricni,
               40, "Matka", obck, obcn, obcc, obcs, nahradni_aifo2);
 
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
           }
         }
 
@@ -1840,7 +1840,7 @@ namespace Telvovio.SzrRob.Server
             obcn = new GString();
             obcc = new GInt32();
             obcs = new GInt16();
-            GString matka_aifo = GString.Null;
+            GString aifo_zas = GString.Null;
             GString nazev = GString.Null;
             GString rc = GString.Null;
             GDate dat_nar_zak_zast = new GDate();
@@ -1848,7 +1848,7 @@ namespace Telvovio.SzrRob.Server
             GString jmeno = GString.Null;
             GString rprijmeni = GString.Null;
             // The state is always 0 for representatives, because the item's state is not read.
-            GInt16 types = new GInt16(0);
+            GInt16 stav_zas = new GInt16(0);
             GString jmeno_mat = GString.Null;
             GString prijmeni_mat = GString.Null;
 
@@ -1872,12 +1872,12 @@ namespace Telvovio.SzrRob.Server
 
               if (zakonnyZastupceObjekt.LokalniAifo != null)
               {
-                matka_aifo = mapa_aifo[zakonnyZastupceObjekt.LokalniAifo.Value];
+                aifo_zas = mapa_aifo[zakonnyZastupceObjekt.LokalniAifo.Value];
               }
 
-              if (matka_aifo.IsNullOrEmpty)
+              if (aifo_zas.IsNullOrEmpty)
               {
-                matka_aifo = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+                aifo_zas = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
                 nahradni_aifo3 = 1;
               }
 
@@ -1917,10 +1917,10 @@ namespace Telvovio.SzrRob.Server
               }
             }
 
-            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, matka_aifo, nazev, rc, dat_nar_zak_zast, prijmeni, jmeno, rprijmeni, types, jmeno_mat, prijmeni_mat,
+            szrszakDataTable.AddSzrszakRow(aifo, por_cislo, aifo_zas, nazev, rc, dat_nar_zak_zast, prijmeni, jmeno, rprijmeni, stav_zas, jmeno_mat, prijmeni_mat,
               70, "Zákonný zástupce", obck, obcn, obcc, obcs, nahradni_aifo3);
 
-            por_cislo = (short)(por_cislo + 1);
+            por_cislo = por_cislo + 1;
           }
         }
 

@@ -24,7 +24,6 @@ namespace Telvovio.SzrRob.Server
 			try
 			{
 				AiscCtiAifoResponseType vysledek = new AiscCtiAifoResponseType();
-				GSzrAiscDataSet pom = new GSzrAiscDataSet();
 				Dictionary<ParametryAsyncUlozeni, GString> _param;
 
 				if (paramAsync != null)
@@ -104,9 +103,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				AiscCtiAifoResponseType vysledek = new AiscCtiAifoResponseType();
-
-				vysledek = AiscCtiAifo(aifo, paramAsync);
+				AiscCtiAifoResponseType vysledek = AiscCtiAifo(aifo, paramAsync);
 				// The out values are set only when the call succeeds. When AiscOdpoved is missing,
 				// the application status is null, so callers must check it before use.
 				odpovedInfo = vysledek.OdpovedInfo;
@@ -136,7 +133,6 @@ namespace Telvovio.SzrRob.Server
 			try
 			{
 				AiscCtiAifo2ResponseType1 vysledek = new AiscCtiAifo2ResponseType1();
-				GSzrAiscDataSet pom = new GSzrAiscDataSet();
 				Dictionary<ParametryAsyncUlozeni, GString> _param;
 
 				if (paramAsync != null)
@@ -203,9 +199,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				AiscCtiAifo2ResponseType1 vysledek = new AiscCtiAifo2ResponseType1();
-
-				vysledek = AiscCtiAifo2(aifo, paramAsync);
+				AiscCtiAifo2ResponseType1 vysledek = AiscCtiAifo2(aifo, paramAsync);
 				// The response info passes through as received. The application status is null
 				// when the service gave no application answer.
 				odpovedInfo = vysledek.OdpovedInfo;
@@ -248,17 +242,15 @@ namespace Telvovio.SzrRob.Server
 			}
 			try
 			{
-				AiscCtiAifoResponseType pom = new AiscCtiAifoResponseType();
 				AiscCtiAifoType vstupniParametr = new AiscCtiAifoType();
-				GIszrAiscCtiAifo vDLE_IszrAiscCtiAifo = new GIszrAiscCtiAifo();
+				GIszrAiscCtiAifo oIszrAiscCtiAifo = new GIszrAiscCtiAifo();
 				// The service client takes the shared configuration and call-log settings before
 				// the request is sent.
-				vDLE_IszrAiscCtiAifo.SetConfig(m_iszrConfig);
-				vDLE_IszrAiscCtiAifo.SetCallLogConfig(m_iszrCallLogConfig);
+				oIszrAiscCtiAifo.SetConfig(m_iszrConfig);
+				oIszrAiscCtiAifo.SetCallLogConfig(m_iszrCallLogConfig);
 
 				GString pomSeznamUdaju = this.NactiAZkontrolujSeznamUdaju();
 
-				GString agenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
 				// The request asks for at most 10 records. The list of requested data items comes
 				// from NactiAZkontrolujSeznamUdaju.
 				vstupniParametr.AutorizaceInfo = new AutorizaceType()
@@ -286,7 +278,7 @@ namespace Telvovio.SzrRob.Server
 				vstupniParametr.MapaAifo.nacistData = true;
 				vstupniParametr.MapaAifo.nacistDataSpecified = true;
 
-				return vDLE_IszrAiscCtiAifo.IszrAiscCtiAifo(vstupniParametr);
+				return oIszrAiscCtiAifo.IszrAiscCtiAifo(vstupniParametr);
 			}
 			catch (Exception eEx)
             {
@@ -301,7 +293,6 @@ namespace Telvovio.SzrRob.Server
 		[GTransactionException(25600065, 25600026, typeof(GException))]
 		private void Trans_Commit_AiscUlozOsobuAifo(GString aifo, AiscCtiAifoResponseType parametry)
 		{
-			GInt16 pocetProcesu = 10;
 			// This fills the data set from the returned person and the response info, and keeps it
 			// in the field for AiscCtiAifoData to return.
 			m_oSzrAiscDataSet = this.NaplnDataSetAisc(aifo, parametry.AiscOdpoved.AiscCtiAifoDataResponse.Osoba, parametry.OdpovedInfo);
@@ -328,15 +319,13 @@ namespace Telvovio.SzrRob.Server
 			}
 			try
 			{
-				AiscCtiAifo2ResponseType1 pom = new AiscCtiAifo2ResponseType1();
 				AiscCtiAifo2Type1 vstupniParametr = new AiscCtiAifo2Type1();
-				GIszrAiscCtiAifo2 vDLE_IszrAiscCtiAifo = new GIszrAiscCtiAifo2();
-				vDLE_IszrAiscCtiAifo.SetConfig(m_iszrConfig);
-                vDLE_IszrAiscCtiAifo.SetCallLogConfig(m_iszrCallLogConfig);
+				GIszrAiscCtiAifo2 oIszrAiscCtiAifo = new GIszrAiscCtiAifo2();
+				oIszrAiscCtiAifo.SetConfig(m_iszrConfig);
+                oIszrAiscCtiAifo.SetCallLogConfig(m_iszrCallLogConfig);
 
                 GString pomSeznamUdaju = this.NactiAZkontrolujSeznamUdaju();
 
-				GString agenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
 				// In this version, the data item list is set directly on the authorisation, not
 				// wrapped in a nested object.
 				vstupniParametr.AutorizaceInfo = new AutorizaceType1()
@@ -358,7 +347,7 @@ namespace Telvovio.SzrRob.Server
 				vstupniParametr.MapaAifo.nacistData = true;
 				vstupniParametr.MapaAifo.nacistDataSpecified = true;
 
-				return vDLE_IszrAiscCtiAifo.IszrAiscCtiAifo2(vstupniParametr);
+				return oIszrAiscCtiAifo.IszrAiscCtiAifo2(vstupniParametr);
 			}
 			catch (Exception eEx)
 			{
