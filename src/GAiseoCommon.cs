@@ -72,7 +72,7 @@ namespace Telvovio.SzrRob.Server
                     // A 16-byte Guid encodes to a 24-character Base64 string, the same length the
                     // id starts with.
                     gAifo = (GString)Convert.ToBase64String(Guid.NewGuid().ToByteArray());
-                    gNahrAifo = (GInt16)(short)1;
+                    gNahrAifo = (GInt16)1;
                 }
 
                 // A date is only taken when its Specified flag is set. Otherwise the date column
@@ -247,7 +247,7 @@ namespace Telvovio.SzrRob.Server
                     if (gAifoVaifo.IsNullOrEmpty) {
                         Guid tempGuidMat = Guid.NewGuid();
                         gAifoVaifo = (GString)Convert.ToBase64String(tempGuidMat.ToByteArray());
-                        gNahrAifo = (GInt16)(short)1;
+                        gNahrAifo = (GInt16)1;
                     }
                 }
 
@@ -368,7 +368,7 @@ namespace Telvovio.SzrRob.Server
                     // mother.
                     if (gAifoVaifo.IsNullOrEmpty) {
                         gAifoVaifo = (GString)Convert.ToBase64String(Guid.NewGuid().ToByteArray());
-                        gNahrAifo = (GInt16)(short)1;
+                        gNahrAifo = (GInt16)1;
                     }
                 }
 
