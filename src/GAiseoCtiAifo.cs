@@ -126,7 +126,7 @@ namespace Telvovio.SzrRob.Server
             {
                 // Any failure, including a bad base64 identifier or a failed registry call,
                 // reaches the caller as a GException with these codes.
-                throw new GException(25600083, (Int32)25600025, ex);
+                throw new GException(25600083, 25600025, ex);
             }
         }
         /// <summary>
@@ -216,7 +216,7 @@ namespace Telvovio.SzrRob.Server
             {
                 // If storing fails, its GException is wrapped again here under this method's
                 // codes.
-                throw new GException(25600092, (Int32)25600040, ex);
+                throw new GException(25600092, 25600040, ex);
             }
         }
 
@@ -250,7 +250,7 @@ namespace Telvovio.SzrRob.Server
             }
             catch (Exception ex)
             {
-                throw new GException(25600099, (Int32)25600006, ex);
+                throw new GException(25600099, 25600006, ex);
             }
         }
 
@@ -309,7 +309,7 @@ namespace Telvovio.SzrRob.Server
             }
             catch (Exception ex)
             {
-                throw new GException(25600082, (Int32)25600025, ex);
+                throw new GException(25600082, 25600025, ex);
             }
         }
 
@@ -371,7 +371,7 @@ namespace Telvovio.SzrRob.Server
             }
             catch (Exception ex)
             {
-                throw new GException(25600090, (Int32)25600040, ex);
+                throw new GException(25600090, 25600040, ex);
             }
         }
         #endregion
@@ -383,7 +383,7 @@ namespace Telvovio.SzrRob.Server
         /// Provede naplneni a ulozeni osoby AIS z daneho aifo 
         /// </summary>
         /// <param name="parametry">AiseoCtiAifo2ResponseType</param>
-        [GTransactionException((Int32)25600098, (Int32)25600045, typeof(GException))]
+        [GTransactionException(25600098, 25600045, typeof(GException))]
         private void Trans_Commit_AiseoUlozOsobuAifo(AiseoCtiAifo2ResponseType parametry)
         {
             // The dataset is replaced before saving, so m_oSzrAiseoDataSet always holds the person
@@ -405,7 +405,7 @@ namespace Telvovio.SzrRob.Server
         /// </summary>
         /// <param name="parametry">AiseoCtiAifo2ResponseType</param>
         /// <param name="newTransaction">priznak nove transakce</param>
-        [GTransactionException((Int32)25600098, (Int32)25600045, typeof(GException))]
+        [GTransactionException(25600098, 25600045, typeof(GException))]
         public void AiseoUlozOsobuAifo(AiseoCtiAifo2ResponseType parametry, bool newTransaction = false)
         {
             // When newTransaction is false, the caller's transaction is used and this method
@@ -439,7 +439,7 @@ namespace Telvovio.SzrRob.Server
                     base.Rollback();
                 }
                 // Any other exception is rolled back and wrapped with the store codes.
-                throw new GException(25600098, (Int32)25600045, ex);
+                throw new GException(25600098, 25600045, ex);
             }
             finally
             {
