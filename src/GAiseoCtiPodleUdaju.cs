@@ -216,7 +216,7 @@ namespace Telvovio.SzrRob.Server
                 parametrTypeTask.AutorizaceInfo =
                     new AutorizaceType1()
                     {
-                        SeznamUdaju = (string)this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
+                        SeznamUdaju = this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
                         MaximalniPocetZaznamu = 10,
                         MaximalniPocetZaznamuSpecified = true
                     };
@@ -236,42 +236,42 @@ namespace Telvovio.SzrRob.Server
                     case TypHledaniAiseo.eRCPrijmeniJmeno: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr1RCJmPrij()
                     {
-                        Jmeno = (string)jmeno,
-                        Prijmeni = (string)prijmeni,
-                        RodneCislo = (string)rc
+                        Jmeno = jmeno,
+                        Prijmeni = prijmeni,
+                        RodneCislo = rc
                     };
                         break;
                     case TypHledaniAiseo.eJmenoRodPrijRC: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr5RCJmRodPrij()
                     {
-                        Jmeno = (string)jmeno,
-                        RodneCislo = (string)rc,
-                        RodnePrijmeni = (string)rodnePrijmeni
+                        Jmeno = jmeno,
+                        RodneCislo = rc,
+                        RodnePrijmeni = rodnePrijmeni
                     };
                         break;
                     case TypHledaniAiseo.eJmenoPrijDatNar: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr9JmPrijDatNar()
                     {
                         DatumNarozeni = datumNarozeni.BaseValue,
-                        Jmeno = (string)jmeno,
-                        Prijmeni = (string)prijmeni
+                        Jmeno = jmeno,
+                        Prijmeni = prijmeni
                     };
                         break;
                     case TypHledaniAiseo.eJmenoRodPrijDatNar: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr10JmRodPrijDatNar()
                     {
                         DatumNarozeni = datumNarozeni.BaseValue,
-                        Jmeno = (string)jmeno,
-                        RodnePrijmeni = (string)rodnePrijmeni
+                        Jmeno = jmeno,
+                        RodnePrijmeni = rodnePrijmeni
                     };
                         break;
                     case TypHledaniAiseo.eRCPrijmeniJmenoDatNar: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr12RCJmPrijDatNar()
                     {
                         DatumNarozeni = datumNarozeni.BaseValue,
-                        Jmeno = (string)jmeno,
-                        Prijmeni = (string)prijmeni,
-                        RodneCislo = (string)rc
+                        Jmeno = jmeno,
+                        Prijmeni = prijmeni,
+                        RodneCislo = rc
                     };
                         break;
                     default: break;

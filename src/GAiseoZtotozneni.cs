@@ -134,7 +134,7 @@ namespace Telvovio.SzrRob.Server
                 parametrTypeTask.AutorizaceInfo =
                     new AutorizaceType1()
                     {
-                        SeznamUdaju = (string)this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
+                        SeznamUdaju = this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
                         MaximalniPocetZaznamu = 10,
                         MaximalniPocetZaznamuSpecified = true
                     };
@@ -144,11 +144,11 @@ namespace Telvovio.SzrRob.Server
                     {
                         AiseoZtotozneniData = new AiseoZtotozneniTypeZadostAiseoZtotozneniData()
                         {
-                            Jmeno = (string)jmeno,
-                            Prijmeni = (string)prijmeni,
+                            Jmeno = jmeno,
+                            Prijmeni = prijmeni,
                             DatumNarozeniSpecified = true,
                             DatumNarozeni = (DateTime)datumNarozeni,
-                            RC = (string)rc
+                            RC = rc
                         }
                     };
                 parametry = iszrTask.IszrAiseoZtotozneni(parametrTypeTask);
