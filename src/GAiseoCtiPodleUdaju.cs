@@ -202,7 +202,7 @@ namespace Telvovio.SzrRob.Server
             try
             {
                 AiseoCtiPodleUdaju2ResponseType1 parametry = new AiseoCtiPodleUdaju2ResponseType1();
-                AiseoCtiPodleUdaju2Type parametrTypeTask = new AiseoCtiPodleUdaju2Type();
+                AiseoCtiPodleUdaju2Type zadost = new AiseoCtiPodleUdaju2Type();
                 GIszrAiseoCtiPodleUdaju2 iszrTask = new GIszrAiseoCtiPodleUdaju2();
                 iszrTask.SetConfig(m_iszrConfig);
                 iszrTask.SetCallLogConfig(m_iszrCallLogConfig);
@@ -213,7 +213,7 @@ namespace Telvovio.SzrRob.Server
                 agenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
                 agendovaRole = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole);
 
-                parametrTypeTask.AutorizaceInfo =
+                zadost.AutorizaceInfo =
                     new AutorizaceType1()
                     {
                         SeznamUdaju = this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
@@ -221,7 +221,7 @@ namespace Telvovio.SzrRob.Server
                         MaximalniPocetZaznamuSpecified = true
                     };
 
-                parametrTypeTask.Zadost =
+                zadost.Zadost =
                     new AiseoCtiPodleUdaju2TypeZadost()
                     {
                         AiseoCtiPodleUdaju2Data = new AiseoCtiPodleUdaju2TypeZadostAiseoCtiPodleUdaju2Data()
@@ -233,7 +233,7 @@ namespace Telvovio.SzrRob.Server
 
                 switch (typHledaniAiseo)
                 {
-                    case TypHledaniAiseo.eRCPrijmeniJmeno: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eRCPrijmeniJmeno: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr1RCJmPrij()
                     {
                         Jmeno = jmeno,
@@ -241,7 +241,7 @@ namespace Telvovio.SzrRob.Server
                         RodneCislo = rc
                     };
                         break;
-                    case TypHledaniAiseo.eJmenoRodPrijRC: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eJmenoRodPrijRC: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr5RCJmRodPrij()
                     {
                         Jmeno = jmeno,
@@ -249,7 +249,7 @@ namespace Telvovio.SzrRob.Server
                         RodnePrijmeni = rodnePrijmeni
                     };
                         break;
-                    case TypHledaniAiseo.eJmenoPrijDatNar: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eJmenoPrijDatNar: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr9JmPrijDatNar()
                     {
                         DatumNarozeni = datumNarozeni.BaseValue,
@@ -257,7 +257,7 @@ namespace Telvovio.SzrRob.Server
                         Prijmeni = prijmeni
                     };
                         break;
-                    case TypHledaniAiseo.eJmenoRodPrijDatNar: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eJmenoRodPrijDatNar: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr10JmRodPrijDatNar()
                     {
                         DatumNarozeni = datumNarozeni.BaseValue,
@@ -265,7 +265,7 @@ namespace Telvovio.SzrRob.Server
                         RodnePrijmeni = rodnePrijmeni
                     };
                         break;
-                    case TypHledaniAiseo.eRCPrijmeniJmenoDatNar: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eRCPrijmeniJmenoDatNar: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr12RCJmPrijDatNar()
                     {
                         DatumNarozeni = datumNarozeni.BaseValue,
@@ -277,7 +277,7 @@ namespace Telvovio.SzrRob.Server
                     default: break;
                 }
 
-                parametry = iszrTask.IszrAiseoCtiPodleUdaju2(parametrTypeTask);
+                parametry = iszrTask.IszrAiseoCtiPodleUdaju2(zadost);
                 return parametry;
             }
             catch (Exception e)

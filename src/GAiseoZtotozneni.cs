@@ -118,7 +118,7 @@ namespace Telvovio.SzrRob.Server
             try
             {
                 AiseoZtotozneniResponseType parametry = new AiseoZtotozneniResponseType();
-                AiseoZtotozneniType parametrTypeTask = new AiseoZtotozneniType();
+                AiseoZtotozneniType zadost = new AiseoZtotozneniType();
                 GIszrAiseoZtotozneni iszrTask = new GIszrAiseoZtotozneni();
                 iszrTask.SetConfig(m_iszrConfig);
                 iszrTask.SetCallLogConfig(m_iszrCallLogConfig);
@@ -131,7 +131,7 @@ namespace Telvovio.SzrRob.Server
 
                 // The list of requested data items depends on the configured agenda and agenda
                 // role; at most 10 records may be returned.
-                parametrTypeTask.AutorizaceInfo =
+                zadost.AutorizaceInfo =
                     new AutorizaceType1()
                     {
                         SeznamUdaju = this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
@@ -139,7 +139,7 @@ namespace Telvovio.SzrRob.Server
                         MaximalniPocetZaznamuSpecified = true
                     };
 
-                parametrTypeTask.Zadost =
+                zadost.Zadost =
                     new AiseoZtotozneniTypeZadost()
                     {
                         AiseoZtotozneniData = new AiseoZtotozneniTypeZadostAiseoZtotozneniData()
@@ -151,7 +151,7 @@ namespace Telvovio.SzrRob.Server
                             RC = rc
                         }
                     };
-                parametry = iszrTask.IszrAiseoZtotozneni(parametrTypeTask);
+                parametry = iszrTask.IszrAiseoZtotozneni(zadost);
                 return parametry;
             }
             catch (Exception e)
