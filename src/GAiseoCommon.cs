@@ -245,8 +245,7 @@ namespace Telvovio.SzrRob.Server
                     // Only when neither the map nor a stored link gives an id does the parent get
                     // a new substitute id, with nahradni_aifo set to 1.
                     if (gAifoVaifo.IsNullOrEmpty) {
-                        Guid tempGuidMat = Guid.NewGuid();
-                        gAifoVaifo = (GString)Convert.ToBase64String(tempGuidMat.ToByteArray());
+                        gAifoVaifo = (GString)Convert.ToBase64String(Guid.NewGuid().ToByteArray());
                         gNahrAifo = (GInt16)1;
                     }
                 }
