@@ -64,14 +64,14 @@ namespace Telvovio.SzrRob.Server
                 if (mapaAifo != null)
                     for (int itemPos = 0; itemPos < mapaAifo.Items.Length; itemPos++) {
                         if (lokalniAifo.Value == mapaAifo.Items[itemPos].LokalniAifo.Value) {
-                            gAifo = (GString)Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
+                            gAifo = Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
                             break;
                         }
                     }
                 if (gAifo.IsNullOrEmpty) {
                     // A 16-byte Guid encodes to a 24-character Base64 string, the same length the
                     // id starts with.
-                    gAifo = (GString)Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+                    gAifo = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
                     gNahrAifo = (GInt16)1;
                 }
 
@@ -226,7 +226,7 @@ namespace Telvovio.SzrRob.Server
                 if (mapaAifo != null && rodice.Matka.Aifo != null) {
                     for (int itemPos = 0; itemPos < mapaAifo.Items.Length; itemPos++) {
                         if (rodice.Matka.Aifo.Value == mapaAifo.Items[itemPos].LokalniAifo.Value) {
-                            gAifoVaifo = (GString)Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
+                            gAifoVaifo = Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
                             break;
                         }
                     }
@@ -245,7 +245,7 @@ namespace Telvovio.SzrRob.Server
                     // Only when neither the map nor a stored link gives an id does the parent get
                     // a new substitute id, with nahradni_aifo set to 1.
                     if (gAifoVaifo.IsNullOrEmpty) {
-                        gAifoVaifo = (GString)Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+                        gAifoVaifo = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
                         gNahrAifo = (GInt16)1;
                     }
                 }
@@ -349,7 +349,7 @@ namespace Telvovio.SzrRob.Server
                 if (mapaAifo != null && rodice.Otec.Aifo != null) {
                     for (int itemPos = 0; itemPos < mapaAifo.Items.Length; itemPos++) {
                         if (rodice.Otec.Aifo.Value == mapaAifo.Items[itemPos].LokalniAifo.Value) {
-                            gAifoVaifo = (GString)Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
+                            gAifoVaifo = Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
                             break;
                         }
                     }
@@ -366,7 +366,7 @@ namespace Telvovio.SzrRob.Server
                     // The father's substitute id comes from a new Guid, the same as for the
                     // mother.
                     if (gAifoVaifo.IsNullOrEmpty) {
-                        gAifoVaifo = (GString)Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+                        gAifoVaifo = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
                         gNahrAifo = (GInt16)1;
                     }
                 }

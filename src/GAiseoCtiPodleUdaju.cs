@@ -161,7 +161,7 @@ namespace Telvovio.SzrRob.Server
                     iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole = this.m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole;
                     aisAifo.SetConfig(iszrConfig);
 
-                    m_oSzrAiseoDataSet = aisAifo.AiseoCtiAifo2Data((GString)Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), out odpovedInfo, out aisAplikacniStatus, paramAsync);
+                    m_oSzrAiseoDataSet = aisAifo.AiseoCtiAifo2Data(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), out odpovedInfo, out aisAplikacniStatus, paramAsync);
                 }
 
                 return m_oSzrAiseoDataSet;
