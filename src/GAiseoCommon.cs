@@ -168,12 +168,12 @@ namespace Telvovio.SzrRob.Server
                     , gUmrDatNPM //umrdatnpm
                     , gDatumUZP //datum_uzp
                     , (GString)osobaIseo.OsvojeniPR //osvojeni_pr
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole //agendova_role
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel //uzivatel
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel //duvod_ucel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole //agendova_role
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel //uzivatel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel //duvod_ucel
                     , (GString)odpovedInfo.AgendaZadostId //agenda_zadost_id
                     , (GString)odpovedInfo.IszrZadostId //iszr_zadost_id
                     , (GString)odpovedInfo.RegOdpovedId //reg_zadost_id
@@ -258,9 +258,9 @@ namespace Telvovio.SzrRob.Server
                     aifo //aifo
                     , gAifoVaifo //aifo_vzb
                     , gTypVaifo //typ_vaifo
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                     , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                 );
                 // This is the reverse link, parent to child, typed 30, so the relation can be
@@ -269,9 +269,9 @@ namespace Telvovio.SzrRob.Server
                     gAifoVaifo //aifo
                     , aifo //aifo_vzb
                     , gNahVaifoZpet //typ_vaifo
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                     , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                 );
 
@@ -325,12 +325,12 @@ namespace Telvovio.SzrRob.Server
                     , GString.Null //umrdatnpm
                     , GString.Null //datum_uzp
                     , GString.Null //osvojeni_pr
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole //agendova_role
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel //uzivatel
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel //duvod_ucel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole //agendova_role
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel //uzivatel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel //duvod_ucel
                     , (GString)odpovedInfo.AgendaZadostId //agenda_zadost_id
                     , (GString)odpovedInfo.IszrZadostId //iszr_zadost_id
                     , (GString)odpovedInfo.RegOdpovedId //reg_zadost_id
@@ -378,18 +378,18 @@ namespace Telvovio.SzrRob.Server
                     aifo //aifo
                     , gAifoVaifo //aifo_vzb
                     , gTypVaifo //typ_vaifo
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                     , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                 );
                 szrAiseoDataSet.Szrvieo.AddSzrvieoRow(
                     gAifoVaifo //aifo
                     , aifo //aifo_vzb
                     , gNahVaifoZpet //typ_vaifo
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                     , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                 );
 
@@ -440,12 +440,12 @@ namespace Telvovio.SzrRob.Server
                     , GString.Null //umrdatnpm
                     , GString.Null //datum_uzp
                     , GString.Null //osvojeni_pr
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole //agendova_role
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel //uzivatel
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel //duvod_ucel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole //agendova_role
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel //uzivatel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel //duvod_ucel
                     , (GString)odpovedInfo.AgendaZadostId //agenda_zadost_id
                     , (GString)odpovedInfo.IszrZadostId //iszr_zadost_id
                     , (GString)odpovedInfo.RegOdpovedId //reg_zadost_id
@@ -498,9 +498,9 @@ namespace Telvovio.SzrRob.Server
                 , GString.Null //stat_kod
                 , GString.Null //stat_txt
                 , GString.Null //stat_csu
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                 , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
             );
         }
@@ -550,9 +550,9 @@ namespace Telvovio.SzrRob.Server
                         , GString.Null //stat_kod
                         , GString.Null //stat_txt
                         , GString.Null //stat_csu
-                        , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                        , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                        , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                        , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                        , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                        , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                         , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                     );
                 }
@@ -599,9 +599,9 @@ namespace Telvovio.SzrRob.Server
                 , (GString)adresa.MNStatKod //stat_kod
                 , (GString)adresa.MNStatTxt //stat_txt
                 , (GString)adresa.MNStatKodCSU //stat_csu
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                 , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
              );
         }
@@ -647,9 +647,9 @@ namespace Telvovio.SzrRob.Server
                 , (GString)adresa.MUStatKod //stat_kod
                 , (GString)adresa.MUStatTxt //stat_txt
                 , (GString)adresa.MUStatKodCSU //stat_csu
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                 , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
              );
         }
