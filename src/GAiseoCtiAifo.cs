@@ -262,7 +262,6 @@ namespace Telvovio.SzrRob.Server
         {
             try
             {
-                AiseoCtiAifoResponseType response = new AiseoCtiAifoResponseType();
                 AiseoCtiAifoType zadost = new AiseoCtiAifoType();
 
                 GIszrAiseoCtiAifo bindingAIS = new GIszrAiseoCtiAifo();
@@ -303,9 +302,7 @@ namespace Telvovio.SzrRob.Server
                 };
 
 
-                response = bindingAIS.IszrAiseoCtiAifo(zadost);
-
-                return response;
+                return bindingAIS.IszrAiseoCtiAifo(zadost);
             }
             catch (Exception ex)
             {
@@ -321,7 +318,6 @@ namespace Telvovio.SzrRob.Server
         {
             try
             {
-                AiseoCtiAifo2ResponseType response = new AiseoCtiAifo2ResponseType();
                 AiseoCtiAifo2Type zadost = new AiseoCtiAifo2Type();
 
                 GIszrAiseoCtiAifo2 bindingAIS = new GIszrAiseoCtiAifo2();
@@ -365,9 +361,7 @@ namespace Telvovio.SzrRob.Server
                     }
                 };
 
-                response = bindingAIS.IszrAiseoCtiAifo2(zadost);
-                
-                return response;
+                return bindingAIS.IszrAiseoCtiAifo2(zadost);
             }
             catch (Exception ex)
             {

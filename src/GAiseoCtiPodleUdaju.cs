@@ -201,7 +201,6 @@ namespace Telvovio.SzrRob.Server
         {
             try
             {
-                AiseoCtiPodleUdaju2ResponseType1 parametry = new AiseoCtiPodleUdaju2ResponseType1();
                 AiseoCtiPodleUdaju2Type zadost = new AiseoCtiPodleUdaju2Type();
                 GIszrAiseoCtiPodleUdaju2 iszrTask = new GIszrAiseoCtiPodleUdaju2();
                 iszrTask.SetConfig(m_iszrConfig);
@@ -277,8 +276,7 @@ namespace Telvovio.SzrRob.Server
                     default: break;
                 }
 
-                parametry = iszrTask.IszrAiseoCtiPodleUdaju2(zadost);
-                return parametry;
+                return iszrTask.IszrAiseoCtiPodleUdaju2(zadost);
             }
             catch (Exception e)
             {

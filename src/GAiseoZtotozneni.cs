@@ -117,7 +117,6 @@ namespace Telvovio.SzrRob.Server
         {
             try
             {
-                AiseoZtotozneniResponseType parametry = new AiseoZtotozneniResponseType();
                 AiseoZtotozneniType zadost = new AiseoZtotozneniType();
                 GIszrAiseoZtotozneni iszrTask = new GIszrAiseoZtotozneni();
                 iszrTask.SetConfig(m_iszrConfig);
@@ -151,8 +150,7 @@ namespace Telvovio.SzrRob.Server
                             RC = rc
                         }
                     };
-                parametry = iszrTask.IszrAiseoZtotozneni(zadost);
-                return parametry;
+                return iszrTask.IszrAiseoZtotozneni(zadost);
             }
             catch (Exception e)
             {
