@@ -105,7 +105,7 @@ namespace Telvovio.SzrRob.Server
                 }
                 if (oAiseoCtiAifoResponse.AiseoOdpoved != null)
                 {
-                    if (oAiseoCtiAifoResponse.AiseoOdpoved.AiseoCtiAifoDataResponse.AiseoAplikacniStatus.VysledekAiseoKodType == 0)
+                    if (oAiseoCtiAifoResponse.AiseoOdpoved.AiseoCtiAifoDataResponse.AiseoAplikacniStatus.VysledekAiseoKodType == VysledekKodType.OK)
                     {
 
                     }
@@ -197,7 +197,7 @@ namespace Telvovio.SzrRob.Server
                 {
                     // The person is stored only when the application status is 0. Storing runs in
                     // its own transaction, so it is committed before the response is returned.
-                    if (aiseoCtiAifo2Response.AiseoOdpoved.AiseoCtiAifo2DataResponse.AiseoAplikacniStatus.VysledekAiseoKodType == 0)
+                    if (aiseoCtiAifo2Response.AiseoOdpoved.AiseoCtiAifo2DataResponse.AiseoAplikacniStatus.VysledekAiseoKodType == VysledekKodType.OK)
                     {
                         AiseoUlozOsobuAifo(aiseoCtiAifo2Response, true);
                     }

@@ -78,7 +78,7 @@ namespace Telvovio.SzrRob.Server
                 }
                 if (null != parametry.AiseoOdpoved)
                 {
-                    if (0 == parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekAiseoKodType)
+                    if (VysledekKodType.OK == parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekAiseoKodType)
                     {
                     }
                 }
@@ -88,7 +88,7 @@ namespace Telvovio.SzrRob.Server
                     {
                         // When AiseoOdpoved is missing in asynchronous mode, OdpovedInfo is
                         // dereferenced without a null check.
-                        if (0 == parametry.OdpovedInfo.Status.VysledekKod)
+                        if (VysledekKodType.OK == parametry.OdpovedInfo.Status.VysledekKod)
                         {
                         }
                     }
