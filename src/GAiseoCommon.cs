@@ -64,15 +64,15 @@ namespace Telvovio.SzrRob.Server
                 if (mapaAifo != null)
                     for (int itemPos = 0; itemPos < mapaAifo.Items.Length; itemPos++) {
                         if (lokalniAifo.Value == mapaAifo.Items[itemPos].LokalniAifo.Value) {
-                            gAifo = (GString)Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
+                            gAifo = Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
                             break;
                         }
                     }
                 if (gAifo.IsNullOrEmpty) {
                     // A 16-byte Guid encodes to a 24-character Base64 string, the same length the
                     // id starts with.
-                    gAifo = (GString)Convert.ToBase64String(Guid.NewGuid().ToByteArray());
-                    gNahrAifo = (GInt16)(short)1;
+                    gAifo = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+                    gNahrAifo = (GInt16)1;
                 }
 
                 // A date is only taken when its Specified flag is set. Otherwise the date column
@@ -168,12 +168,12 @@ namespace Telvovio.SzrRob.Server
                     , gUmrDatNPM //umrdatnpm
                     , gDatumUZP //datum_uzp
                     , (GString)osobaIseo.OsvojeniPR //osvojeni_pr
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole //agendova_role
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel //uzivatel
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel //duvod_ucel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole //agendova_role
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel //uzivatel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel //duvod_ucel
                     , (GString)odpovedInfo.AgendaZadostId //agenda_zadost_id
                     , (GString)odpovedInfo.IszrZadostId //iszr_zadost_id
                     , (GString)odpovedInfo.RegOdpovedId //reg_zadost_id
@@ -226,7 +226,7 @@ namespace Telvovio.SzrRob.Server
                 if (mapaAifo != null && rodice.Matka.Aifo != null) {
                     for (int itemPos = 0; itemPos < mapaAifo.Items.Length; itemPos++) {
                         if (rodice.Matka.Aifo.Value == mapaAifo.Items[itemPos].LokalniAifo.Value) {
-                            gAifoVaifo = (GString)Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
+                            gAifoVaifo = Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
                             break;
                         }
                     }
@@ -245,9 +245,8 @@ namespace Telvovio.SzrRob.Server
                     // Only when neither the map nor a stored link gives an id does the parent get
                     // a new substitute id, with nahradni_aifo set to 1.
                     if (gAifoVaifo.IsNullOrEmpty) {
-                        Guid tempGuidMat = Guid.NewGuid();
-                        gAifoVaifo = (GString)Convert.ToBase64String(tempGuidMat.ToByteArray());
-                        gNahrAifo = (GInt16)(short)1;
+                        gAifoVaifo = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+                        gNahrAifo = (GInt16)1;
                     }
                 }
 
@@ -259,9 +258,9 @@ namespace Telvovio.SzrRob.Server
                     aifo //aifo
                     , gAifoVaifo //aifo_vzb
                     , gTypVaifo //typ_vaifo
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                     , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                 );
                 // This is the reverse link, parent to child, typed 30, so the relation can be
@@ -270,9 +269,9 @@ namespace Telvovio.SzrRob.Server
                     gAifoVaifo //aifo
                     , aifo //aifo_vzb
                     , gNahVaifoZpet //typ_vaifo
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                     , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                 );
 
@@ -326,12 +325,12 @@ namespace Telvovio.SzrRob.Server
                     , GString.Null //umrdatnpm
                     , GString.Null //datum_uzp
                     , GString.Null //osvojeni_pr
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole //agendova_role
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel //uzivatel
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel //duvod_ucel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole //agendova_role
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel //uzivatel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel //duvod_ucel
                     , (GString)odpovedInfo.AgendaZadostId //agenda_zadost_id
                     , (GString)odpovedInfo.IszrZadostId //iszr_zadost_id
                     , (GString)odpovedInfo.RegOdpovedId //reg_zadost_id
@@ -350,7 +349,7 @@ namespace Telvovio.SzrRob.Server
                 if (mapaAifo != null && rodice.Otec.Aifo != null) {
                     for (int itemPos = 0; itemPos < mapaAifo.Items.Length; itemPos++) {
                         if (rodice.Otec.Aifo.Value == mapaAifo.Items[itemPos].LokalniAifo.Value) {
-                            gAifoVaifo = (GString)Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
+                            gAifoVaifo = Convert.ToBase64String(mapaAifo.Items[itemPos].GlobalniAifo);
                             break;
                         }
                     }
@@ -367,8 +366,8 @@ namespace Telvovio.SzrRob.Server
                     // The father's substitute id comes from a new Guid, the same as for the
                     // mother.
                     if (gAifoVaifo.IsNullOrEmpty) {
-                        gAifoVaifo = (GString)Convert.ToBase64String(Guid.NewGuid().ToByteArray());
-                        gNahrAifo = (GInt16)(short)1;
+                        gAifoVaifo = Convert.ToBase64String(Guid.NewGuid().ToByteArray());
+                        gNahrAifo = (GInt16)1;
                     }
                 }
 
@@ -379,18 +378,18 @@ namespace Telvovio.SzrRob.Server
                     aifo //aifo
                     , gAifoVaifo //aifo_vzb
                     , gTypVaifo //typ_vaifo
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                     , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                 );
                 szrAiseoDataSet.Szrvieo.AddSzrvieoRow(
                     gAifoVaifo //aifo
                     , aifo //aifo_vzb
                     , gNahVaifoZpet //typ_vaifo
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                     , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                 );
 
@@ -441,12 +440,12 @@ namespace Telvovio.SzrRob.Server
                     , GString.Null //umrdatnpm
                     , GString.Null //datum_uzp
                     , GString.Null //osvojeni_pr
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                    , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole //agendova_role
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel //uzivatel
-                    , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel //duvod_ucel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                    , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole //agendova_role
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel //uzivatel
+                    , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel //duvod_ucel
                     , (GString)odpovedInfo.AgendaZadostId //agenda_zadost_id
                     , (GString)odpovedInfo.IszrZadostId //iszr_zadost_id
                     , (GString)odpovedInfo.RegOdpovedId //reg_zadost_id
@@ -499,9 +498,9 @@ namespace Telvovio.SzrRob.Server
                 , GString.Null //stat_kod
                 , GString.Null //stat_txt
                 , GString.Null //stat_csu
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                 , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
             );
         }
@@ -551,9 +550,9 @@ namespace Telvovio.SzrRob.Server
                         , GString.Null //stat_kod
                         , GString.Null //stat_txt
                         , GString.Null //stat_csu
-                        , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                        , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                        , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                        , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                        , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                        , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                         , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
                     );
                 }
@@ -600,9 +599,9 @@ namespace Telvovio.SzrRob.Server
                 , (GString)adresa.MNStatKod //stat_kod
                 , (GString)adresa.MNStatTxt //stat_txt
                 , (GString)adresa.MNStatKodCSU //stat_csu
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                 , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
              );
         }
@@ -648,9 +647,9 @@ namespace Telvovio.SzrRob.Server
                 , (GString)adresa.MUStatKod //stat_kod
                 , (GString)adresa.MUStatTxt //stat_txt
                 , (GString)adresa.MUStatKodCSU //stat_csu
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm //ovm
-                , (GInt32)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais //ais
-                , (GString)((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda //agenda
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Ovm //ovm
+                , (GInt32)m_iszrConfig.ISZR_ZadostInfoIszr.Ais //ais
+                , (GString)m_iszrConfig.ISZR_ZadostInfoIszr.Agenda //agenda
                 , (GDateTime)odpovedInfo.CasOdpovedi //cas_odpovedi
              );
         }

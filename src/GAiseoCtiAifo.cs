@@ -105,7 +105,7 @@ namespace Telvovio.SzrRob.Server
                 }
                 if (oAiseoCtiAifoResponse.AiseoOdpoved != null)
                 {
-                    if (oAiseoCtiAifoResponse.AiseoOdpoved.AiseoCtiAifoDataResponse.AiseoAplikacniStatus.VysledekAiseoKodType == 0)
+                    if (oAiseoCtiAifoResponse.AiseoOdpoved.AiseoCtiAifoDataResponse.AiseoAplikacniStatus.VysledekAiseoKodType == VysledekKodType.OK)
                     {
 
                     }
@@ -126,7 +126,7 @@ namespace Telvovio.SzrRob.Server
             {
                 // Any failure, including a bad base64 identifier or a failed registry call,
                 // reaches the caller as a GException with these codes.
-                throw new GException(25600083, (Int32)25600025, ex);
+                throw new GException(25600083, 25600025, ex);
             }
         }
         /// <summary>
@@ -197,7 +197,7 @@ namespace Telvovio.SzrRob.Server
                 {
                     // The person is stored only when the application status is 0. Storing runs in
                     // its own transaction, so it is committed before the response is returned.
-                    if (aiseoCtiAifo2Response.AiseoOdpoved.AiseoCtiAifo2DataResponse.AiseoAplikacniStatus.VysledekAiseoKodType == 0)
+                    if (aiseoCtiAifo2Response.AiseoOdpoved.AiseoCtiAifo2DataResponse.AiseoAplikacniStatus.VysledekAiseoKodType == VysledekKodType.OK)
                     {
                         AiseoUlozOsobuAifo(aiseoCtiAifo2Response, true);
                     }
@@ -216,7 +216,7 @@ namespace Telvovio.SzrRob.Server
             {
                 // If storing fails, its GException is wrapped again here under this method's
                 // codes.
-                throw new GException(25600092, (Int32)25600040, ex);
+                throw new GException(25600092, 25600040, ex);
             }
         }
 
@@ -250,7 +250,7 @@ namespace Telvovio.SzrRob.Server
             }
             catch (Exception ex)
             {
-                throw new GException(25600099, (Int32)25600006, ex);
+                throw new GException(25600099, 25600006, ex);
             }
         }
 
@@ -262,7 +262,6 @@ namespace Telvovio.SzrRob.Server
         {
             try
             {
-                AiseoCtiAifoResponseType response = new AiseoCtiAifoResponseType();
                 AiseoCtiAifoType zadost = new AiseoCtiAifoType();
 
                 GIszrAiseoCtiAifo bindingAIS = new GIszrAiseoCtiAifo();
@@ -303,13 +302,11 @@ namespace Telvovio.SzrRob.Server
                 };
 
 
-                response = bindingAIS.IszrAiseoCtiAifo(zadost);
-
-                return response;
+                return bindingAIS.IszrAiseoCtiAifo(zadost);
             }
             catch (Exception ex)
             {
-                throw new GException(25600082, (Int32)25600025, ex);
+                throw new GException(25600082, 25600025, ex);
             }
         }
 
@@ -321,7 +318,6 @@ namespace Telvovio.SzrRob.Server
         {
             try
             {
-                AiseoCtiAifo2ResponseType response = new AiseoCtiAifo2ResponseType();
                 AiseoCtiAifo2Type zadost = new AiseoCtiAifo2Type();
 
                 GIszrAiseoCtiAifo2 bindingAIS = new GIszrAiseoCtiAifo2();
@@ -365,13 +361,11 @@ namespace Telvovio.SzrRob.Server
                     }
                 };
 
-                response = bindingAIS.IszrAiseoCtiAifo2(zadost);
-                
-                return response;
+                return bindingAIS.IszrAiseoCtiAifo2(zadost);
             }
             catch (Exception ex)
             {
-                throw new GException(25600090, (Int32)25600040, ex);
+                throw new GException(25600090, 25600040, ex);
             }
         }
         #endregion
@@ -383,7 +377,7 @@ namespace Telvovio.SzrRob.Server
         /// Provede naplneni a ulozeni osoby AIS z daneho aifo 
         /// </summary>
         /// <param name="parametry">AiseoCtiAifo2ResponseType</param>
-        [GTransactionException((Int32)25600098, (Int32)25600045, typeof(GException))]
+        [GTransactionException(25600098, 25600045, typeof(GException))]
         private void Trans_Commit_AiseoUlozOsobuAifo(AiseoCtiAifo2ResponseType parametry)
         {
             // The dataset is replaced before saving, so m_oSzrAiseoDataSet always holds the person
@@ -405,7 +399,7 @@ namespace Telvovio.SzrRob.Server
         /// </summary>
         /// <param name="parametry">AiseoCtiAifo2ResponseType</param>
         /// <param name="newTransaction">priznak nove transakce</param>
-        [GTransactionException((Int32)25600098, (Int32)25600045, typeof(GException))]
+        [GTransactionException(25600098, 25600045, typeof(GException))]
         public void AiseoUlozOsobuAifo(AiseoCtiAifo2ResponseType parametry, bool newTransaction = false)
         {
             // When newTransaction is false, the caller's transaction is used and this method
@@ -439,7 +433,7 @@ namespace Telvovio.SzrRob.Server
                     base.Rollback();
                 }
                 // Any other exception is rolled back and wrapped with the store codes.
-                throw new GException(25600098, (Int32)25600045, ex);
+                throw new GException(25600098, 25600045, ex);
             }
             finally
             {

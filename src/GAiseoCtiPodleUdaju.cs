@@ -161,7 +161,7 @@ namespace Telvovio.SzrRob.Server
                     iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole = this.m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole;
                     aisAifo.SetConfig(iszrConfig);
 
-                    m_oSzrAiseoDataSet = aisAifo.AiseoCtiAifo2Data((GString)Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), out odpovedInfo, out aisAplikacniStatus, paramAsync);
+                    m_oSzrAiseoDataSet = aisAifo.AiseoCtiAifo2Data(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), out odpovedInfo, out aisAplikacniStatus, paramAsync);
                 }
 
                 return m_oSzrAiseoDataSet;
@@ -201,8 +201,7 @@ namespace Telvovio.SzrRob.Server
         {
             try
             {
-                AiseoCtiPodleUdaju2ResponseType1 parametry = new AiseoCtiPodleUdaju2ResponseType1();
-                AiseoCtiPodleUdaju2Type parametrTypeTask = new AiseoCtiPodleUdaju2Type();
+                AiseoCtiPodleUdaju2Type zadost = new AiseoCtiPodleUdaju2Type();
                 GIszrAiseoCtiPodleUdaju2 iszrTask = new GIszrAiseoCtiPodleUdaju2();
                 iszrTask.SetConfig(m_iszrConfig);
                 iszrTask.SetCallLogConfig(m_iszrCallLogConfig);
@@ -213,15 +212,15 @@ namespace Telvovio.SzrRob.Server
                 agenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
                 agendovaRole = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole);
 
-                parametrTypeTask.AutorizaceInfo =
+                zadost.AutorizaceInfo =
                     new AutorizaceType1()
                     {
-                        SeznamUdaju = (string)this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
+                        SeznamUdaju = this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
                         MaximalniPocetZaznamu = 10,
                         MaximalniPocetZaznamuSpecified = true
                     };
 
-                parametrTypeTask.Zadost =
+                zadost.Zadost =
                     new AiseoCtiPodleUdaju2TypeZadost()
                     {
                         AiseoCtiPodleUdaju2Data = new AiseoCtiPodleUdaju2TypeZadostAiseoCtiPodleUdaju2Data()
@@ -233,52 +232,51 @@ namespace Telvovio.SzrRob.Server
 
                 switch (typHledaniAiseo)
                 {
-                    case TypHledaniAiseo.eRCPrijmeniJmeno: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eRCPrijmeniJmeno: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr1RCJmPrij()
                     {
-                        Jmeno = (string)jmeno,
-                        Prijmeni = (string)prijmeni,
-                        RodneCislo = (string)rc
+                        Jmeno = jmeno,
+                        Prijmeni = prijmeni,
+                        RodneCislo = rc
                     };
                         break;
-                    case TypHledaniAiseo.eJmenoRodPrijRC: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eJmenoRodPrijRC: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr5RCJmRodPrij()
                     {
-                        Jmeno = (string)jmeno,
-                        RodneCislo = (string)rc,
-                        RodnePrijmeni = (string)rodnePrijmeni
+                        Jmeno = jmeno,
+                        RodneCislo = rc,
+                        RodnePrijmeni = rodnePrijmeni
                     };
                         break;
-                    case TypHledaniAiseo.eJmenoPrijDatNar: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eJmenoPrijDatNar: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr9JmPrijDatNar()
                     {
                         DatumNarozeni = datumNarozeni.BaseValue,
-                        Jmeno = (string)jmeno,
-                        Prijmeni = (string)prijmeni
+                        Jmeno = jmeno,
+                        Prijmeni = prijmeni
                     };
                         break;
-                    case TypHledaniAiseo.eJmenoRodPrijDatNar: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eJmenoRodPrijDatNar: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr10JmRodPrijDatNar()
                     {
                         DatumNarozeni = datumNarozeni.BaseValue,
-                        Jmeno = (string)jmeno,
-                        RodnePrijmeni = (string)rodnePrijmeni
+                        Jmeno = jmeno,
+                        RodnePrijmeni = rodnePrijmeni
                     };
                         break;
-                    case TypHledaniAiseo.eRCPrijmeniJmenoDatNar: parametrTypeTask.Zadost.AiseoCtiPodleUdaju2Data.Item =
+                    case TypHledaniAiseo.eRCPrijmeniJmenoDatNar: zadost.Zadost.AiseoCtiPodleUdaju2Data.Item =
                     new AiseoCtiPodleUdaju2DataTypeParametr12RCJmPrijDatNar()
                     {
                         DatumNarozeni = datumNarozeni.BaseValue,
-                        Jmeno = (string)jmeno,
-                        Prijmeni = (string)prijmeni,
-                        RodneCislo = (string)rc
+                        Jmeno = jmeno,
+                        Prijmeni = prijmeni,
+                        RodneCislo = rc
                     };
                         break;
                     default: break;
                 }
 
-                parametry = iszrTask.IszrAiseoCtiPodleUdaju2(parametrTypeTask);
-                return parametry;
+                return iszrTask.IszrAiseoCtiPodleUdaju2(zadost);
             }
             catch (Exception e)
             {

@@ -78,7 +78,7 @@ namespace Telvovio.SzrRob.Server
                 }
                 if (null != parametry.AiseoOdpoved)
                 {
-                    if (0 == parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekAiseoKodType)
+                    if (VysledekKodType.OK == parametry.AiseoOdpoved.AiseoZtotozneniDataResponse.AiseoAplikacniStatus.VysledekAiseoKodType)
                     {
                     }
                 }
@@ -88,7 +88,7 @@ namespace Telvovio.SzrRob.Server
                     {
                         // When AiseoOdpoved is missing in asynchronous mode, OdpovedInfo is
                         // dereferenced without a null check.
-                        if (0 == parametry.OdpovedInfo.Status.VysledekKod)
+                        if (VysledekKodType.OK == parametry.OdpovedInfo.Status.VysledekKod)
                         {
                         }
                     }
@@ -117,8 +117,7 @@ namespace Telvovio.SzrRob.Server
         {
             try
             {
-                AiseoZtotozneniResponseType parametry = new AiseoZtotozneniResponseType();
-                AiseoZtotozneniType parametrTypeTask = new AiseoZtotozneniType();
+                AiseoZtotozneniType zadost = new AiseoZtotozneniType();
                 GIszrAiseoZtotozneni iszrTask = new GIszrAiseoZtotozneni();
                 iszrTask.SetConfig(m_iszrConfig);
                 iszrTask.SetCallLogConfig(m_iszrCallLogConfig);
@@ -131,28 +130,27 @@ namespace Telvovio.SzrRob.Server
 
                 // The list of requested data items depends on the configured agenda and agenda
                 // role; at most 10 records may be returned.
-                parametrTypeTask.AutorizaceInfo =
+                zadost.AutorizaceInfo =
                     new AutorizaceType1()
                     {
-                        SeznamUdaju = (string)this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
+                        SeznamUdaju = this.VratSeznamUdajuISEO(agenda, agendovaRole, false),
                         MaximalniPocetZaznamu = 10,
                         MaximalniPocetZaznamuSpecified = true
                     };
 
-                parametrTypeTask.Zadost =
+                zadost.Zadost =
                     new AiseoZtotozneniTypeZadost()
                     {
                         AiseoZtotozneniData = new AiseoZtotozneniTypeZadostAiseoZtotozneniData()
                         {
-                            Jmeno = (string)jmeno,
-                            Prijmeni = (string)prijmeni,
+                            Jmeno = jmeno,
+                            Prijmeni = prijmeni,
                             DatumNarozeniSpecified = true,
                             DatumNarozeni = (DateTime)datumNarozeni,
-                            RC = (string)rc
+                            RC = rc
                         }
                     };
-                parametry = iszrTask.IszrAiseoZtotozneni(parametrTypeTask);
-                return parametry;
+                return iszrTask.IszrAiseoZtotozneni(zadost);
             }
             catch (Exception e)
             {
