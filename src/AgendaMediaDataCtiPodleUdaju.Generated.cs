@@ -30,7 +30,7 @@ public partial class GAgendaMediaDataCtiPodleUdaju : GMediaCommon, IGAgendaMedia
             }
             return (Trans_AgendaMediaDataCtiPodleUdaju(zdrojDat, hledaniDto, certHash, paramAsync ));
         }
-        catch (GException) { throw; } // specifická GDO výjimka ; pøedání do vyšší vrstvy
+        catch (GException) { throw; } // specifická GDO výjimka ; předání do vyšší vrstvy
         catch (System.Exception ex)
         {
             throw new GException(34200043, 34200043, ex);
@@ -60,7 +60,7 @@ public partial class GAgendaMediaDataCtiPodleUdaju : GMediaCommon, IGAgendaMedia
             }
             return (Trans_AgendaMediaDataCtiPodleUdajuData(zdrojDat, out odpovedInfo, out aisAplikacniStatus, hledaniDto, certHash, paramAsync ));
         }
-        catch (GException) { throw; } // specifická GDO výjimka ; pøedání do vyšší vrstvy
+        catch (GException) { throw; } // specifická GDO výjimka ; předání do vyšší vrstvy
         catch (System.Exception ex)
         {
             throw new GException(34200057, 34200057, ex);
@@ -90,7 +90,7 @@ public partial class GAgendaMediaDataCtiPodleUdaju : GMediaCommon, IGAgendaMedia
             }
             return (Trans_AgendaMediaDataCtiPodleUdajuIszr(zdrojDat, hledaniDto, certHash ));
         }
-        catch (GException) { throw; } // specifická GDO výjimka ; pøedání do vyšší vrstvy
+        catch (GException) { throw; } // specifická GDO výjimka ; předání do vyšší vrstvy
         catch (System.Exception ex)
         {
             throw new GException(34200044, 34200044, ex);

@@ -27,10 +27,10 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
     #region Public Method
 
     /// <summary>
-    /// Ovìøení porovnání osobních údajù.
+    /// Ověření porovnání osobních údajů.
     /// </summary>
-    /// <param name="paramAsync">Parametry pro online pøístup</param>
-    /// <returns>Výsledek ovìøení</returns>
+    /// <param name="paramAsync">Parametry pro online přístup</param>
+    /// <returns>Výsledek ověření</returns>
     [GTransactionException(34200058, 34200058, typeof(GException))]
     public EopCtiPodleUdajuResponseType Trans_AisEopCtiPodleUdaju(AisEopParametryHledaniDto hledaniDto, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null)
     {
@@ -114,7 +114,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
       return result;
     }
 
-    /// <param name="paramAsync">Parametry pro online pøístup</param>
+    /// <param name="paramAsync">Parametry pro online přístup</param>
     [GTransactionException(34200060, 34200060, typeof(GException))]
     public List<EopDto> Trans_AisEopCtiPodleUdajuData(AisEopParametryHledaniDto hledaniDto, out OdpovedInfoType odpovedInfo, out AisAplikacniStatusType1 aisAplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null)
     {
@@ -309,9 +309,9 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
 
 
     /// <summary>
-    /// Ovìøení porovnání osobních údajù.
+    /// Ověření porovnání osobních údajů.
     /// </summary>
-    /// <returns>Výsledek ovìøení</returns>
+    /// <returns>Výsledek ověření</returns>
     [GTransactionException(34200059, 34200059, typeof(GException))]
     private EopCtiPodleUdajuResponseType Trans_AisEopCtiIszr(AisEopParametryHledaniDto hledaniDto)
     {
@@ -452,7 +452,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
       return AisEopCtiPodleUdaju(hledaniDto, paramAsync, true);
     }
 
-    /// <param name="paramAsync">Parametry pro online pøístup</param>
+    /// <param name="paramAsync">Parametry pro online přístup</param>
     [GTransactionException(34200058, 34200058, typeof(GException))]
     public EopCtiPodleUdajuResponseType AisEopCtiPodleUdaju(AisEopParametryHledaniDto hledaniDto, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null, bool newTransaction = false)
     {
@@ -491,7 +491,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
       return AisEopCtiPodleUdajuData(hledaniDto, out odpovedInfo, out aisAplikacniStatus, paramAsync, true);
     }
 
-    /// <param name="paramAsync">Parametry pro online pøístup</param>
+    /// <param name="paramAsync">Parametry pro online přístup</param>
     [GTransactionException(34200060, 34200060, typeof(GException))]
     public List<EopDto> AisEopCtiPodleUdajuData(AisEopParametryHledaniDto hledaniDto, out OdpovedInfoType odpovedInfo, out AisAplikacniStatusType1 aisAplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null, bool newTransaction = false)
     {
@@ -521,9 +521,9 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
     }
 
     /// <summary>
-    /// Ovìøení porovnání osobních údajù.
+    /// Ověření porovnání osobních údajů.
     /// </summary>
-    /// <returns>Výsledek ovìøení</returns>
+    /// <returns>Výsledek ověření</returns>
     [GTransactionException(34200059, 34200059, typeof(GException))]
     public EopCtiPodleUdajuResponseType AisEopCtiIszr(AisEopParametryHledaniDto hledaniDto, bool newTransaction = false)
     {
