@@ -108,8 +108,8 @@ namespace Telvovio.SzrRob.Server
                     {
                         if (neplatnyOP != null)
                         {
-                            int.TryParse(neplatnyOP.OPCislo.Value, out int poradovecisbe);
-                            seznamNeplatnychOp.Add(poradovecisbe, new neplatnyOpDto
+                            int.TryParse(neplatnyOP.OPCislo.Value, out int cisloOP);
+                            seznamNeplatnychOp.Add(cisloOP, new neplatnyOpDto
                             {
                                 OPCislo = neplatnyOP.OPCislo.Value,
                                 OPSerie = neplatnyOP.OPSerie,

@@ -214,7 +214,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
         }
         if (result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.KompletniUdaje.ObcanskyPrukaz != null && result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.KompletniUdaje.ObcanskyPrukaz.Length != 0)
         {
-          KompletniUdajeOPType poleOsob = result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.KompletniUdaje;
+          KompletniUdajeOPType kompletniUdaje = result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.KompletniUdaje;
           // aifo is looked up only when the response carries an AIFO and the mapping is non-empty.
           // Otherwise the card records get the empty string.
           if (result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.Aifo != null && mapaAifo.Count > 0)
@@ -225,7 +225,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           }
           // Valid cards and the invalidated-card lookup are merged into one list of EopDto records
           // by VratListOP.
-          osobyUdaje = VratListOP(poleOsob, neplatneOp, aifo);
+          osobyUdaje = VratListOP(kompletniUdaje, neplatneOp, aifo);
         }
       }
       else if (result.EopOdpoved != null && result.EopOdpoved.EopCtiPodleUdajuDataResponse != null && result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1 != null && result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje != null)
@@ -296,12 +296,12 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
         }
         if (result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje.ObcanskyPrukaz != null && result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje.ObcanskyPrukaz.Length != 0)
         {
-          KompletniUdajeOPType poleOsob = result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje;
+          KompletniUdajeOPType kompletniUdaje = result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje;
           if (result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.Aifo != null && mapaAifo.Count > 0)
           {
             aifo = (GString)mapaAifo[result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.Aifo.Value];
           }          
-          osobyUdaje = VratListOP(poleOsob, neplatneOp, aifo);
+          osobyUdaje = VratListOP(kompletniUdaje, neplatneOp, aifo);
         }
       }
       return osobyUdaje;
