@@ -131,7 +131,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
       // registry status.
       odpovedInfo = result.OdpovedInfo;
       aisAplikacniStatus = null;
-      GString aifo = (GString)"";
+      GString aifo = "";
 
       // A response may carry data in either the AIFO-shaped section or the by-details section.
       // Both are handled identically, and the first non-empty one wins. If neither holds complete
@@ -178,15 +178,15 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
               }
               if (neplOP.OPSerie != null)
               {
-                serie = (GString)neplOP.OPSerie;
+                serie = neplOP.OPSerie;
               }
               if (neplOP.StavDokladuKod != null)
               {
-                kodDokladu = (GString)neplOP.StavDokladuKod;
+                kodDokladu = neplOP.StavDokladuKod;
               }
               if (neplOP.StavDokladuText != null)
               {
-                textDokladu = (GString)neplOP.StavDokladuText;
+                textDokladu = neplOP.StavDokladuText;
               }
               // The invalidation date is taken only when the invalidation item and its date are
               // both present. Otherwise the default GDateTime is kept.
@@ -194,7 +194,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
               {
                 if (neplOP.Item.Datum != null)
                 {
-                  datum = (GDateTime)neplOP.Item.Datum;
+                  datum = neplOP.Item.Datum;
                 }
               }
               // Invalid cards are keyed by their numeric card number. Two entries with the same
@@ -206,7 +206,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
                 OPSerie = serie, 
                 StavDokladuKod = kodDokladu, 
                 StavDokladuText = textDokladu,
-                duvodNeplatnosti= (GString)neplOP.ItemElementName.ToString(),
+                duvodNeplatnosti= neplOP.ItemElementName.ToString(),
                 datumNeplatnosti = datum
               });
             }
@@ -221,7 +221,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           {
             // The lookup uses the dictionary indexer, so a response AIFO missing from the map
             // throws rather than yielding an empty value.
-            aifo = (GString)mapaAifo[result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.Aifo.Value];
+            aifo = mapaAifo[result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.Aifo.Value];
           }
           // Valid cards and the invalidated-card lookup are merged into one list of EopDto records
           // by VratListOP.
@@ -263,21 +263,21 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
               }
               if (neplOP.OPSerie != null)
               {
-                serie = (GString)neplOP.OPSerie;
+                serie = neplOP.OPSerie;
               }
               if (neplOP.StavDokladuKod != null)
               {
-                kodDokladu = (GString)neplOP.StavDokladuKod;
+                kodDokladu = neplOP.StavDokladuKod;
               }
               if (neplOP.StavDokladuText != null)
               {
-                textDokladu = (GString)neplOP.StavDokladuText;
+                textDokladu = neplOP.StavDokladuText;
               }
               if (neplOP.Item != null)
               {
                 if (neplOP.Item.Datum != null)
                 {
-                  datum = (GDateTime)neplOP.Item.Datum;
+                  datum = neplOP.Item.Datum;
                 }
               }
             // The key rules are the same as in the branch above: keyed by numeric card number,
@@ -288,7 +288,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
                 OPSerie = serie,
                 StavDokladuKod = kodDokladu,
                 StavDokladuText = textDokladu,
-                duvodNeplatnosti = (GString)neplOP.ItemElementName.ToString(),
+                duvodNeplatnosti = neplOP.ItemElementName.ToString(),
                 datumNeplatnosti = datum
               });
             }
@@ -299,7 +299,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           KompletniUdajeOPType kompletniUdaje = result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje;
           if (result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.Aifo != null && mapaAifo.Count > 0)
           {
-            aifo = (GString)mapaAifo[result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.Aifo.Value];
+            aifo = mapaAifo[result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.Aifo.Value];
           }          
           osobyUdaje = VratListOP(kompletniUdaje, neplatneOp, aifo);
         }
@@ -335,7 +335,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
 
       // The list of requested data items is derived from the agenda and the agenda role in the
       // registry configuration.
-      zadost.AutorizaceInfo = new AutorizaceType1() { SeznamUdaju = (string)VratSeznamUdajuAisEop(new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda), new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole), false) };
+      zadost.AutorizaceInfo = new AutorizaceType1() { SeznamUdaju = VratSeznamUdajuAisEop(new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda), new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole), false) };
       zadost.Zadost = new EopCtiPodleUdajuTypeZadost();
       zadost.Zadost.AisEopCtiPodleUdajuData = new AisEopCtiPodleUdajuDotazDataType();
 
@@ -353,13 +353,13 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           {
             // The normalised value is written back into hledaniDto, so the caller's object ends up
             // holding the slashed form.
-            hledaniDto.rodneCislo = (GString)(hledaniDto.rodneCislo.BaseValue.Substring(0, 6) + "/" + hledaniDto.rodneCislo.BaseValue.Substring(6));
+            hledaniDto.rodneCislo = hledaniDto.rodneCislo.BaseValue.Substring(0, 6) + "/" + hledaniDto.rodneCislo.BaseValue.Substring(6);
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz1JmPrijRC()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni, 
-            RodneCislo = (string)hledaniDto.rodneCislo
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni, 
+            RodneCislo = hledaniDto.rodneCislo
           };
           break;
         case TypHledaniOP.HledatPodleJmenDatInt:
@@ -369,8 +369,8 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz2JmPrijDatNar()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni,
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni,
             DatumNarozeni = (DateTime)hledaniDto.datumNarozeni
           };
           break;
@@ -394,8 +394,8 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz3JmPrijDatNarMN()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni, 
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni, 
             DatumNarozeni = (DateTime)hledaniDto.datumNarozeni,
             MistoNarozeni= new MistoType1(){Item=misto}
           };
@@ -413,8 +413,8 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz4JmPrijDatNarTP()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni, 
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni, 
             DatumNarozeni = (DateTime)hledaniDto.datumNarozeni, 
             TrvalyPobyt = (int)hledaniDto.trvalyPobyt
           };
@@ -427,10 +427,10 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz5JmPrijOP()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni, 
-            OpCislo = (string)hledaniDto.OPCislo, 
-            OpSerie= (string)hledaniDto.OpSerie
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni, 
+            OpCislo = hledaniDto.OPCislo, 
+            OpSerie= hledaniDto.OpSerie
           };
           break;
         // An unrecognised search type leaves the request item unset, but the request is still
