@@ -49,7 +49,7 @@ namespace Telvovio.SzrRob.Server {
             }
             LOG.Info("vybraný seznam údajů: {0}", sSeznam_udaju_rozsah);
             iszrAuthenticate.AutorizaceInfo = new AutorizaceType1 {
-                SeznamUdaju = (string)sSeznam_udaju_rozsah,
+                SeznamUdaju = sSeznam_udaju_rozsah,
                 MaximalniPocetZaznamu = 10,
                 MaximalniPocetZaznamuSpecified = true
             };
@@ -60,7 +60,7 @@ namespace Telvovio.SzrRob.Server {
             iszrZadost.MapaAifo = new MapaAifoType {
                 Items = new PrevodAifoType[] {new PrevodAifoType {
                         LokalniAifo = new LokalniAifoType {Value =1},
-                        GlobalniAifo = Convert.FromBase64String((string)aifo)}},
+                        GlobalniAifo = Convert.FromBase64String(aifo)}},
                 nacistData = true,
                 nacistDataSpecified = true
             };

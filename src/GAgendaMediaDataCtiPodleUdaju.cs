@@ -368,7 +368,7 @@ namespace Telvovio.SzrRob.Server
                         // modified in place.
                         if (hledaniDto.rodneCislo.BaseValue.Length > 6 && hledaniDto.rodneCislo.BaseValue.Contains("/") == false)
                         {
-                            hledaniDto.rodneCislo = (GString)(hledaniDto.rodneCislo.BaseValue.Substring(0, 6) + "/" + hledaniDto.rodneCislo.BaseValue.Substring(6));
+                            hledaniDto.rodneCislo = hledaniDto.rodneCislo.BaseValue.Substring(0, 6) + "/" + hledaniDto.rodneCislo.BaseValue.Substring(6);
                         }
 
                         pdata = new IszrAisSeMediaCtiPodleUdajuDotazDataTypeDotaz1JmPrijRC()
@@ -495,8 +495,8 @@ namespace Telvovio.SzrRob.Server
 
             // These casts fetch the criteria objects just created above, so the date settings
             // below end up in the request.
-            IszrAisSeMediaCtiPodleUdajuDotazDataTypeKriteriaProFotky kriteriaF = (IszrAisSeMediaCtiPodleUdajuDotazDataTypeKriteriaProFotky)(request.Zadost.IszrAgendaMediaCtiPodleUdajuData.Dotaz.Item as IszrAisSeMediaCtiPodleUdajuDotazDataType).KriteriaProFotky;
-            IszrAisSeMediaCtiPodleUdajuDotazDataTypeKriteriaProPodpis kriteriaP = (IszrAisSeMediaCtiPodleUdajuDotazDataTypeKriteriaProPodpis)(request.Zadost.IszrAgendaMediaCtiPodleUdajuData.Dotaz.Item as IszrAisSeMediaCtiPodleUdajuDotazDataType).KriteriaProPodpis;
+            IszrAisSeMediaCtiPodleUdajuDotazDataTypeKriteriaProFotky kriteriaF = (request.Zadost.IszrAgendaMediaCtiPodleUdajuData.Dotaz.Item as IszrAisSeMediaCtiPodleUdajuDotazDataType).KriteriaProFotky;
+            IszrAisSeMediaCtiPodleUdajuDotazDataTypeKriteriaProPodpis kriteriaP = (request.Zadost.IszrAgendaMediaCtiPodleUdajuData.Dotaz.Item as IszrAisSeMediaCtiPodleUdajuDotazDataType).KriteriaProPodpis;
             // One date window applies to both photos and signatures. Each bound is sent only when
             // given, through its Specified flag, so an open side stays unrestricted.
             if (hledaniDto.datumOd != null)

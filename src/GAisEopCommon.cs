@@ -60,8 +60,8 @@ namespace Telvovio.SzrRob.Server {
 					if (op.StavDokladuText != null) { eOP.stavDokladuText = op.StavDokladuText; }
 
 					if (op.DatumVydani != null) { eOP.datVydani = op.DatumVydani.Value; }
-					if (op.DatumPrevzeti != null) { eOP.datPrevzeti = (GDateTime)op.DatumPrevzeti.Value; }
-					if (op.DatumUkonceniPlatnosti != null) { eOP.datUkonceniPlatnosti = (GDateTime)op.DatumUkonceniPlatnosti.Value; }
+					if (op.DatumPrevzeti != null) { eOP.datPrevzeti = op.DatumPrevzeti.Value; }
+					if (op.DatumUkonceniPlatnosti != null) { eOP.datUkonceniPlatnosti = op.DatumUkonceniPlatnosti.Value; }
 					if (op.DatumPlatnosti != null) { eOP.datPlatnosti = op.DatumPlatnosti.Value; }
 
 					// Missing name parts become empty strings rather than null, so the client

@@ -148,8 +148,8 @@ namespace Telvovio.SzrRob.Server
             iszrAppLogic.SetConfig(m_iszrConfig);
             iszrAppLogic.SetCallLogConfig(m_iszrCallLogConfig);
 
-            eopCtiAifo.AutorizaceInfo = new AutorizaceType1() { SeznamUdaju = (String)VratSeznamUdajuAisEop(new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda), new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole), false), MaximalniPocetZaznamu = 10, MaximalniPocetZaznamuSpecified = true };
-            eopCtiAifo.MapaAifo = new MapaAifoType() { Items = new PrevodAifoType[] { new PrevodAifoType() { LokalniAifo = new LokalniAifoType() { Value = 1 }, GlobalniAifo = Convert.FromBase64String((String)aifo) } }, nacistData = true, nacistDataSpecified = true };
+            eopCtiAifo.AutorizaceInfo = new AutorizaceType1() { SeznamUdaju = VratSeznamUdajuAisEop(new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda), new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole), false), MaximalniPocetZaznamu = 10, MaximalniPocetZaznamuSpecified = true };
+            eopCtiAifo.MapaAifo = new MapaAifoType() { Items = new PrevodAifoType[] { new PrevodAifoType() { LokalniAifo = new LokalniAifoType() { Value = 1 }, GlobalniAifo = Convert.FromBase64String(aifo) } }, nacistData = true, nacistDataSpecified = true };
 
             
             eopCtiAifo.Zadost = new EopCtiAifoTypeZadost() { AisSeCtiAifoData = new AisSeCtiAifoDataType() };
