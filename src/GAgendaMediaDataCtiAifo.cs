@@ -53,11 +53,10 @@ namespace Telvovio.SzrRob.Server {
                 MaximalniPocetZaznamu = 10,
                 MaximalniPocetZaznamuSpecified = true
             };
-            IszrZadostRAifoAbstractType iszrZadost = iszrAuthenticate;
             AisSeMediaCtiAifoDotazDataTypeKriteriaProFotky kriteraProFotky;
             AisSeMediaCtiAifoDotazDataTypeKriteriaProPodpis kriteraProPodpis;
 
-            iszrZadost.MapaAifo = new MapaAifoType {
+            iszrAuthenticate.MapaAifo = new MapaAifoType {
                 Items = new PrevodAifoType[] {new PrevodAifoType {
                         LokalniAifo = new LokalniAifoType {Value =1},
                         GlobalniAifo = Convert.FromBase64String(aifo)}},
