@@ -89,7 +89,6 @@ namespace Telvovio.SzrRob.Server
         {
 
             EopCtiAifoResponseType response = new EopCtiAifoResponseType();
-            EopDto kompletniUdaje = new EopDto();
             List<EopDto> vrat = new List<EopDto>();
 
             response = AisEopCtiAifo(aifo, paramAsync);

@@ -119,7 +119,6 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
     public List<EopDto> Trans_AisEopCtiPodleUdajuData(AisEopParametryHledaniDto hledaniDto, out OdpovedInfoType odpovedInfo, out AisAplikacniStatusType1 aisAplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null)
     {
       EopCtiPodleUdajuResponseType result = new EopCtiPodleUdajuResponseType();
-      EopDto osobaUdaje = new EopDto();
       List<EopDto> osobyUdaje = new List<EopDto>();
       Dictionary<int, string> mapaAifo = new Dictionary<int, string>();
 
@@ -326,7 +325,6 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
         throw new GArgumentNullException(34200062, 34200062);
       }
       EopCtiPodleUdajuType zadost= new EopCtiPodleUdajuType();
-      EopCtiPodleUdajuResponseType odpoved = new EopCtiPodleUdajuResponseType();
       // The registry client takes both the call configuration and the call-log configuration
       // before the request is sent.
       GIszrEopCtiPodleUdaju gisAis = new GIszrEopCtiPodleUdaju();
