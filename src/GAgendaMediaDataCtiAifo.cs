@@ -29,7 +29,7 @@ namespace Telvovio.SzrRob.Server {
         [GTransactionException(34200054, 34200054, typeof(GException))]
         private AgendaMediaDataCtiAifoResponseType Trans_AiscCtiAifo2Iszr(GString aifo, AgendaZdrojMediaDataType zdrojDat, string certHash, GDate datumOd = null, GDate datumDo = null) {
             AgendaMediaDataCtiAifoResponseType agendaResposeIszr = new AgendaMediaDataCtiAifoResponseType();
-            AgendaMediaDataCtiAifoType iszrAuthenticate = new AgendaMediaDataCtiAifoType();
+            AgendaMediaDataCtiAifoType iszrZadost = new AgendaMediaDataCtiAifoType();
             GIszrAgendaMediaDataCtiAifo iszrComm = new GIszrAgendaMediaDataCtiAifo();
             iszrComm.SetConfig(this.m_iszrConfig);
             iszrComm.SetCallLogConfig(this.m_iszrCallLogConfig);
@@ -48,7 +48,7 @@ namespace Telvovio.SzrRob.Server {
                     break;
             }
             LOG.Info("vybraný seznam údajů: {0}", sSeznam_udaju_rozsah);
-            iszrAuthenticate.AutorizaceInfo = new AutorizaceType1 {
+            iszrZadost.AutorizaceInfo = new AutorizaceType1 {
                 SeznamUdaju = sSeznam_udaju_rozsah,
                 MaximalniPocetZaznamu = 10,
                 MaximalniPocetZaznamuSpecified = true
@@ -56,7 +56,7 @@ namespace Telvovio.SzrRob.Server {
             AisSeMediaCtiAifoDotazDataTypeKriteriaProFotky kriteraProFotky;
             AisSeMediaCtiAifoDotazDataTypeKriteriaProPodpis kriteraProPodpis;
 
-            iszrAuthenticate.MapaAifo = new MapaAifoType {
+            iszrZadost.MapaAifo = new MapaAifoType {
                 Items = new PrevodAifoType[] {new PrevodAifoType {
                         LokalniAifo = new LokalniAifoType {Value =1},
                         GlobalniAifo = Convert.FromBase64String(aifo)}},
@@ -69,7 +69,7 @@ namespace Telvovio.SzrRob.Server {
             byte[] publicKey = cert.GetRawCertData();
             LOG.Info("Veřejný klíč načten");
             
-            iszrAuthenticate.Zadost =
+            iszrZadost.Zadost =
                 new AgendaMediaDataCtiAifoTypeZadost {
                     IszrAgendaMediaDataCtiAifoData =
                     new IszrAgendaMediaDataCtiAifoDataType {
@@ -94,7 +94,7 @@ namespace Telvovio.SzrRob.Server {
                 kriteraProPodpis.DatumDo = (DateTime)datumDo; kriteraProPodpis.DatumDoSpecified = true;
             }
 
-            agendaResposeIszr = iszrComm.IszrAgendaMediaDataCtiAifo(iszrAuthenticate);
+            agendaResposeIszr = iszrComm.IszrAgendaMediaDataCtiAifo(iszrZadost);
             LOG.Info("Dokončeno volání iszr");
 
             return agendaResposeIszr;
