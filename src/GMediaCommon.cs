@@ -76,7 +76,7 @@ namespace Telvovio.SzrRob.Server
 					if (String.Compare(certCollection[i].GetCertHashString(), certHash, true) == 0)
 					{
 						LOG.Info("Nalezen certifikát: {0} certifikátů v uživatelském úložišti", certCollection[i].Subject);
-						return certCollection[i]; ;
+						return certCollection[i];
 					}
 				}
 
@@ -94,7 +94,7 @@ namespace Telvovio.SzrRob.Server
 					if (String.Compare(certCollection[i].GetCertHashString(), certHash, true) == 0)
 					{
 						LOG.Info("Nalezen certifikát: {0} certifikátů v uživatelském úložišti", certCollection[i].Subject);
-						return certCollection[i]; ;
+						return certCollection[i];
 					}
 				}
 
