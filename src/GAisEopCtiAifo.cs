@@ -89,7 +89,6 @@ namespace Telvovio.SzrRob.Server
         {
 
             EopCtiAifoResponseType response = new EopCtiAifoResponseType();
-            EopDto kompletniUdaje = new EopDto();
             List<EopDto> vrat = new List<EopDto>();
 
             response = AisEopCtiAifo(aifo, paramAsync);
@@ -108,8 +107,8 @@ namespace Telvovio.SzrRob.Server
                     {
                         if (neplatnyOP != null)
                         {
-                            int.TryParse(neplatnyOP.OPCislo.Value, out int poradovecisbe);
-                            seznamNeplatnychOp.Add(poradovecisbe, new neplatnyOpDto
+                            int.TryParse(neplatnyOP.OPCislo.Value, out int cisloOP);
+                            seznamNeplatnychOp.Add(cisloOP, new neplatnyOpDto
                             {
                                 OPCislo = neplatnyOP.OPCislo.Value,
                                 OPSerie = neplatnyOP.OPSerie,
@@ -148,8 +147,8 @@ namespace Telvovio.SzrRob.Server
             iszrAppLogic.SetConfig(m_iszrConfig);
             iszrAppLogic.SetCallLogConfig(m_iszrCallLogConfig);
 
-            eopCtiAifo.AutorizaceInfo = new AutorizaceType1() { SeznamUdaju = (String)VratSeznamUdajuAisEop(new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda), new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole), false), MaximalniPocetZaznamu = 10, MaximalniPocetZaznamuSpecified = true };
-            eopCtiAifo.MapaAifo = new MapaAifoType() { Items = new PrevodAifoType[] { new PrevodAifoType() { LokalniAifo = new LokalniAifoType() { Value = 1 }, GlobalniAifo = Convert.FromBase64String((String)aifo) } }, nacistData = true, nacistDataSpecified = true };
+            eopCtiAifo.AutorizaceInfo = new AutorizaceType1() { SeznamUdaju = VratSeznamUdajuAisEop(new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda), new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole), false), MaximalniPocetZaznamu = 10, MaximalniPocetZaznamuSpecified = true };
+            eopCtiAifo.MapaAifo = new MapaAifoType() { Items = new PrevodAifoType[] { new PrevodAifoType() { LokalniAifo = new LokalniAifoType() { Value = 1 }, GlobalniAifo = Convert.FromBase64String(aifo) } }, nacistData = true, nacistDataSpecified = true };
 
             
             eopCtiAifo.Zadost = new EopCtiAifoTypeZadost() { AisSeCtiAifoData = new AisSeCtiAifoDataType() };

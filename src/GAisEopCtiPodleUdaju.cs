@@ -27,10 +27,10 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
     #region Public Method
 
     /// <summary>
-    /// Ovìøení porovnání osobních údajù.
+    /// Ověření porovnání osobních údajů.
     /// </summary>
-    /// <param name="paramAsync">Parametry pro online pøístup</param>
-    /// <returns>Výsledek ovìøení</returns>
+    /// <param name="paramAsync">Parametry pro online přístup</param>
+    /// <returns>Výsledek ověření</returns>
     [GTransactionException(34200058, 34200058, typeof(GException))]
     public EopCtiPodleUdajuResponseType Trans_AisEopCtiPodleUdaju(AisEopParametryHledaniDto hledaniDto, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null)
     {
@@ -114,12 +114,11 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
       return result;
     }
 
-    /// <param name="paramAsync">Parametry pro online pøístup</param>
+    /// <param name="paramAsync">Parametry pro online přístup</param>
     [GTransactionException(34200060, 34200060, typeof(GException))]
     public List<EopDto> Trans_AisEopCtiPodleUdajuData(AisEopParametryHledaniDto hledaniDto, out OdpovedInfoType odpovedInfo, out AisAplikacniStatusType1 aisAplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null)
     {
       EopCtiPodleUdajuResponseType result = new EopCtiPodleUdajuResponseType();
-      EopDto osobaUdaje = new EopDto();
       List<EopDto> osobyUdaje = new List<EopDto>();
       Dictionary<int, string> mapaAifo = new Dictionary<int, string>();
 
@@ -131,7 +130,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
       // registry status.
       odpovedInfo = result.OdpovedInfo;
       aisAplikacniStatus = null;
-      GString aifo = (GString)"";
+      GString aifo = "";
 
       // A response may carry data in either the AIFO-shaped section or the by-details section.
       // Both are handled identically, and the first non-empty one wins. If neither holds complete
@@ -178,15 +177,15 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
               }
               if (neplOP.OPSerie != null)
               {
-                serie = (GString)neplOP.OPSerie;
+                serie = neplOP.OPSerie;
               }
               if (neplOP.StavDokladuKod != null)
               {
-                kodDokladu = (GString)neplOP.StavDokladuKod;
+                kodDokladu = neplOP.StavDokladuKod;
               }
               if (neplOP.StavDokladuText != null)
               {
-                textDokladu = (GString)neplOP.StavDokladuText;
+                textDokladu = neplOP.StavDokladuText;
               }
               // The invalidation date is taken only when the invalidation item and its date are
               // both present. Otherwise the default GDateTime is kept.
@@ -194,7 +193,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
               {
                 if (neplOP.Item.Datum != null)
                 {
-                  datum = (GDateTime)neplOP.Item.Datum;
+                  datum = neplOP.Item.Datum;
                 }
               }
               // Invalid cards are keyed by their numeric card number. Two entries with the same
@@ -206,7 +205,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
                 OPSerie = serie, 
                 StavDokladuKod = kodDokladu, 
                 StavDokladuText = textDokladu,
-                duvodNeplatnosti= (GString)neplOP.ItemElementName.ToString(),
+                duvodNeplatnosti= neplOP.ItemElementName.ToString(),
                 datumNeplatnosti = datum
               });
             }
@@ -214,18 +213,18 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
         }
         if (result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.KompletniUdaje.ObcanskyPrukaz != null && result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.KompletniUdaje.ObcanskyPrukaz.Length != 0)
         {
-          KompletniUdajeOPType poleOsob = result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.KompletniUdaje;
+          KompletniUdajeOPType kompletniUdaje = result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.KompletniUdaje;
           // aifo is looked up only when the response carries an AIFO and the mapping is non-empty.
           // Otherwise the card records get the empty string.
           if (result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.Aifo != null && mapaAifo.Count > 0)
           {
             // The lookup uses the dictionary indexer, so a response AIFO missing from the map
             // throws rather than yielding an empty value.
-            aifo = (GString)mapaAifo[result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.Aifo.Value];
+            aifo = mapaAifo[result.EopOdpoved.EopCtiAifoDataResponse.EopOdpovedV1.Aifo.Value];
           }
           // Valid cards and the invalidated-card lookup are merged into one list of EopDto records
           // by VratListOP.
-          osobyUdaje = VratListOP(poleOsob, neplatneOp, aifo);
+          osobyUdaje = VratListOP(kompletniUdaje, neplatneOp, aifo);
         }
       }
       else if (result.EopOdpoved != null && result.EopOdpoved.EopCtiPodleUdajuDataResponse != null && result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1 != null && result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje != null)
@@ -263,21 +262,21 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
               }
               if (neplOP.OPSerie != null)
               {
-                serie = (GString)neplOP.OPSerie;
+                serie = neplOP.OPSerie;
               }
               if (neplOP.StavDokladuKod != null)
               {
-                kodDokladu = (GString)neplOP.StavDokladuKod;
+                kodDokladu = neplOP.StavDokladuKod;
               }
               if (neplOP.StavDokladuText != null)
               {
-                textDokladu = (GString)neplOP.StavDokladuText;
+                textDokladu = neplOP.StavDokladuText;
               }
               if (neplOP.Item != null)
               {
                 if (neplOP.Item.Datum != null)
                 {
-                  datum = (GDateTime)neplOP.Item.Datum;
+                  datum = neplOP.Item.Datum;
                 }
               }
             // The key rules are the same as in the branch above: keyed by numeric card number,
@@ -288,7 +287,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
                 OPSerie = serie,
                 StavDokladuKod = kodDokladu,
                 StavDokladuText = textDokladu,
-                duvodNeplatnosti = (GString)neplOP.ItemElementName.ToString(),
+                duvodNeplatnosti = neplOP.ItemElementName.ToString(),
                 datumNeplatnosti = datum
               });
             }
@@ -296,12 +295,12 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
         }
         if (result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje.ObcanskyPrukaz != null && result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje.ObcanskyPrukaz.Length != 0)
         {
-          KompletniUdajeOPType poleOsob = result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje;
+          KompletniUdajeOPType kompletniUdaje = result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.KompletniUdaje;
           if (result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.Aifo != null && mapaAifo.Count > 0)
           {
-            aifo = (GString)mapaAifo[result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.Aifo.Value];
+            aifo = mapaAifo[result.EopOdpoved.EopCtiPodleUdajuDataResponse.EopOdpovedV1.Aifo.Value];
           }          
-          osobyUdaje = VratListOP(poleOsob, neplatneOp, aifo);
+          osobyUdaje = VratListOP(kompletniUdaje, neplatneOp, aifo);
         }
       }
       return osobyUdaje;
@@ -309,9 +308,9 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
 
 
     /// <summary>
-    /// Ovìøení porovnání osobních údajù.
+    /// Ověření porovnání osobních údajů.
     /// </summary>
-    /// <returns>Výsledek ovìøení</returns>
+    /// <returns>Výsledek ověření</returns>
     [GTransactionException(34200059, 34200059, typeof(GException))]
     private EopCtiPodleUdajuResponseType Trans_AisEopCtiIszr(AisEopParametryHledaniDto hledaniDto)
     {
@@ -326,7 +325,6 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
         throw new GArgumentNullException(34200062, 34200062);
       }
       EopCtiPodleUdajuType zadost= new EopCtiPodleUdajuType();
-      EopCtiPodleUdajuResponseType odpoved = new EopCtiPodleUdajuResponseType();
       // The registry client takes both the call configuration and the call-log configuration
       // before the request is sent.
       GIszrEopCtiPodleUdaju gisAis = new GIszrEopCtiPodleUdaju();
@@ -335,7 +333,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
 
       // The list of requested data items is derived from the agenda and the agenda role in the
       // registry configuration.
-      zadost.AutorizaceInfo = new AutorizaceType1() { SeznamUdaju = (string)VratSeznamUdajuAisEop(new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda), new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole), false) };
+      zadost.AutorizaceInfo = new AutorizaceType1() { SeznamUdaju = VratSeznamUdajuAisEop(new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda), new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole), false) };
       zadost.Zadost = new EopCtiPodleUdajuTypeZadost();
       zadost.Zadost.AisEopCtiPodleUdajuData = new AisEopCtiPodleUdajuDotazDataType();
 
@@ -353,13 +351,13 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           {
             // The normalised value is written back into hledaniDto, so the caller's object ends up
             // holding the slashed form.
-            hledaniDto.rodneCislo = (GString)(hledaniDto.rodneCislo.BaseValue.Substring(0, 6) + "/" + hledaniDto.rodneCislo.BaseValue.Substring(6));
+            hledaniDto.rodneCislo = hledaniDto.rodneCislo.BaseValue.Substring(0, 6) + "/" + hledaniDto.rodneCislo.BaseValue.Substring(6);
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz1JmPrijRC()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni, 
-            RodneCislo = (string)hledaniDto.rodneCislo
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni, 
+            RodneCislo = hledaniDto.rodneCislo
           };
           break;
         case TypHledaniOP.HledatPodleJmenDatInt:
@@ -369,8 +367,8 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz2JmPrijDatNar()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni,
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni,
             DatumNarozeni = (DateTime)hledaniDto.datumNarozeni
           };
           break;
@@ -394,8 +392,8 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz3JmPrijDatNarMN()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni, 
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni, 
             DatumNarozeni = (DateTime)hledaniDto.datumNarozeni,
             MistoNarozeni= new MistoType1(){Item=misto}
           };
@@ -413,8 +411,8 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz4JmPrijDatNarTP()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni, 
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni, 
             DatumNarozeni = (DateTime)hledaniDto.datumNarozeni, 
             TrvalyPobyt = (int)hledaniDto.trvalyPobyt
           };
@@ -427,10 +425,10 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
           }
           zadost.Zadost.AisEopCtiPodleUdajuData.Item = new AisEopCtiPodleUdajuDotazDataTypeDotaz5JmPrijOP()
           { 
-            Jmeno = (string)hledaniDto.jmeno, 
-            Prijmeni = (string)hledaniDto.prijmeni, 
-            OpCislo = (string)hledaniDto.OPCislo, 
-            OpSerie= (string)hledaniDto.OpSerie
+            Jmeno = hledaniDto.jmeno, 
+            Prijmeni = hledaniDto.prijmeni, 
+            OpCislo = hledaniDto.OPCislo, 
+            OpSerie= hledaniDto.OpSerie
           };
           break;
         // An unrecognised search type leaves the request item unset, but the request is still
@@ -452,7 +450,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
       return AisEopCtiPodleUdaju(hledaniDto, paramAsync, true);
     }
 
-    /// <param name="paramAsync">Parametry pro online pøístup</param>
+    /// <param name="paramAsync">Parametry pro online přístup</param>
     [GTransactionException(34200058, 34200058, typeof(GException))]
     public EopCtiPodleUdajuResponseType AisEopCtiPodleUdaju(AisEopParametryHledaniDto hledaniDto, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null, bool newTransaction = false)
     {
@@ -491,7 +489,7 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
       return AisEopCtiPodleUdajuData(hledaniDto, out odpovedInfo, out aisAplikacniStatus, paramAsync, true);
     }
 
-    /// <param name="paramAsync">Parametry pro online pøístup</param>
+    /// <param name="paramAsync">Parametry pro online přístup</param>
     [GTransactionException(34200060, 34200060, typeof(GException))]
     public List<EopDto> AisEopCtiPodleUdajuData(AisEopParametryHledaniDto hledaniDto, out OdpovedInfoType odpovedInfo, out AisAplikacniStatusType1 aisAplikacniStatus, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null, bool newTransaction = false)
     {
@@ -521,9 +519,9 @@ namespace Telvovio.SzrRob.Server //fd_kod Telvovio.SzrRob.Server
     }
 
     /// <summary>
-    /// Ovìøení porovnání osobních údajù.
+    /// Ověření porovnání osobních údajů.
     /// </summary>
-    /// <returns>Výsledek ovìøení</returns>
+    /// <returns>Výsledek ověření</returns>
     [GTransactionException(34200059, 34200059, typeof(GException))]
     public EopCtiPodleUdajuResponseType AisEopCtiIszr(AisEopParametryHledaniDto hledaniDto, bool newTransaction = false)
     {
