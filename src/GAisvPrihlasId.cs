@@ -232,7 +232,7 @@ namespace Telvovio.SzrRob.Server
 						{
 							Value = 1
 						},
-						GlobalniAifo = Convert.FromBase64String((string)aifo)
+						GlobalniAifo = Convert.FromBase64String(aifo)
 					}
 				}
 			};
@@ -284,7 +284,7 @@ namespace Telvovio.SzrRob.Server
 						{
 							Value = 1
 						},
-						GlobalniAifo = Convert.FromBase64String((string)aifo)
+						GlobalniAifo = Convert.FromBase64String(aifo)
 					}
 				}
 			};

@@ -199,7 +199,7 @@ namespace Telvovio.SzrRob.Server
 				request.MapaAifo.Items[0].LokalniAifo.Value = 1;
 				// The identifier must be a valid Base64 string; otherwise FromBase64String throws
 				// and the call fails before anything is sent.
-				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String((string)aifo);
+				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String(aifo);
 
 				result = methodr.IszrOrgPrihlasAifo(request);
 				return result;
@@ -239,7 +239,7 @@ namespace Telvovio.SzrRob.Server
 				request.MapaAifo.Items[0].LokalniAifo.Value = 1;
 				// Uses the same single-item mapping as the subscribe request; the identifier must
 				// be valid Base64.
-				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String((string)aifo);
+				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String(aifo);
 
 				result = methodr.IszrOrgOdhlasAifo(request);
 				return result;
