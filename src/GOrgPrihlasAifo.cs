@@ -147,7 +147,7 @@ namespace Telvovio.SzrRob.Server
                         //Třetí záznam AsyncRegistru. Téměř pro všechny ostatní moduly dotazů jde o maximálně druhý záznam na kterej se odpovídá.
                         //Nicméně pro evidenci odhlášení, je třeba, aby se LOCATION (v nově vznikající položce F_LOCATION_PARAM) mohl vkládat do
                         //druhého záznamu AsyncRegistru
-                        RobUlozAsyncOdpoved(((_Common.IszrOdpovedAbstractType)result).OdpovedInfo.IszrZadostId, ((_Common.IszrOdpovedAbstractType)result).OdpovedInfo, new GInt16(10), new GInt16(-1), prodlouzeniParamAsync, newTransaction: true);
+                        RobUlozAsyncOdpoved(result.OdpovedInfo.IszrZadostId, result.OdpovedInfo, new GInt16(10), new GInt16(-1), prodlouzeniParamAsync, newTransaction: true);
                         #endregion
                     }
 
