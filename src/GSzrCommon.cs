@@ -345,7 +345,7 @@ namespace Telvovio.SzrRob.Server {
 				" WHERE " +
 				" szrsage.agenda = ? ", new IGDbType[] { agenda }, new IGDbType[] { aktivita });
 
-			if (aktivita == (GInt16)null || aktivita.IsNull) {
+			if (aktivita == null || aktivita.IsNull) {
 				aktivita = new GInt16(900);
 			}
 
