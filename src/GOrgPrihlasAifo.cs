@@ -30,8 +30,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-                _Common.OrgPrihlasAifoResponseType result = new _Common.OrgPrihlasAifoResponseType();
-				result  = OrgPrihlasZmenyIszr(aifo);
+                _Common.OrgPrihlasAifoResponseType result = OrgPrihlasZmenyIszr(aifo);
                 _Common.OrgPrihlasAifoMessageOrgOdpovedType orgOdpoved = result.OrgOdpoved;
 		
 				//-------------------------
