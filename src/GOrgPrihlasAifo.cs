@@ -31,7 +31,6 @@ namespace Telvovio.SzrRob.Server
 			try
 			{
                 _Common.OrgPrihlasAifoResponseType result = OrgPrihlasZmenyIszr(aifo);
-                _Common.OrgPrihlasAifoMessageOrgOdpovedType orgOdpoved = result.OrgOdpoved;
 		
 				//-------------------------
 				GInt16 provozovatel = new GInt16(502);
@@ -121,7 +120,6 @@ namespace Telvovio.SzrRob.Server
 				if (aktivitaAgendy == new GInt16(100))
 				{
 					result = OrgOdhlasZmenyIszr(aifo);
-					_Common.OrgOdhlasAifoMessageOrgOdpovedType orgOdpoved = result.OrgOdpoved;
 
                     if (result.OdpovedInfo.Status.VysledekKod == _Common.VysledekKodType.OK)
                     {
