@@ -180,8 +180,8 @@ namespace Telvovio.SzrRob.Server
 			{
 				_Common.OrgPrihlasAifoResponseType result = new _Common.OrgPrihlasAifoResponseType();    
 				_Common.OrgPrihlasAifoType request = new _Common.OrgPrihlasAifoType();
-				Iszr.Server.GIszrOrgPrihlasAifo methodr = new Iszr.Server.GIszrOrgPrihlasAifo();
-                methodr.SetConfig(m_iszrConfig);
+				Iszr.Server.GIszrOrgPrihlasAifo sluzba = new Iszr.Server.GIszrOrgPrihlasAifo();
+                sluzba.SetConfig(m_iszrConfig);
 
 				request.AutorizaceInfo = new _Common.AutorizaceType1();
 				request.AutorizaceInfo.SeznamUdaju = "";
@@ -198,7 +198,7 @@ namespace Telvovio.SzrRob.Server
 				// and the call fails before anything is sent.
 				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String(aifo);
 
-				result = methodr.IszrOrgPrihlasAifo(request);
+				result = sluzba.IszrOrgPrihlasAifo(request);
 				return result;
 			}
 			catch (Exception e)
@@ -222,8 +222,8 @@ namespace Telvovio.SzrRob.Server
 			{
 				_Common.OrgOdhlasAifoResponseType result = new _Common.OrgOdhlasAifoResponseType();
 				_Common.OrgOdhlasAifoType request = new _Common.OrgOdhlasAifoType();
-				Iszr.Server.GIszrOrgOdhlasAifo methodr = new Iszr.Server.GIszrOrgOdhlasAifo();
-                methodr.SetConfig(m_iszrConfig);
+				Iszr.Server.GIszrOrgOdhlasAifo sluzba = new Iszr.Server.GIszrOrgOdhlasAifo();
+                sluzba.SetConfig(m_iszrConfig);
 
 				request.AutorizaceInfo = new _Common.AutorizaceType1();
 				request.AutorizaceInfo.SeznamUdaju = "";
@@ -238,7 +238,7 @@ namespace Telvovio.SzrRob.Server
 				// be valid Base64.
 				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String(aifo);
 
-				result = methodr.IszrOrgOdhlasAifo(request);
+				result = sluzba.IszrOrgOdhlasAifo(request);
 				return result;
 			}
 			catch (Exception e)
