@@ -270,7 +270,7 @@ namespace Telvovio.SzrRob.Server
             GInt16  typ_registr = new GInt16(10);
             GInt32  ais         = new GInt32(zadostInfo.Ais);
             GString ovm         = new GString(zadostInfo.Ovm);
-            GInt16  rozhoduje   = new GInt16(900);
+            GInt16  aktivita    = new GInt16(900);
             
             // Posuzuje se aktivita agendy v rámci systému ISZR (GIN), ne individuální pro OVM
             // Stav 100 = AKTIVNÍ, jakýkoliv jiný stav se nastaví na AKTIVNÍ
@@ -278,12 +278,12 @@ namespace Telvovio.SzrRob.Server
                                          " FROM vas.szrsakt szrsakt " +
                                          " WHERE szrsakt.typ_registr = ? and szrsakt.ais = ? and szrsakt.agenda = ? ",
                                          new IGDbType[] { typ_registr, ais, agenda },
-                                         new IGDbType[] { rozhoduje });
+                                         new IGDbType[] { aktivita });
 
             // Only state 100 counts as active; any other stored value, or no row at all, is
             // overwritten with 100, so repeated subscriptions write nothing once the agenda is
             // active.
-            if (rozhoduje != new GInt16(100))
+            if (aktivita != new GInt16(100))
             {
                     GInsertUpdateBuilder insertUpdate = new GInsertUpdateBuilder();
                     insertUpdate.AddKey("typ_registr", typ_registr);
