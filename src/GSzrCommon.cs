@@ -173,7 +173,7 @@ namespace Telvovio.SzrRob.Server {
 
 			// Complete list of identity-card items, used whenever the database has no
 			// role-specific list.
-			GString tucetOtazakDefault = "EopJmeno EopJmenoOP EopPrijmeni EopPrijmeniOP EopRodneCislo EopDatumNarozeni EopDatumUmrti EopPohlavi EopObcanstvi EopRodinnyStav EopMistoNarozeni EopOSvepr EopAdresaPobytu EopTPDatumOd EopTPDatumZrus EopTPDatumUk EopOPTitul EopOPCislo EopOPSerie EopOPZadostCislo EopOPDatumVydani EopOPDatumPrevzeti EopOPDatumUkonPlatnost EopOPDatumSkartace EopOPVydal EopOPCipCislo EopOPStavDokladu EopOPBok EopOPBokZmena EopOPZablokovaniBOK EopOPOdblokovaniBOK EopOPBlokaceSZR EopOPZtracene EopOPOdcizene EopOPZnicene EopOPNeplatne EopOPPotvrzeni EopOPZadost EopOPEIdentifikace EopDatovaSchranka EopOPAktivaceCip EopOPDeaktivaceCip EopOPKomunikace";
+			GString seznamUdajuDefault = "EopJmeno EopJmenoOP EopPrijmeni EopPrijmeniOP EopRodneCislo EopDatumNarozeni EopDatumUmrti EopPohlavi EopObcanstvi EopRodinnyStav EopMistoNarozeni EopOSvepr EopAdresaPobytu EopTPDatumOd EopTPDatumZrus EopTPDatumUk EopOPTitul EopOPCislo EopOPSerie EopOPZadostCislo EopOPDatumVydani EopOPDatumPrevzeti EopOPDatumUkonPlatnost EopOPDatumSkartace EopOPVydal EopOPCipCislo EopOPStavDokladu EopOPBok EopOPBokZmena EopOPZablokovaniBOK EopOPOdblokovaniBOK EopOPBlokaceSZR EopOPZtracene EopOPOdcizene EopOPZnicene EopOPNeplatne EopOPPotvrzeni EopOPZadost EopOPEIdentifikace EopDatovaSchranka EopOPAktivaceCip EopOPDeaktivaceCip EopOPKomunikace";
 			GString seznamUdaju = new GString((ushort)254);
 			// The per-role column is read only when the database is at least version 390.4.35;
 			// older schemas always get the full default list.
@@ -189,10 +189,10 @@ namespace Telvovio.SzrRob.Server {
 
 				// A missing or blank role row also falls back to the full default list.
 				if (seznamUdaju.Trim().IsNullOrEmpty) {
-					seznamUdaju = tucetOtazakDefault;
+					seznamUdaju = seznamUdajuDefault;
 				}
 			} else {
-				seznamUdaju = tucetOtazakDefault;
+				seznamUdaju = seznamUdajuDefault;
 			}
 
 			return seznamUdaju;
@@ -226,7 +226,7 @@ namespace Telvovio.SzrRob.Server {
 
 			// Complete list of population-register items, used whenever the database has no
 			// role-specific list.
-			GString tucetOtazakDefault = "RodneCisloAISC JmenoAISC " +
+			GString seznamUdajuDefault = "RodneCisloAISC JmenoAISC " +
 				"PrijmeniAISC " +
 				"RodnePrijmeniAISC " +
 				"OstatniJmenaAISC " +
@@ -319,10 +319,10 @@ namespace Telvovio.SzrRob.Server {
 					" szrsagr.agendova_role = ? ", new IGDbType[] { agenda, role }, new IGDbType[] { seznamUdaju });
 
 				if (seznamUdaju.Trim().IsNullOrEmpty) {
-					seznamUdaju = tucetOtazakDefault;
+					seznamUdaju = seznamUdajuDefault;
 				}
 			} else {
-				seznamUdaju = tucetOtazakDefault;
+				seznamUdaju = seznamUdajuDefault;
 			}
 			return seznamUdaju;
 		}
