@@ -30,23 +30,23 @@ namespace Telvovio.SzrRob.Server
 		[GTransactionException(34200090, 34200090)]
 		public void Trans_Commit_MigrujNaAisv()
 		{
-			GServiceListRequest<GAisvFilter> folRequest = new GServiceListRequest<GAisvFilter>();
-			IList<GSzrsaktDto> listTypRegistr60 = new GSelectBuilder<GSzrsaktDto>()
+			GServiceListRequest<GAisvFilter> listRequest = new GServiceListRequest<GAisvFilter>();
+			IList<GSzrsaktDto> listTypRegistr10 = new GSelectBuilder<GSzrsaktDto>()
 				.AddAll()
 				.FromDtoTable("szrsakt")
 				.Where("szrsakt.dat_akt", OperatorEnum.OP_GTE, new GDateTime(DateTime.Now.AddMonths(-12)))
 				.Where("szrsakt.aktivita", OperatorEnum.OP_EQUAL, new GInt16(100))
 				.Where("szrsakt.typ_registr", OperatorEnum.OP_EQUAL, new GInt16(10))
-				.ExecuteRequest(this, folRequest).Data;
+				.ExecuteRequest(this, listRequest).Data;
 
-			if (listTypRegistr60.Count == 0)
+			if (listTypRegistr10.Count == 0)
 			{
 				return;
 			}
 
-			GString agenda = string.Join(", ", listTypRegistr60.Select(item => string.Format("'{0}'", item.agenda)));
+			GString agenda = string.Join(", ", listTypRegistr10.Select(item => string.Format("'{0}'", item.agenda)));
 
-			IList<GSzrsrobDto> listagenda = new GSelectBuilder<GSzrsrobDto>()
+			IList<GSzrsrobDto> listSzrsrob = new GSelectBuilder<GSzrsrobDto>()
 				.Add("aifo", null, null, false, null)
 				.Add("agenda", null, null, false, null)
 				.Add("aktivita", null, null, false, null)
@@ -55,37 +55,37 @@ namespace Telvovio.SzrRob.Server
 				.Where("szrsrob.agenda", OperatorEnum.OP_IN, agenda)
 				.Where("szrsrob.aktivita", OperatorEnum.OP_EQUAL, new GInt16(100))
 				.Where("szrsrob.prihlaseni_zmen", OperatorEnum.OP_EQUAL, new GInt16(1))
-				.ExecuteRequest(this, folRequest).Data;
+				.ExecuteRequest(this, listRequest).Data;
 
-			foreach (GSzrsrobDto szrsrob in listagenda)
+			foreach (GSzrsrobDto szrsrob in listSzrsrob)
 			{
 				m_iszrConfig.ISZR_ZadostInfoIszr.AgendaZadostId = null;
 				this.AisvPrihlasId(szrsrob.aifo, false);
 			}
 
-			foreach (GSzrsaktDto szrList in listTypRegistr60)
+			foreach (GSzrsaktDto szrsakt in listTypRegistr10)
 			{
 				if (Database.SQL.SelectCount(
 					"SELECT Count(typ_registr) FROM vas.szrsakt WHERE (szrsakt.typ_registr = ?) AND (szrsakt.ovm = ?) AND (szrsakt.ais = ?) AND (szrsakt.agenda = ?)",
 					new IGDbType[] {
 						new GInt16(60),
-						szrList.ovm,
-						szrList.ais,
-						szrList.agenda
+						szrsakt.ovm,
+						szrsakt.ais,
+						szrsakt.agenda
 					}
 					) == 0)
 					{
 					new GInsertUpdateBuilder()
 						.AddKey("typ_registr", new GInt16(60))
-						.AddKey("ovm", szrList.ovm)
-						.AddKey("ais", szrList.ais)
-						.AddKey("agenda", szrList.agenda)
+						.AddKey("ovm", szrsakt.ovm)
+						.AddKey("ais", szrsakt.ais)
+						.AddKey("agenda", szrsakt.agenda)
 						.AddDirect("dat_akt", Database.DBConst.Sysdate)
-						.Add("s_trans", szrList.s_trans)
+						.Add("s_trans", szrsakt.s_trans)
 						.AddDirect("dat_zmena", Database.DBConst.Sysdate)
 						.Add("aktivita", new GInt16(100))
 						.Add("zmenu_prov", SessionInfo.IxsZmp)
-						.Add("ixs_lpc", szrList.ixs_lpc)
+						.Add("ixs_lpc", szrsakt.ixs_lpc)
 						.Add("zmena_id", new GInt64(0))
 						.RunInsert(this.Database, "szrsakt", true);
 				}
@@ -95,18 +95,18 @@ namespace Telvovio.SzrRob.Server
                         "SELECT Count(typ_registr) FROM vas.szrsakt WHERE (szrsakt.typ_registr = ?) AND (szrsakt.ovm = ?) AND (szrsakt.ais = ?) AND (szrsakt.agenda = ?)",
                         new IGDbType[]
                             {
-                                szrList.typ_registr,
-                                szrList.ovm,
-                                szrList.ais,
-                                szrList.agenda
+                                szrsakt.typ_registr,
+                                szrsakt.ovm,
+                                szrsakt.ais,
+                                szrsakt.agenda
                             }
                         ) > 0)
 				{
 					new GInsertUpdateBuilder()
-						.AddKey("typ_registr", szrList.typ_registr)
-						.AddKey("ovm", szrList.ovm)
-						.AddKey("ais", szrList.ais)
-						.AddKey("agenda", szrList.agenda)
+						.AddKey("typ_registr", szrsakt.typ_registr)
+						.AddKey("ovm", szrsakt.ovm)
+						.AddKey("ais", szrsakt.ais)
+						.AddKey("agenda", szrsakt.agenda)
 						.AddDirect("dat_zmena", Database.DBConst.Sysdate)
 						.Add("aktivita", new GInt16(900))
 						.Add("zmenu_prov", SessionInfo.IxsZmp)
