@@ -123,25 +123,25 @@ namespace Telvovio.SzrRob.Server
 				throw new GArgumentNullException(34200084, MethodBase.GetCurrentMethod().GetParameters()[0].Name);
 			}
 
-			AisvPrihlasIdResponseType respose = AisvPrihlasIdIszr(aifo, false);
+			AisvPrihlasIdResponseType response = AisvPrihlasIdIszr(aifo, false);
 			
-			if (respose.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0 && ServerContext.TestMinDbVersion(525, 2, 29, 525, 3, 3))
+			if (response.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0 && ServerContext.TestMinDbVersion(525, 2, 29, 525, 3, 3))
 			{
 				RobUlozStavPrihlas(aifo, new GInt16(1), true, true);
 				RobUlozAktualizace(m_iszrConfig.ISZR_ZadostInfoIszr, true);
 			}
 
-			return respose;
+			return response;
 		}
 
 		public AisvOdhlasIdResponseType Trans_AisvOdhlasId(GString aifo)
 		{
-			AisvOdhlasIdResponseType respose = new AisvOdhlasIdResponseType();
+			AisvOdhlasIdResponseType response = new AisvOdhlasIdResponseType();
 			if (this.VratAktivituAgendy(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda, false) == new GInt16(100))
 			{
-				respose = AisvOdhlasIdIszr(aifo, false);
+				response = AisvOdhlasIdIszr(aifo, false);
 
-				if (respose.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0 && ServerContext.TestMinDbVersion(525, 2, 29, 525, 3, 3))
+				if (response.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0 && ServerContext.TestMinDbVersion(525, 2, 29, 525, 3, 3))
 				{
 					RobUlozStavPrihlas(aifo, new GInt16(0), true, true);
 				}
@@ -151,7 +151,7 @@ namespace Telvovio.SzrRob.Server
 				m_sErrInfoTxt = GResources.GetResourceText(34200088, m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
 			}
 
-			return respose;
+			return response;
 		}
 		
 		[GTransactionException(34200092, 34200092)]
