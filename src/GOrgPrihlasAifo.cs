@@ -30,9 +30,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-                _Common.OrgPrihlasAifoResponseType result = new _Common.OrgPrihlasAifoResponseType();
-				result  = OrgPrihlasZmenyIszr(aifo);
-                _Common.OrgPrihlasAifoMessageOrgOdpovedType orgOdpoved = result.OrgOdpoved;
+                _Common.OrgPrihlasAifoResponseType result = OrgPrihlasZmenyIszr(aifo);
 		
 				//-------------------------
 				GInt16 provozovatel = new GInt16(502);
@@ -122,7 +120,6 @@ namespace Telvovio.SzrRob.Server
 				if (aktivitaAgendy == new GInt16(100))
 				{
 					result = OrgOdhlasZmenyIszr(aifo);
-					_Common.OrgOdhlasAifoMessageOrgOdpovedType orgOdpoved = result.OrgOdpoved;
 
                     if (result.OdpovedInfo.Status.VysledekKod == _Common.VysledekKodType.OK)
                     {
@@ -147,7 +144,7 @@ namespace Telvovio.SzrRob.Server
                         //Třetí záznam AsyncRegistru. Téměř pro všechny ostatní moduly dotazů jde o maximálně druhý záznam na kterej se odpovídá.
                         //Nicméně pro evidenci odhlášení, je třeba, aby se LOCATION (v nově vznikající položce F_LOCATION_PARAM) mohl vkládat do
                         //druhého záznamu AsyncRegistru
-                        RobUlozAsyncOdpoved(((_Common.IszrOdpovedAbstractType)result).OdpovedInfo.IszrZadostId, ((_Common.IszrOdpovedAbstractType)result).OdpovedInfo, new GInt16(10), new GInt16(-1), prodlouzeniParamAsync, newTransaction: true);
+                        RobUlozAsyncOdpoved(result.OdpovedInfo.IszrZadostId, result.OdpovedInfo, new GInt16(10), new GInt16(-1), prodlouzeniParamAsync, newTransaction: true);
                         #endregion
                     }
 
@@ -183,8 +180,8 @@ namespace Telvovio.SzrRob.Server
 			{
 				_Common.OrgPrihlasAifoResponseType result = new _Common.OrgPrihlasAifoResponseType();    
 				_Common.OrgPrihlasAifoType request = new _Common.OrgPrihlasAifoType();
-				Iszr.Server.GIszrOrgPrihlasAifo methodr = new Iszr.Server.GIszrOrgPrihlasAifo();
-                methodr.SetConfig(m_iszrConfig);
+				Iszr.Server.GIszrOrgPrihlasAifo sluzba = new Iszr.Server.GIszrOrgPrihlasAifo();
+                sluzba.SetConfig(m_iszrConfig);
 
 				request.AutorizaceInfo = new _Common.AutorizaceType1();
 				request.AutorizaceInfo.SeznamUdaju = "";
@@ -199,9 +196,9 @@ namespace Telvovio.SzrRob.Server
 				request.MapaAifo.Items[0].LokalniAifo.Value = 1;
 				// The identifier must be a valid Base64 string; otherwise FromBase64String throws
 				// and the call fails before anything is sent.
-				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String((string)aifo);
+				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String(aifo);
 
-				result = methodr.IszrOrgPrihlasAifo(request);
+				result = sluzba.IszrOrgPrihlasAifo(request);
 				return result;
 			}
 			catch (Exception e)
@@ -225,8 +222,8 @@ namespace Telvovio.SzrRob.Server
 			{
 				_Common.OrgOdhlasAifoResponseType result = new _Common.OrgOdhlasAifoResponseType();
 				_Common.OrgOdhlasAifoType request = new _Common.OrgOdhlasAifoType();
-				Iszr.Server.GIszrOrgOdhlasAifo methodr = new Iszr.Server.GIszrOrgOdhlasAifo();
-                methodr.SetConfig(m_iszrConfig);
+				Iszr.Server.GIszrOrgOdhlasAifo sluzba = new Iszr.Server.GIszrOrgOdhlasAifo();
+                sluzba.SetConfig(m_iszrConfig);
 
 				request.AutorizaceInfo = new _Common.AutorizaceType1();
 				request.AutorizaceInfo.SeznamUdaju = "";
@@ -239,9 +236,9 @@ namespace Telvovio.SzrRob.Server
 				request.MapaAifo.Items[0].LokalniAifo.Value = 1;
 				// Uses the same single-item mapping as the subscribe request; the identifier must
 				// be valid Base64.
-				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String((string)aifo);
+				request.MapaAifo.Items[0].GlobalniAifo = Convert.FromBase64String(aifo);
 
-				result = methodr.IszrOrgOdhlasAifo(request);
+				result = sluzba.IszrOrgOdhlasAifo(request);
 				return result;
 			}
 			catch (Exception e)
@@ -273,7 +270,7 @@ namespace Telvovio.SzrRob.Server
             GInt16  typ_registr = new GInt16(10);
             GInt32  ais         = new GInt32(zadostInfo.Ais);
             GString ovm         = new GString(zadostInfo.Ovm);
-            GInt16  rozhoduje   = new GInt16(900);
+            GInt16  aktivita    = new GInt16(900);
             
             // Posuzuje se aktivita agendy v rámci systému ISZR (GIN), ne individuální pro OVM
             // Stav 100 = AKTIVNÍ, jakýkoliv jiný stav se nastaví na AKTIVNÍ
@@ -281,12 +278,12 @@ namespace Telvovio.SzrRob.Server
                                          " FROM vas.szrsakt szrsakt " +
                                          " WHERE szrsakt.typ_registr = ? and szrsakt.ais = ? and szrsakt.agenda = ? ",
                                          new IGDbType[] { typ_registr, ais, agenda },
-                                         new IGDbType[] { rozhoduje });
+                                         new IGDbType[] { aktivita });
 
             // Only state 100 counts as active; any other stored value, or no row at all, is
             // overwritten with 100, so repeated subscriptions write nothing once the agenda is
             // active.
-            if (rozhoduje != new GInt16(100))
+            if (aktivita != new GInt16(100))
             {
                     GInsertUpdateBuilder insertUpdate = new GInsertUpdateBuilder();
                     insertUpdate.AddKey("typ_registr", typ_registr);
