@@ -150,8 +150,6 @@ namespace Telvovio.SzrRob.Server
 
 		private Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType RobCtiHromadneAifoIszr(List<GString> aifo)
 		{
-			Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType f___retValIszr = new RobCtiHromadneAifoResponseType();
-
 			Telvovio.Iszr.Interface.RobCtiHromadneAifoType iszrVstupniData = new RobCtiHromadneAifoType();
 			GIszrRobCtiHromadneAifo iszr = new GIszrRobCtiHromadneAifo();
 			iszr.SetConfig(m_iszrConfig);
@@ -193,8 +191,7 @@ namespace Telvovio.SzrRob.Server
 		[GTransactionException(CHybaSluzby.Hc25600038, CHybaSluzby.Hc25600001)]
 		private void Trans_Commit_RobUlozOsobyHromadneAifo(Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType parametry)
 		{
-			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType t___osoba = new RobCtiPodleUdajuDataResponseType();
-			t___osoba = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifoDataResponse);
+			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType t___osoba = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifoDataResponse);
 			GInt16 aplikace = new GInt16(10);
 			Dictionary<int, string> aifoMap = new Dictionary<int, string>();
 			for (int i = 0; i < parametry.MapaAifo.Items.Length; i++)
@@ -215,8 +212,6 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				Telvovio.Iszr.Interface.RobCtiHromadneAifo2ResponseType f___retValIszr = new RobCtiHromadneAifo2ResponseType();
-
 				Telvovio.Iszr.Interface.RobCtiHromadneAifo2Type iszrVstupniData = new RobCtiHromadneAifo2Type();
 				GIszrRobCtiHromadneAifo2 iszr = new GIszrRobCtiHromadneAifo2();
 				iszr.SetConfig(m_iszrConfig);
