@@ -27,7 +27,7 @@ namespace Telvovio.SzrRob.Server
 		/// <returns>RobCtiHromadneAifoResponseType</returns>
 		public Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType RobCtiHromadneAifo(List<GString> aifo, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null)
 		{
-			Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType f___retValIszr = new RobCtiHromadneAifoResponseType();
+			Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType odpovedIszr = new RobCtiHromadneAifoResponseType();
 			Dictionary<ParametryAsyncUlozeni, GString> iAsync;
 			if (paramAsync != null)
 			{
@@ -38,44 +38,44 @@ namespace Telvovio.SzrRob.Server
 				iAsync = new Dictionary<ParametryAsyncUlozeni, GString>();
 			}
 			iAsync.Add(ParametryAsyncUlozeni.NazevTransakce, new GString("E08"));
-			f___retValIszr = RobCtiHromadneAifoIszr(aifo);
+			odpovedIszr = RobCtiHromadneAifoIszr(aifo);
 			//uloz errInfoTxt do promene
-			if (f___retValIszr.OdpovedInfo != null)
+			if (odpovedIszr.OdpovedInfo != null)
 			{
-				m_sErrInfoTxt = f___retValIszr.OdpovedInfo.Status.VysledekKod.ToString();
-				if (f___retValIszr.OdpovedInfo.Status.VysledekDetail != null)
+				m_sErrInfoTxt = odpovedIszr.OdpovedInfo.Status.VysledekKod.ToString();
+				if (odpovedIszr.OdpovedInfo.Status.VysledekDetail != null)
 				{
-					if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null)
+					if (odpovedIszr.OdpovedInfo.Status.VysledekDetail[0] != null)
 					{
-						m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
+						m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
 					}
-					if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null && f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
+					if (odpovedIszr.OdpovedInfo.Status.VysledekDetail[0] != null && odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
 					{
-						m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
+						m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
 					}
 				}
-				if (f___retValIszr.RobOdpoved != null)
+				if (odpovedIszr.RobOdpoved != null)
 				{
-					m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekKod;
-					m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekRobKodType;
-					if (f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail != null)
+					m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekKod;
+					m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekRobKodType;
+					if (odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail != null)
 					{
-						if (f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
+						if (odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
 						{
-							m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
+							m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
 						}
-						if (f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0] != null && f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
+						if (odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0] != null && odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
 						{
-							m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
+							m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
 						}
 					}
 				}
 			}
-			if (f___retValIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
+			if (odpovedIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
 			{
-				RobUlozAsyncOdpoved(f___retValIszr.OdpovedInfo.IszrZadostId, f___retValIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
+				RobUlozAsyncOdpoved(odpovedIszr.OdpovedInfo.IszrZadostId, odpovedIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
 			}
-			return (f___retValIszr);
+			return (odpovedIszr);
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				Telvovio.Iszr.Interface.RobCtiHromadneAifo2ResponseType f___retValIszr = new RobCtiHromadneAifo2ResponseType();
+				Telvovio.Iszr.Interface.RobCtiHromadneAifo2ResponseType odpovedIszr = new RobCtiHromadneAifo2ResponseType();
 				Dictionary<ParametryAsyncUlozeni, GString> iAsync;
 				if (paramAsync != null)
 				{
@@ -99,44 +99,44 @@ namespace Telvovio.SzrRob.Server
 					iAsync = new Dictionary<ParametryAsyncUlozeni, GString>();
 				}
 				iAsync.Add(ParametryAsyncUlozeni.NazevTransakce, new GString("E277"));
-				f___retValIszr = RobCtiHromadneAifo2Iszr(aifo);
+				odpovedIszr = RobCtiHromadneAifo2Iszr(aifo);
 				//uloz errInfoTxt do promene
-				if (f___retValIszr.OdpovedInfo != null)
+				if (odpovedIszr.OdpovedInfo != null)
 				{
-					m_sErrInfoTxt = f___retValIszr.OdpovedInfo.Status.VysledekKod.ToString();
-					if (f___retValIszr.OdpovedInfo.Status.VysledekDetail != null)
+					m_sErrInfoTxt = odpovedIszr.OdpovedInfo.Status.VysledekKod.ToString();
+					if (odpovedIszr.OdpovedInfo.Status.VysledekDetail != null)
 					{
-						if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null)
+						if (odpovedIszr.OdpovedInfo.Status.VysledekDetail[0] != null)
 						{
-							m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
+							m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
 						}
-						if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null && f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
+						if (odpovedIszr.OdpovedInfo.Status.VysledekDetail[0] != null && odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
 						{
-							m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
+							m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
 						}
 					}
-					if (f___retValIszr.RobOdpoved != null)
+					if (odpovedIszr.RobOdpoved != null)
 					{
-						m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekKod;
-						m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekRobKodType;
-						if (f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail != null)
+						m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekKod;
+						m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekRobKodType;
+						if (odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail != null)
 						{
-							if (f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
+							if (odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
 							{
-								m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
+								m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
 							}
-							if (f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0] != null && f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
+							if (odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0] != null && odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
 							{
-								m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
+								m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
 							}
 						}
 					}
 				}
-				if (f___retValIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
+				if (odpovedIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
 				{
-					RobUlozAsyncOdpoved(f___retValIszr.OdpovedInfo.IszrZadostId, f___retValIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
+					RobUlozAsyncOdpoved(odpovedIszr.OdpovedInfo.IszrZadostId, odpovedIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
 				}
-				return (f___retValIszr);
+				return (odpovedIszr);
 			}
 			catch (GNonFatalException ex)
 			{
@@ -163,15 +163,15 @@ namespace Telvovio.SzrRob.Server
 				seznamUdaju2 = seznamUdaju2.Trim() + " Aifo";
 			}
 			List<PrevodAifoType> list_prevodAifo = new List<PrevodAifoType>();
-			int nUrnika = 0;
+			int nLokalniAifo = 0;
 			foreach (GString aifoGstr in aifo)
 			{
 				string aifoStr = (string)aifoGstr;
-				nUrnika++;
+				nLokalniAifo++;
 				Telvovio.Iszr.Interface.PrevodAifoType prevodAifo = new PrevodAifoType();
 				prevodAifo.GlobalniAifo = System.Convert.FromBase64String(aifoStr.ToString());
 				prevodAifo.LokalniAifo = new LokalniAifoType();
-				prevodAifo.LokalniAifo.Value = nUrnika;
+				prevodAifo.LokalniAifo.Value = nLokalniAifo;
 				list_prevodAifo.Add(prevodAifo);
 			}
 
@@ -191,14 +191,14 @@ namespace Telvovio.SzrRob.Server
 		[GTransactionException(CHybaSluzby.Hc25600038, CHybaSluzby.Hc25600001)]
 		private void Trans_Commit_RobUlozOsobyHromadneAifo(Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType parametry)
 		{
-			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType t___osoba = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifoDataResponse);
+			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType osoby = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifoDataResponse);
 			GInt16 aplikace = new GInt16(10);
 			Dictionary<int, string> aifoMap = new Dictionary<int, string>();
 			for (int i = 0; i < parametry.MapaAifo.Items.Length; i++)
 			{
 				aifoMap.Add(parametry.MapaAifo.Items[i].LokalniAifo.Value, System.Convert.ToBase64String(parametry.MapaAifo.Items[i].GlobalniAifo));
 			}
-			foreach (RobCtiPodleUdajuDataResponseTypeOsoba o in t___osoba.Osoba)
+			foreach (RobCtiPodleUdajuDataResponseTypeOsoba o in osoby.Osoba)
 			{
 				if (parametry.MapaAifo != null)
 				{
@@ -225,15 +225,15 @@ namespace Telvovio.SzrRob.Server
 					seznamUdaju2 = seznamUdaju2.Trim() + " Aifo";
 				}
 				List<PrevodAifoType> list_prevodAifo = new List<PrevodAifoType>();
-				int nUrnika = 0;
+				int nLokalniAifo = 0;
 				foreach (GString aifoGstr in aifo)
 				{
 					string aifoStr = (string)aifoGstr;
-					nUrnika++;
+					nLokalniAifo++;
 					Telvovio.Iszr.Interface.PrevodAifoType prevodAifo = new PrevodAifoType();
 					prevodAifo.GlobalniAifo = System.Convert.FromBase64String(aifoStr.ToString());
 					prevodAifo.LokalniAifo = new LokalniAifoType();
-					prevodAifo.LokalniAifo.Value = nUrnika;
+					prevodAifo.LokalniAifo.Value = nLokalniAifo;
 					list_prevodAifo.Add(prevodAifo);
 				}
 
@@ -262,14 +262,14 @@ namespace Telvovio.SzrRob.Server
 		[GTransactionException(CHybaSluzby.Hc34200091, CHybaSluzby.Hc34200091)]
 		private void Trans_Commit_RobUlozOsobyHromadneAifo2(Telvovio.Iszr.Interface.RobCtiHromadneAifo2ResponseType parametry)
 		{
-			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType t___osoba = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifo2DataResponse);
+			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType osoby = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifo2DataResponse);
 			GInt16 aplikace = new GInt16(10);
 			Dictionary<int, string> aifoMap = new Dictionary<int, string>();
 			for (int i = 0; i < parametry.MapaAifo.Items.Length; i++)
 			{
 				aifoMap.Add(parametry.MapaAifo.Items[i].LokalniAifo.Value, System.Convert.ToBase64String(parametry.MapaAifo.Items[i].GlobalniAifo));
 			}
-			foreach (RobCtiPodleUdajuDataResponseTypeOsoba o in t___osoba.Osoba)
+			foreach (RobCtiPodleUdajuDataResponseTypeOsoba o in osoby.Osoba)
 			{
 				if (parametry.MapaAifo != null)
 				{
