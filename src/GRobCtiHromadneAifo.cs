@@ -73,7 +73,7 @@ namespace Telvovio.SzrRob.Server
 			}
 			if (odpovedIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
 			{
-				RobUlozAsyncOdpoved(odpovedIszr.OdpovedInfo.IszrZadostId, odpovedIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
+				RobUlozAsyncOdpoved(odpovedIszr.OdpovedInfo.IszrZadostId, odpovedIszr.OdpovedInfo, new GInt16(10), new GInt16(-1), iAsync, true);
 			}
 			return (odpovedIszr);
 		}
@@ -134,7 +134,7 @@ namespace Telvovio.SzrRob.Server
 				}
 				if (odpovedIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
 				{
-					RobUlozAsyncOdpoved(odpovedIszr.OdpovedInfo.IszrZadostId, odpovedIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
+					RobUlozAsyncOdpoved(odpovedIszr.OdpovedInfo.IszrZadostId, odpovedIszr.OdpovedInfo, new GInt16(10), new GInt16(-1), iAsync, true);
 				}
 				return (odpovedIszr);
 			}
@@ -156,7 +156,7 @@ namespace Telvovio.SzrRob.Server
 			iszr.SetCallLogConfig(m_iszrCallLogConfig);
 			GString seznamUdaju = NactiAZkontrolujSeznamUdaju();
 
-			string seznamUdaju2 = (string)seznamUdaju;
+			string seznamUdaju2 = seznamUdaju;
 			// Bez Aifo nejde (Smi) => pokud tam nebylo (pokud vubec byli zadany)
 			if (seznamUdaju.ToString().ToLower().IndexOf("aifo") == -1)
 			{
@@ -166,7 +166,7 @@ namespace Telvovio.SzrRob.Server
 			int nLokalniAifo = 0;
 			foreach (GString aifoGstr in aifo)
 			{
-				string aifoStr = (string)aifoGstr;
+				string aifoStr = aifoGstr;
 				nLokalniAifo++;
 				Telvovio.Iszr.Interface.PrevodAifoType prevodAifo = new PrevodAifoType();
 				prevodAifo.GlobalniAifo = System.Convert.FromBase64String(aifoStr.ToString());
@@ -218,7 +218,7 @@ namespace Telvovio.SzrRob.Server
 				iszr.SetCallLogConfig(m_iszrCallLogConfig);
 				GString seznamUdaju = NactiAZkontrolujSeznamUdaju();
 
-				string seznamUdaju2 = (string)seznamUdaju;
+				string seznamUdaju2 = seznamUdaju;
 				// Bez Aifo nejde (Smi) => pokud tam nebylo (pokud vubec byli zadany)
 				if (seznamUdaju.ToString().ToLower().IndexOf("aifo") == -1)
 				{
@@ -228,7 +228,7 @@ namespace Telvovio.SzrRob.Server
 				int nLokalniAifo = 0;
 				foreach (GString aifoGstr in aifo)
 				{
-					string aifoStr = (string)aifoGstr;
+					string aifoStr = aifoGstr;
 					nLokalniAifo++;
 					Telvovio.Iszr.Interface.PrevodAifoType prevodAifo = new PrevodAifoType();
 					prevodAifo.GlobalniAifo = System.Convert.FromBase64String(aifoStr.ToString());
