@@ -209,7 +209,7 @@ namespace Telvovio.SzrRob.Server
                     // Otherwise it stays 0.
                     if (((AdresaPobytuType)osoba.AdresaPobytu).adresaUraduSpecified && ((AdresaPobytuType)osoba.AdresaPobytu).adresaUradu == true)
                     {
-                        adresaUradu = (GInt16)1;
+                        adresaUradu = 1;
                     }
                 }
 
@@ -303,7 +303,7 @@ namespace Telvovio.SzrRob.Server
                         // says so. Foreign places leave it 0.
                         if (mistoNarozeniCr.obecSpecified && mistoNarozeniCr.obec == true)
                         {
-                            MistoNaroz = (GInt16)1;
+                            MistoNaroz = 1;
                         }
                     }
                     else
@@ -334,7 +334,7 @@ namespace Telvovio.SzrRob.Server
                         MistoUmrtiCr = new GInt32(mistoUmrtiCr.Value);
                         if (mistoUmrtiCr.obecSpecified && mistoUmrtiCr.obec == true)
                         {
-                            MistoUmrt = (GInt16)1;
+                            MistoUmrt = 1;
                         }
 
                     }
@@ -368,8 +368,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.OmezeniSvepravnosti != null)
                 {
-                    // The enum value is narrowed through Int32 to Int16, so codes must fit Int16.
-                    OmezeniSvp = new GInt16((short)(Int32)osoba.OmezeniSvepravnosti.Value);
+                    OmezeniSvp = new GInt16(osoba.OmezeniSvepravnosti.Value);
                     StavOmezeniSvp_ = VratStavTypeIszr(osoba.OmezeniSvepravnosti.stav);
                     if (osoba.OmezeniSvepravnosti.zmenaCasSpecified)
                     {
@@ -379,7 +378,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.RodinnyStavPartnerstvi != null)
                 {
-                    RodParStav = new GInt16((short)(Int32)osoba.RodinnyStavPartnerstvi.Value);
+                    RodParStav = new GInt16(osoba.RodinnyStavPartnerstvi.Value);
                     StavRodParStav_ = VratStavTypeIszr(osoba.RodinnyStavPartnerstvi.stav);
                     if (osoba.RodinnyStavPartnerstvi.zmenaCasSpecified)
                     {
@@ -389,7 +388,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.Pohlavi != null)
                 {
-                    Pohlavi = new GInt16((short)(Int32)osoba.Pohlavi.Value);
+                    Pohlavi = new GInt16(osoba.Pohlavi.Value);
                     StavPohlavi_ = VratStavTypeIszr(osoba.Pohlavi.stav);
                     if (osoba.Pohlavi.zmenaCasSpecified)
                     {
@@ -491,11 +490,11 @@ namespace Telvovio.SzrRob.Server
                             // The enum is cast straight to its numeric value here, whereas the
                             // database writer maps it through VratStavTypeIszr, so the two stores
                             // may hold different codes for the same status.
-                            Stav = new GInt16((short)(Int32)doklad.stav);
+                            Stav = new GInt16((short)doklad.stav);
                         }
 
                         doklady.AddSzrsdokRow(aifo, Doklad_Druh,
-                            Doklad_Cislo, Zmena_cas, Stav, (GDateTime)odpovedInfo.CasOdpovedi);
+                            Doklad_Cislo, Zmena_cas, Stav, odpovedInfo.CasOdpovedi);
                     }
                 }
                 
@@ -537,10 +536,10 @@ namespace Telvovio.SzrRob.Server
                         {
                             // Raw enum value, as in the document table. The database path converts
                             // through VratStavTypeIszr instead.
-                            Stav = new GInt16((short)(Int32)obcan.stav);
+                            Stav = new GInt16((short)obcan.stav);
                         }
 
-                        obcanstvi.AddSzrsoboRow(aifo, Stat_kod, Zmena_cas, Stav, (GDateTime)odpovedInfo.CasOdpovedi);
+                        obcanstvi.AddSzrsoboRow(aifo, Stat_kod, Zmena_cas, Stav, odpovedInfo.CasOdpovedi);
                     }
                 }
 
@@ -577,7 +576,7 @@ namespace Telvovio.SzrRob.Server
                         {
                             //*************Při validaci xml schématu -Seriove_cislo prvek je type xs:long */
                             Int64 intCer = (Int64)objCer;
-                            seriove_cislo = (GInt64)intCer;
+                            seriove_cislo = intCer;
                         }
                         else
                         {
@@ -593,17 +592,17 @@ namespace Telvovio.SzrRob.Server
                                 // Arrays shorter than 8 bytes throw, and longer ones are cut to
                                 // their first 8 bytes. An item that is neither form keeps the
                                 // previous value, 0 for the first certificate.
-                                seriove_cislo = (GInt64)BitConverter.ToInt64(bytCer, 0);
+                                seriove_cislo = BitConverter.ToInt64(bytCer, 0);
                             }
 
                         }
 
                         if (certifikat.Vydavatel != null)
                         {
-                            vydavatel = (GString)certifikat.Vydavatel;
+                            vydavatel = certifikat.Vydavatel;
                         }
 
-                        platnost_do = (GDateTime)certifikat.PlatnostDo;
+                        platnost_do = certifikat.PlatnostDo;
 
                         // Each certificate starts without a revocation time; only a revoked one sets it.
                         odvolano_od = GDateTime.Null;
@@ -801,7 +800,7 @@ namespace Telvovio.SzrRob.Server
                     MistoNarozeniCr = new GInt32(mistoNarozeni.Value);
                     if (mistoNarozeni.obecSpecified && mistoNarozeni.obec == true)
                     {
-                        MistoNarozeniObec = (GInt16)1;
+                        MistoNarozeniObec = 1;
                     }
                 }
                 else
@@ -830,7 +829,7 @@ namespace Telvovio.SzrRob.Server
                     MistoUmrtiCr = new GInt32(mistoUmrti.Value);
                     if (mistoUmrti.obecSpecified && mistoUmrti.obec == true)
                     {
-                        MistoUmrtiObec = (GInt16)1;
+                        MistoUmrtiObec = 1;
                     }
                 }
                 else
@@ -878,7 +877,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.OmezeniSvepravnosti != null)
                 {
-                    OmezeniSvp = new GInt16((short)(Int32)osoba.OmezeniSvepravnosti.Value);
+                    OmezeniSvp = new GInt16(osoba.OmezeniSvepravnosti.Value);
                     inBuild.Add("stav_omezeni_svp", (GDbType)VratStavTypeIszr(osoba.OmezeniSvepravnosti.stav));
 
                     if (osoba.OmezeniSvepravnosti.zmenaCasSpecified)
@@ -892,7 +891,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.Pohlavi != null)
                 {
-                    Pohlavi = new GInt16((short)(Int32)osoba.Pohlavi.Value);
+                    Pohlavi = new GInt16(osoba.Pohlavi.Value);
                     inBuild.Add("stav_pohlavi", (GDbType)VratStavTypeIszr(osoba.Pohlavi.stav));
 
                     if (osoba.Pohlavi.zmenaCasSpecified)
@@ -905,7 +904,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.RodinnyStavPartnerstvi != null)
                 {
-                    RodParStav = new GInt16((short)(Int32)osoba.RodinnyStavPartnerstvi.Value);
+                    RodParStav = new GInt16(osoba.RodinnyStavPartnerstvi.Value);
                     inBuild.Add("stav_rod_par_stav", (GDbType)VratStavTypeIszr(osoba.RodinnyStavPartnerstvi.stav));
 
                     if (osoba.RodinnyStavPartnerstvi.zmenaCasSpecified)
@@ -1250,7 +1249,7 @@ namespace Telvovio.SzrRob.Server
                 {
                     // The serial number is reset to 0 for every certificate here, so an unreadable
                     // item is keyed under serial number 0.
-                    GInt64 seriove_cislo = (Telvovio.General.GInt64)0L;
+                    GInt64 seriove_cislo = 0L;
 
                     object objCer = certifikat.Item;
 
@@ -1258,7 +1257,7 @@ namespace Telvovio.SzrRob.Server
                     {
                         //*************Při validaci xml schématu -Seriove_cislo prvek je type xs:long */
                         Int64 intCer = (Int64)objCer;
-                        seriove_cislo = (Telvovio.General.GInt64)intCer;
+                        seriove_cislo = intCer;
                     }
                     else
                     {
@@ -1270,7 +1269,7 @@ namespace Telvovio.SzrRob.Server
                         Byte[] bytCer = objCer as Byte[];
                         if (bytCer != null)
                         {
-                            seriove_cislo = (Telvovio.General.GInt64)BitConverter.ToInt64(bytCer, 0);
+                            seriove_cislo = BitConverter.ToInt64(bytCer, 0);
                         }
 
                     }
@@ -1280,7 +1279,7 @@ namespace Telvovio.SzrRob.Server
                     inBuild.AddKey("aifo", (GDbType)aifo);
                     // aifo and serial number together form the upsert key, so two certificates
                     // whose bytes give the same Int64 write to one row.
-                    inBuild.AddKey("seriove_cislo", (GDbType)new GInt64((long)seriove_cislo));
+                    inBuild.AddKey("seriove_cislo", seriove_cislo);
                     inBuild.Add("vydavatel", (GDbType)new GString(certifikat.Vydavatel));
                     inBuild.Add("platnost_do", (GDbType)new GDateTime(certifikat.PlatnostDo));
                     if (certifikat.OdvolanoOdSpecified)
@@ -1433,7 +1432,7 @@ namespace Telvovio.SzrRob.Server
             inBuild.AddKey("aifo", (GDbType)aifo);
             // With aisv true the same value also goes into aisv_zmena. prihlaseni_zmen is written
             // in both cases.
-            if ((bool)aisv)
+            if (aisv)
             {
                 inBuild.Add("aisv_zmena", (GDbType)prihlaseniZmen);
             }
