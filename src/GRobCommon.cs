@@ -199,7 +199,7 @@ namespace Telvovio.SzrRob.Server
                 // STAV ADR POBYTU 
                 if (osoba.AdresaPobytu != null)
                 {
-                    AdresniMstoKod = new GInt32(((AdresaPobytuType)osoba.AdresaPobytu).Value);
+                    AdresniMstoKod = new GInt32(osoba.AdresaPobytu.Value);
                     StavAdrPobytu = VratStavTypeIszr(osoba.AdresaPobytu.stav);
                     if (osoba.AdresaPobytu.zmenaCasSpecified)
                     {
@@ -207,7 +207,7 @@ namespace Telvovio.SzrRob.Server
                     }
                     // The office-address flag is 1 only when it is both specified and true.
                     // Otherwise it stays 0.
-                    if (((AdresaPobytuType)osoba.AdresaPobytu).adresaUraduSpecified && ((AdresaPobytuType)osoba.AdresaPobytu).adresaUradu == true)
+                    if (osoba.AdresaPobytu.adresaUraduSpecified && osoba.AdresaPobytu.adresaUradu == true)
                     {
                         adresaUradu = 1;
                     }
@@ -282,8 +282,8 @@ namespace Telvovio.SzrRob.Server
                 if (osoba.DorucovaciAdresa != null)
                 {
                     // STAV DORUČOVACÍ ADRESY
-                    DorucAdrCr = new GInt32(((DorucovaciAdresaType)osoba.DorucovaciAdresa).AdresaCr);
-                    DorucAdrOstatni = new GString(((DorucovaciAdresaType)osoba.DorucovaciAdresa).AdresaOstatni);
+                    DorucAdrCr = new GInt32(osoba.DorucovaciAdresa.AdresaCr);
+                    DorucAdrOstatni = new GString(osoba.DorucovaciAdresa.AdresaOstatni);
                     StavDorucAdr_ = VratStavTypeIszr(osoba.DorucovaciAdresa.stav);
                     if (osoba.DorucovaciAdresa.zmenaCasSpecified)
                     {
@@ -294,9 +294,9 @@ namespace Telvovio.SzrRob.Server
                 // STAV MÍSTA NAROZENÍ
                 if (osoba.MistoNarozeni != null)
                 {
-                    if (((MistoNarozeniType)osoba.MistoNarozeni).Item is MistoCrType)
+                    if (osoba.MistoNarozeni.Item is MistoCrType)
                     {
-                        MistoCrType mistoNarozeniCr = (MistoCrType)((MistoNarozeniType)osoba.MistoNarozeni).Item;
+                        MistoCrType mistoNarozeniCr = (MistoCrType)osoba.MistoNarozeni.Item;
 
                         MistoNarozeniCr = new GInt32(mistoNarozeniCr.Value);
                         // The municipality flag is set only for a domestic place that explicitly
@@ -308,9 +308,9 @@ namespace Telvovio.SzrRob.Server
                     }
                     else
                     {
-                        if (((MistoNarozeniType)osoba.MistoNarozeni).Item is MistoSvetType)
+                        if (osoba.MistoNarozeni.Item is MistoSvetType)
                         {
-                            MistoSvetType mistoNarozeniSvet = (MistoSvetType)((MistoNarozeniType)osoba.MistoNarozeni).Item;
+                            MistoSvetType mistoNarozeniSvet = (MistoSvetType)osoba.MistoNarozeni.Item;
 
                             MistoNarozeniSvet = new GString(mistoNarozeniSvet.MistoSvet);
                             MistoNarozeniStat = new GInt16(mistoNarozeniSvet.Stat);
@@ -327,9 +327,9 @@ namespace Telvovio.SzrRob.Server
                 // STAV MÍSTA ÚMRTÍ
                 if (osoba.MistoUmrti != null)
                 {
-                    if (((MistoUmrtiType)osoba.MistoUmrti).Item is MistoCrType)
+                    if (osoba.MistoUmrti.Item is MistoCrType)
                     {
-                        MistoCrType mistoUmrtiCr = (MistoCrType)((MistoUmrtiType)osoba.MistoUmrti).Item;
+                        MistoCrType mistoUmrtiCr = (MistoCrType)osoba.MistoUmrti.Item;
 
                         MistoUmrtiCr = new GInt32(mistoUmrtiCr.Value);
                         if (mistoUmrtiCr.obecSpecified && mistoUmrtiCr.obec == true)
@@ -340,9 +340,9 @@ namespace Telvovio.SzrRob.Server
                     }
                     else
                     {
-                        if (((MistoUmrtiType)osoba.MistoUmrti).Item is MistoSvetType)
+                        if (osoba.MistoUmrti.Item is MistoSvetType)
                         {
-                            MistoSvetType mistoUmrtiSvet = (MistoSvetType)((MistoUmrtiType)osoba.MistoUmrti).Item;
+                            MistoSvetType mistoUmrtiSvet = (MistoSvetType)osoba.MistoUmrti.Item;
 
                             MistoUmrtiSvet = new GString(mistoUmrtiSvet.MistoSvet);
                             MistoUmrtiStat = new GInt16(mistoUmrtiSvet.Stat);
@@ -691,7 +691,7 @@ namespace Telvovio.SzrRob.Server
 
             if (osoba.AdresaPobytu != null)
             {
-                AdresniMstoKod = new GInt32(((AdresaPobytuType)osoba.AdresaPobytu).Value);
+                AdresniMstoKod = new GInt32(osoba.AdresaPobytu.Value);
                 // A status column is added only for items present in the reply, so on update the
                 // old status of a missing item stays. The value column itself is always written,
                 // as null.
@@ -702,9 +702,9 @@ namespace Telvovio.SzrRob.Server
                     ZmenaCasAdrPobytu = new GDateTime(osoba.AdresaPobytu.zmenaCas);
                 }
 
-                if (((AdresaPobytuType)osoba.AdresaPobytu).adresaUraduSpecified)
+                if (osoba.AdresaPobytu.adresaUraduSpecified)
                 {
-                    inBuild.Add("adresa_uradu", ((AdresaPobytuType)osoba.AdresaPobytu).adresaUradu == true ? (GInt16)1 : (GInt16)0);
+                    inBuild.Add("adresa_uradu", osoba.AdresaPobytu.adresaUradu == true ? (GInt16)1 : (GInt16)0);
                 }
             }
             else
@@ -782,8 +782,8 @@ namespace Telvovio.SzrRob.Server
 
             if (osoba.DorucovaciAdresa != null)
             {
-                DorucAdrCr = new GInt32(((DorucovaciAdresaType)osoba.DorucovaciAdresa).AdresaCr);
-                DorucAdrOstatni = new GString(((DorucovaciAdresaType)osoba.DorucovaciAdresa).AdresaOstatni);
+                DorucAdrCr = new GInt32(osoba.DorucovaciAdresa.AdresaCr);
+                DorucAdrOstatni = new GString(osoba.DorucovaciAdresa.AdresaOstatni);
                 inBuild.Add("stav_doruc_adr", (GDbType)VratStavTypeIszr(osoba.DorucovaciAdresa.stav));
 
                 if (osoba.DorucovaciAdresa.zmenaCasSpecified)
@@ -794,9 +794,9 @@ namespace Telvovio.SzrRob.Server
 
             if (osoba.MistoNarozeni != null)
             {
-                if (((MistoNarozeniType)osoba.MistoNarozeni).Item is MistoCrType)
+                if (osoba.MistoNarozeni.Item is MistoCrType)
                 {
-                    MistoCrType mistoNarozeni = (MistoCrType)((MistoNarozeniType)osoba.MistoNarozeni).Item;
+                    MistoCrType mistoNarozeni = (MistoCrType)osoba.MistoNarozeni.Item;
                     MistoNarozeniCr = new GInt32(mistoNarozeni.Value);
                     if (mistoNarozeni.obecSpecified && mistoNarozeni.obec == true)
                     {
@@ -805,9 +805,9 @@ namespace Telvovio.SzrRob.Server
                 }
                 else
                 {
-                    if (((MistoNarozeniType)osoba.MistoNarozeni).Item is MistoSvetType)
+                    if (osoba.MistoNarozeni.Item is MistoSvetType)
                     {
-                        MistoSvetType mistoNarozeniSvet = (MistoSvetType)((MistoNarozeniType)osoba.MistoNarozeni).Item;
+                        MistoSvetType mistoNarozeniSvet = (MistoSvetType)osoba.MistoNarozeni.Item;
                         MistoNarozeniSvet = new GString(mistoNarozeniSvet.MistoSvet);
                         MistoNarozeniStat = new GInt16(mistoNarozeniSvet.Stat);
                     }
@@ -823,9 +823,9 @@ namespace Telvovio.SzrRob.Server
 
             if (osoba.MistoUmrti != null)
             {
-                if (((MistoUmrtiType)osoba.MistoUmrti).Item is MistoCrType)
+                if (osoba.MistoUmrti.Item is MistoCrType)
                 {
-                    MistoCrType mistoUmrti = (MistoCrType)((MistoUmrtiType)osoba.MistoUmrti).Item;
+                    MistoCrType mistoUmrti = (MistoCrType)osoba.MistoUmrti.Item;
                     MistoUmrtiCr = new GInt32(mistoUmrti.Value);
                     if (mistoUmrti.obecSpecified && mistoUmrti.obec == true)
                     {
@@ -834,9 +834,9 @@ namespace Telvovio.SzrRob.Server
                 }
                 else
                 {
-                    if (((MistoUmrtiType)osoba.MistoUmrti).Item is MistoSvetType)
+                    if (osoba.MistoUmrti.Item is MistoSvetType)
                     {
-                        MistoSvetType mistoUmrtiSvet = (MistoSvetType)((MistoUmrtiType)osoba.MistoUmrti).Item;
+                        MistoSvetType mistoUmrtiSvet = (MistoSvetType)osoba.MistoUmrti.Item;
                         MistoUmrtiSvet = new GString(mistoUmrtiSvet.MistoSvet);
                         MistoUmrtiStat = new GInt16(mistoUmrtiSvet.Stat);
                     }
@@ -1094,8 +1094,8 @@ namespace Telvovio.SzrRob.Server
                         // Kind and number are part of the key. A document whose number changes
                         // becomes a new row, and the old one stays at 900 after the deactivation
                         // pass.
-                        inBuild.AddKey("doklad_druh", (GDbType)new GString(((DokladType)doklad).Druh));
-                        inBuild.AddKey("doklad_cislo", (GDbType)new GString(((DokladType)doklad).Cislo));
+                        inBuild.AddKey("doklad_druh", (GDbType)new GString(doklad.Druh));
+                        inBuild.AddKey("doklad_cislo", (GDbType)new GString(doklad.Cislo));
                         inBuild.Add("aktivita", (GDbType)new GInt16(100));
 
                         inBuild.RunInsertOrUpdate(Database, table.ToString(), true);
@@ -1105,8 +1105,8 @@ namespace Telvovio.SzrRob.Server
                         if (table.ToString() == "szrldok")
                         {
                             inBuild.Add("aifo", (GDbType)aifo);
-                            inBuild.Add("doklad_druh", (GDbType)new GString(((DokladType)doklad).Druh));
-                            inBuild.Add("doklad_cislo", (GDbType)new GString(((DokladType)doklad).Cislo));
+                            inBuild.Add("doklad_druh", (GDbType)new GString(doklad.Druh));
+                            inBuild.Add("doklad_cislo", (GDbType)new GString(doklad.Cislo));
                             inBuild.Add("agendova_role", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole));
                             inBuild.Add("uzivatel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel));
                             inBuild.Add("duvod_ucel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel));
@@ -1685,13 +1685,13 @@ namespace Telvovio.SzrRob.Server
 
                     // Old or new state code is written only when flagged as specified. An entry
                     // with neither stores just the sequence number.
-                    if (((ObcanstviZmenaType)obcanstvi).NovySpecified)
+                    if (obcanstvi.NovySpecified)
                     {
-                        inBuild.Add("kod_stat_novy", (GDbType)new GInt32(((ObcanstviZmenaType)obcanstvi).Novy));
+                        inBuild.Add("kod_stat_novy", (GDbType)new GInt32(obcanstvi.Novy));
                     }
-                    if (((ObcanstviZmenaType)obcanstvi).PuvodniSpecified)
+                    if (obcanstvi.PuvodniSpecified)
                     {
-                        inBuild.Add("kod_stat_puv", (GDbType)new GInt32(((ObcanstviZmenaType)obcanstvi).Puvodni));
+                        inBuild.Add("kod_stat_puv", (GDbType)new GInt32(obcanstvi.Puvodni));
                     }
 
                     inBuild.AddDirect("dat_zmena", Database.DBConst.Sysdate);
@@ -1714,15 +1714,15 @@ namespace Telvovio.SzrRob.Server
 
                     // A document change can carry only the new document, only the old one, or
                     // both. The missing side leaves its columns unset.
-                    if ((object)((DokladZmenaType)doklad).Novy != null)
+                    if (doklad.Novy != null)
                     {
-                        inBuild.Add("doklad_druh_novy", (GDbType)new GString(((DokladZmenaType)doklad).Novy.Druh));
-                        inBuild.Add("doklad_cislo_novy", (GDbType)new GString(((DokladZmenaType)doklad).Novy.Cislo));
+                        inBuild.Add("doklad_druh_novy", (GDbType)new GString(doklad.Novy.Druh));
+                        inBuild.Add("doklad_cislo_novy", (GDbType)new GString(doklad.Novy.Cislo));
                     }
-                    if ((object)((DokladZmenaType)doklad).Puvodni != null)
+                    if (doklad.Puvodni != null)
                     {
-                        inBuild.Add("doklad_druh_puv", (GDbType)new GString(((DokladZmenaType)doklad).Puvodni.Druh));
-                        inBuild.Add("doklad_cislo_puv", (GDbType)new GString(((DokladZmenaType)doklad).Puvodni.Cislo));
+                        inBuild.Add("doklad_druh_puv", (GDbType)new GString(doklad.Puvodni.Druh));
+                        inBuild.Add("doklad_cislo_puv", (GDbType)new GString(doklad.Puvodni.Cislo));
                     }
 
                     inBuild.AddDirect("dat_zmena", Database.DBConst.Sysdate);
