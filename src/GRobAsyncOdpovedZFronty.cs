@@ -358,12 +358,12 @@ namespace Telvovio.SzrRob.Server
                         if (podleUdajuData.Osoba != null)
                         {
                             int i = 0;
-                            GString m_sAifoString = new GString("");
+                            GString sAifo = new GString("");
                             foreach (RobCtiPodleUdajuDataResponseTypeOsoba specosoba in podleUdajuData.Osoba)
                             {
-                                m_sAifoString = new GString(Convert.ToBase64String(((IszrOdpovedAifoStIdAdrAbstractType)robCtiPodleUdajuOdpoved ?? robCtiPodleUdaju2Odpoved).MapaAifo.Items[i].GlobalniAifo));
+                                sAifo = new GString(Convert.ToBase64String(((IszrOdpovedAifoStIdAdrAbstractType)robCtiPodleUdajuOdpoved ?? robCtiPodleUdaju2Odpoved).MapaAifo.Items[i].GlobalniAifo));
 
-                                odpovedNoActivities = NaplnSzrsrobDataSet(m_sAifoString, specosoba, odpovedIszr.IszrResult.OdpovedInfo, 10);
+                                odpovedNoActivities = NaplnSzrsrobDataSet(sAifo, specosoba, odpovedIszr.IszrResult.OdpovedInfo, 10);
                                 odpoved.Szrsrob.ImportRow(odpovedNoActivities.Szrsrob.Rows[0]);
 
                                 i++;
@@ -434,8 +434,8 @@ namespace Telvovio.SzrRob.Server
                         vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod == VysledekSubKodRobType.Item7
                     && vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.VyuzitiPoskytnuti.Length > 0)
                     {
-                        int m_iIndx = vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.VyuzitiPoskytnuti.Length - 1;
-                        poslVyuziti = new GDateTime(vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.VyuzitiPoskytnuti[m_iIndx].CasVyuziti);
+                        int iPosledni = vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.VyuzitiPoskytnuti.Length - 1;
+                        poslVyuziti = new GDateTime(vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.VyuzitiPoskytnuti[iPosledni].CasVyuziti);
                     }
                 }
 
