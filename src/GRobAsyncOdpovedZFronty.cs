@@ -67,26 +67,26 @@ namespace Telvovio.SzrRob.Server
                 // Některé chyby si ukládáme do informace o výsledku
                 if (odpovedIszr.IszrResult.OdpovedInfo != null)
                 {
-                    m_sErrInfoTxt = ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekKod.ToString();
-                    if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail != null)
+                    m_sErrInfoTxt = odpovedIszr.IszrResult.OdpovedInfo.Status.VysledekKod.ToString();
+                    if (odpovedIszr.IszrResult.OdpovedInfo.Status.VysledekDetail != null)
                     {
-                        if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0] != null)
+                        if (odpovedIszr.IszrResult.OdpovedInfo.Status.VysledekDetail[0] != null)
                         {
-                            m_sErrInfoTxt = m_sErrInfoTxt + " " + ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekSubKod.ToString();
+                            m_sErrInfoTxt = m_sErrInfoTxt + " " + odpovedIszr.IszrResult.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod.ToString();
                         }
-                        if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0] != null && ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekPopis != null)
+                        if (odpovedIszr.IszrResult.OdpovedInfo.Status.VysledekDetail[0] != null && odpovedIszr.IszrResult.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
                         {
-                            m_sErrInfoTxt = m_sErrInfoTxt + " " + ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekPopis.ToString();
+                            m_sErrInfoTxt = m_sErrInfoTxt + " " + odpovedIszr.IszrResult.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis.ToString();
                         }
                     }
                 }
 
-                if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo)?.Status.VysledekKod == VysledekKodType.Item0
-                  || ((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo)?.Status.VysledekKod == VysledekKodType.Item2)
+                if (odpovedIszr.IszrResult.OdpovedInfo?.Status.VysledekKod == VysledekKodType.Item0
+                  || odpovedIszr.IszrResult.OdpovedInfo?.Status.VysledekKod == VysledekKodType.Item2)
                 {
-                    if ((object[])odpovedIszr.ObjectResults != null)
+                    if (odpovedIszr.ObjectResults != null)
                     {
-                        foreach (object unknownObject in (object[])odpovedIszr.ObjectResults)
+                        foreach (object unknownObject in odpovedIszr.ObjectResults)
                         {
                             if (unknownObject is RobCtiPodleUdajuResponseType)
                             {
@@ -139,7 +139,7 @@ namespace Telvovio.SzrRob.Server
                     else// v odpovědi nebyl dodán blob
                     {
                         // chyba - v odpovědi requestu není blok
-                        RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(10), paramAsync, true);
+                        RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(10), paramAsync, true);
                     }
 
                     if (robCtiPodleUdajuOdpoved != null || robCtiPodleUdaju2Odpoved != null)
@@ -157,7 +157,7 @@ namespace Telvovio.SzrRob.Server
                                 m_bChybaIszr = false;
                                 if (podleUdajuData.Osoba != null)
                                 {
-                                    RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                                    RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                                     robCtiPodleUdaju.SetConfig(m_iszrConfig);
                                     if (robCtiPodleUdaju2Odpoved != null)
                                         robCtiPodleUdaju.RobUlozOsoby2(robCtiPodleUdaju2Odpoved, true);
@@ -166,7 +166,7 @@ namespace Telvovio.SzrRob.Server
                                 }
                                 else
                                 {
-                                    RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(90), paramAsync, true);
+                                    RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(90), paramAsync, true);
                                     m_sErrInfoTxt = m_sErrInfoTxt + " " + ((IszrOdpovedAbstractType)robCtiPodleUdajuOdpoved ?? robCtiPodleUdaju2Odpoved).OdpovedInfo.Status.VysledekKod.ToString();
                                     m_sErrInfoTxt = m_sErrInfoTxt + " " + podleUdajuData.RobAplikacniStatus.VysledekRobKodType.ToString();
                                     if (podleUdajuData.RobAplikacniStatus.VysledekDetail[0] != null)
@@ -189,9 +189,9 @@ namespace Telvovio.SzrRob.Server
                         if (robCtiAifoOdpoved.RobOdpoved != null)
                         {
                             //uložit osobu
-                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                            RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                             robCtiAifo.SetConfig(m_iszrConfig);
-                            robCtiAifo.RobUlozOsobuAifo((RobCtiAifoResponseType)robCtiAifoOdpoved, true);
+                            robCtiAifo.RobUlozOsobuAifo(robCtiAifoOdpoved, true);
                         }
                     }
                     else if (robCtiHrmdAifoOdpoved != null)
@@ -199,9 +199,9 @@ namespace Telvovio.SzrRob.Server
                         if (robCtiHrmdAifoOdpoved.RobOdpoved != null)
                         {
                             //uložit osobu
-                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                            RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                             robCtiHrmdAifo.SetConfig(m_iszrConfig);
-                            robCtiHrmdAifo.RobUlozOsobyHromadneAifo((RobCtiHromadneAifoResponseType)robCtiHrmdAifoOdpoved, true);
+                            robCtiHrmdAifo.RobUlozOsobyHromadneAifo(robCtiHrmdAifoOdpoved, true);
                         }
                     }
                     else if (robCtiAifo2Odpoved != null)
@@ -209,7 +209,7 @@ namespace Telvovio.SzrRob.Server
                         if (robCtiAifo2Odpoved.RobOdpoved != null)
                         {
                             //uložit osobu
-                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                            RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                             robCtiAifo.SetConfig(m_iszrConfig);
                             robCtiAifo.RobUlozOsobuAifo2(robCtiAifo2Odpoved, true);
                         }
@@ -219,7 +219,7 @@ namespace Telvovio.SzrRob.Server
                         if (robCtiHrmdAifo2Odpoved.RobOdpoved != null)
                         {
                             //uložit osoby
-                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                            RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                             robCtiHrmdAifo.SetConfig(m_iszrConfig);
                             robCtiHrmdAifo.RobUlozOsobyHromadneAifo2(robCtiHrmdAifo2Odpoved, true);
                         }
@@ -228,7 +228,7 @@ namespace Telvovio.SzrRob.Server
                     {
                         if (orgPrihlasAifoOdpoved.OrgOdpoved != null)
                         {
-                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                            RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                         }
                     }
                     else if (orgOdhlasAifoOdpoved != null)
@@ -236,7 +236,7 @@ namespace Telvovio.SzrRob.Server
                         if (orgOdhlasAifoOdpoved.OdpovedInfo != null &&
                             orgOdhlasAifoOdpoved.OdpovedInfo.Status.VysledekKod == VysledekKodType.Item0)
                         {
-                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                            RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
                         }
                     }
                     else if (vyuzitiOdpoved != null)
@@ -244,8 +244,8 @@ namespace Telvovio.SzrRob.Server
                         if (vyuzitiOdpoved.RobOdpoved?.RobVypisVyuzitiPoskytnutiDataResponse != null)
                         {
                             //uložit data
-                            RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
-                            RobUlozVypisVyuzitiResponse(odpovedIszr.IszrResult.OdpovedInfo.AgendaZadostId, Convert.ToBase64String(((IszrOdpovedAifoStAbstractType)vyuzitiOdpoved).MapaAifo.Items[0].GlobalniAifo), vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse, odpovedIszr.IszrResult.OdpovedInfo, true);
+                            RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(20), paramAsync, true);
+                            RobUlozVypisVyuzitiResponse(odpovedIszr.IszrResult.OdpovedInfo.AgendaZadostId, Convert.ToBase64String(vyuzitiOdpoved.MapaAifo.Items[0].GlobalniAifo), vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse, odpovedIszr.IszrResult.OdpovedInfo, true);
                             m_sErrInfoTxt = m_sErrInfoTxt + " " + vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.RobAplikacniStatus.VysledekRobKodType.ToString();
                             if (vyuzitiOdpoved.RobOdpoved.RobVypisVyuzitiPoskytnutiDataResponse.RobAplikacniStatus.VysledekDetail != null)
                             {
@@ -257,11 +257,11 @@ namespace Telvovio.SzrRob.Server
                         }
                     }
                 }
-                else if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo)?.Status.VysledekKod == VysledekKodType.Item1)
+                else if (odpovedIszr.IszrResult.OdpovedInfo?.Status.VysledekKod == VysledekKodType.Item1)
                 {
-                    if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail != null)
+                    if (odpovedIszr.IszrResult.OdpovedInfo.Status.VysledekDetail != null)
                     {
-                        if (((OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo).Status.VysledekDetail[0].VysledekSubKod == VysledekSubKodType.Item19)
+                        if (odpovedIszr.IszrResult.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod == VysledekSubKodType.Item19)
                         {
                             m_bChybaIszr = false; //blob není k dispozici - zkusit později
                         }
@@ -278,7 +278,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (m_bChybaIszr)
                 {
-                    RobUlozAsyncOdpoved(iszrZadostId, (OdpovedInfoType)odpovedIszr.IszrResult.OdpovedInfo, new GInt16(90), paramAsync, true);
+                    RobUlozAsyncOdpoved(iszrZadostId, odpovedIszr.IszrResult.OdpovedInfo, new GInt16(90), paramAsync, true);
                 }
 
                 return odpovedIszr;
@@ -321,9 +321,9 @@ namespace Telvovio.SzrRob.Server
                 odpovedInfo = odpovedIszr.IszrResult.OdpovedInfo;
                 robAplikacniStatus = null;
 
-                if ((object[])odpovedIszr.ObjectResults != null)
+                if (odpovedIszr.ObjectResults != null)
                 {
-                    foreach (object unknownObject in (object[])odpovedIszr.ObjectResults)
+                    foreach (object unknownObject in odpovedIszr.ObjectResults)
                     {
                         if (unknownObject is RobCtiPodleUdajuResponseType)
                         {
@@ -413,9 +413,9 @@ namespace Telvovio.SzrRob.Server
 
                 GDateTime poslVyuziti = null;
 
-                if ((object[])odpovedIszr.ObjectResults != null)
+                if (odpovedIszr.ObjectResults != null)
                 {
-                    foreach (object unknownObject in (object[])odpovedIszr.ObjectResults)
+                    foreach (object unknownObject in odpovedIszr.ObjectResults)
                     {
                         if (unknownObject is RobVypisVyuzitiPoskytnutiResponseType)
                         {
@@ -470,7 +470,7 @@ namespace Telvovio.SzrRob.Server
                 sluzba.SetCallLogConfig(this.m_iszrCallLogConfig);
                 zadost.Zadost = new IszrAsyncOdpovedZFrontyTypeZadost();
                 zadost.Zadost.IszrAsyncOdpovedZFrontyData = new IszrAsyncOdpovedZFrontyTypeZadostIszrAsyncOdpovedZFrontyData();
-                zadost.Zadost.IszrAsyncOdpovedZFrontyData.IszrZadostId = (string)iszrZadostId;
+                zadost.Zadost.IszrAsyncOdpovedZFrontyData.IszrZadostId = iszrZadostId;
                 odpoved = sluzba.IszrAsyncOdpovedZFrontyParsed(zadost);
                 return odpoved;
             }
