@@ -51,21 +51,21 @@ namespace Telvovio.SzrRob.Server
 				}
 
 				IszrReklamujUdajeRobResponseType response = new IszrReklamujUdajeRobResponseType();
-				Dictionary<ParametryAsyncUlozeni, GString> m_param;
+				Dictionary<ParametryAsyncUlozeni, GString> param;
 				if (paramAsync != null)
 				{
 					// The caller's dictionary is copied, so the Add below never changes it. If the
 					// caller already supplied KodStavuReklamace, Add throws ArgumentException,
 					// which reaches the caller wrapped in GException.
-					m_param = new Dictionary<ParametryAsyncUlozeni, GString>(paramAsync);
+					param = new Dictionary<ParametryAsyncUlozeni, GString>(paramAsync);
 				}
 				else
 				{
-					m_param = new Dictionary<ParametryAsyncUlozeni, GString>();
+					param = new Dictionary<ParametryAsyncUlozeni, GString>();
 				}
 
 				// E-62 Souhlas s reklamovaným zápisem byl předán poskytovateli.
-				m_param.Add(ParametryAsyncUlozeni.KodStavuReklamace, new GString("E62"));	// počáteční nastavení, vystyuduje se s novým kódem
+				param.Add(ParametryAsyncUlozeni.KodStavuReklamace, new GString("E62"));	// počáteční nastavení, vystyuduje se s novým kódem
 
 				response = ReklamujUdajeRobIszr(aifo, popisReklamace, zduvodneni, navrhovaneHodnoty);
 				m_sErrInfoTxt = response.OdpovedInfo.Status.VysledekKod.ToString();
@@ -73,7 +73,7 @@ namespace Telvovio.SzrRob.Server
 				{
 					case VysledekKodType.OK:
 						RobUlozReklamaceUdajuRequest(aifo, popisReklamace, zduvodneni, navrhovaneHodnoty, response.OdpovedInfo, true);
-						RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), new GInt16(-1), m_param, true);
+						RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), new GInt16(-1), param, true);
 						break;
 				}
 

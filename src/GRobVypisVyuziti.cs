@@ -46,51 +46,51 @@ namespace Telvovio.SzrRob.Server
 			
 			RobVypisVyuzitiPoskytnutiResponseType response = new RobVypisVyuzitiPoskytnutiResponseType();
 			// na základě návratové hodnoty bude nastaven příznak úspěšného uložení požadavku
-			Dictionary<ParametryAsyncUlozeni, GString> m_param;
+			Dictionary<ParametryAsyncUlozeni, GString> param;
 			if (paramAsync != null)
 			{
 				// The copy keeps the caller's dictionary unchanged. A KodStavuReklamace key
 				// already in paramAsync makes Add throw, wrapped as 25600043.
-				m_param = new Dictionary<ParametryAsyncUlozeni, GString>(paramAsync);
+				param = new Dictionary<ParametryAsyncUlozeni, GString>(paramAsync);
 			}
 			else
 			{
-				m_param = new Dictionary<ParametryAsyncUlozeni, GString>();
+				param = new Dictionary<ParametryAsyncUlozeni, GString>();
 			}
 			
 			// E154 is the initial state code handed to RobUlozAsyncOdpoved on success.
-			m_param.Add(ParametryAsyncUlozeni.KodStavuReklamace, new GString("E154"));	// počáteční nastavení, vystyuduje se s novým kódem
-			DateTime m_Od;
-			DateTime m_Do;
+			param.Add(ParametryAsyncUlozeni.KodStavuReklamace, new GString("E154"));	// počáteční nastavení, vystyuduje se s novým kódem
+			DateTime obdobiOd;
+			DateTime obdobiDo;
 			// The current time is read once, so both default ends come from the same instant. For
 			// example, a call at 10:30:15 with no bounds asks for 10:30:15 on the same day a year
 			// earlier up to 10:30:15 today; on 29 February, from 28 February a year earlier.
-			GDateTime tmpDT = new GDateTime(DateTime.Now);
+			GDateTime nyni = new GDateTime(DateTime.Now);
 			if (casOd == null)
 			{
-				m_Od = new DateTime(	tmpDT.Year - 1, 
-								(int)tmpDT.Month, 
-								Math.Min((int)tmpDT.Day, DateTime.DaysInMonth(tmpDT.Year - 1, (int)tmpDT.Month)), 
-								(int)tmpDT.Hour,
-								(int)tmpDT.Minute,
-								(int)tmpDT.Second);
+				obdobiOd = new DateTime(	nyni.Year - 1, 
+								(int)nyni.Month, 
+								Math.Min((int)nyni.Day, DateTime.DaysInMonth(nyni.Year - 1, (int)nyni.Month)), 
+								(int)nyni.Hour,
+								(int)nyni.Minute,
+								(int)nyni.Second);
 			}
 			else
 			{
-				m_Od = casOd.Value;
+				obdobiOd = casOd.Value;
 			}
 			if (casDo == null)
 			{
-				m_Do = (DateTime)tmpDT;
+				obdobiDo = (DateTime)nyni;
 			}
 			else
 			{
-				m_Do = casDo.Value;
+				obdobiDo = casDo.Value;
 			}
 
 			response = RobVypisVyuzitiIszr(	aifo,
-												m_Od,
-												m_Do);
+												obdobiOd,
+												obdobiDo);
 
 
 			// Only an OK result is saved, both as the request record and as the async answer. Any
@@ -100,11 +100,11 @@ namespace Telvovio.SzrRob.Server
 				case VysledekKodType.OK:
 					m_sErrInfoTxt = response.OdpovedInfo.Status.VysledekKod.ToString();
 					RobUlozVypisVyuzitiRequest	(	aifo,
-													new GDateTime(m_Od),
-													new GDateTime(m_Do),
+													new GDateTime(obdobiOd),
+													new GDateTime(obdobiDo),
 													response.OdpovedInfo,
 													true);
-					RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), new GInt16(-1),  m_param, true);
+					RobUlozAsyncOdpoved(response.OdpovedInfo.IszrZadostId, response.OdpovedInfo, new GInt16(10), new GInt16(-1),  param, true);
 					break;
 				default:
 					// The error text is the result code, then each detail's subcode and
