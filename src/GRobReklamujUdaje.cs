@@ -113,7 +113,7 @@ namespace Telvovio.SzrRob.Server
 				// aifo must be Base64 text. Otherwise FromBase64String throws FormatException,
 				// wrapped as GException 25600054. Local AIFO 1 stands for this global AIFO inside
 				// the request.
-				request.MapaAifo.Items = new PrevodAifoType[] { new PrevodAifoType() { LokalniAifo = new LokalniAifoType() { Value = 1 }, GlobalniAifo = Convert.FromBase64String((string)aifo) } };
+				request.MapaAifo.Items = new PrevodAifoType[] { new PrevodAifoType() { LokalniAifo = new LokalniAifoType() { Value = 1 }, GlobalniAifo = Convert.FromBase64String(aifo) } };
 				request.MapaAifo.nacistData = true;
 				request.MapaAifo.nacistDataSpecified = true;
 				
@@ -124,8 +124,8 @@ namespace Telvovio.SzrRob.Server
 				request.Zadost.IszrReklamujUdajeRobData = new IszrReklamujUdajeRobDataType1();
 				// Only the public method checks its inputs, and it does not check zduvodneni. A
 				// null value throws here and is wrapped as 25600054.
-				request.Zadost.IszrReklamujUdajeRobData.PopisReklamace = ((object)popisReklamace).ToString();
-				request.Zadost.IszrReklamujUdajeRobData.Zduvodneni = ((object)zduvodneni).ToString();
+				request.Zadost.IszrReklamujUdajeRobData.PopisReklamace = popisReklamace.ToString();
+				request.Zadost.IszrReklamujUdajeRobData.Zduvodneni = zduvodneni.ToString();
 
 
 

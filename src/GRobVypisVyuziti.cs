@@ -69,11 +69,11 @@ namespace Telvovio.SzrRob.Server
 			if (casOd == null)
 			{
 				obdobiOd = new DateTime(	nyni.Year - 1, 
-								(int)nyni.Month, 
-								Math.Min((int)nyni.Day, DateTime.DaysInMonth(nyni.Year - 1, (int)nyni.Month)), 
-								(int)nyni.Hour,
-								(int)nyni.Minute,
-								(int)nyni.Second);
+								nyni.Month, 
+								Math.Min(nyni.Day, DateTime.DaysInMonth(nyni.Year - 1, nyni.Month)), 
+								nyni.Hour,
+								nyni.Minute,
+								nyni.Second);
 			}
 			else
 			{
@@ -160,7 +160,7 @@ namespace Telvovio.SzrRob.Server
 				request.MapaAifo = new MapaAifoType();
 				// A non-Base64 aifo throws FormatException here, wrapped as 25600044 and then as
 				// 25600043.
-				request.MapaAifo.Items = new PrevodAifoType[] { new PrevodAifoType() { LokalniAifo = new LokalniAifoType() { Value = 1 }, GlobalniAifo = Convert.FromBase64String((string)aifo) } };
+				request.MapaAifo.Items = new PrevodAifoType[] { new PrevodAifoType() { LokalniAifo = new LokalniAifoType() { Value = 1 }, GlobalniAifo = Convert.FromBase64String(aifo) } };
 				request.MapaAifo.nacistData = true;
 				request.MapaAifo.nacistDataSpecified = true;
 
