@@ -46,7 +46,7 @@ namespace Telvovio.SzrRob.Server
 				oNewParamAsync.TryGetValue(ParametryAsyncUlozeni.pauAppEvnId, out sAppEvnId);
 
 				//Odeslání na IXS SZR
-				oRobOdpoved = this.RobCtiIszr(parametry, (string)sAppEvnId);
+				oRobOdpoved = this.RobCtiIszr(parametry, sAppEvnId);
 
 				if (oRobOdpoved.OdpovedInfo != null)
 				{
@@ -400,8 +400,8 @@ namespace Telvovio.SzrRob.Server
 
 			try
 			{
-				((GIszrWsAppLogic)oIszrWs).SetConfig(m_iszrConfig);
-				((GIszrWsAppLogic)oIszrWs).SetCallLogConfig(m_iszrCallLogConfig);
+				oIszrWs.SetConfig(m_iszrConfig);
+				oIszrWs.SetCallLogConfig(m_iszrCallLogConfig);
 
 				// SeznamUdaju is always overwritten with the checked list, even when the caller
 				// supplied AutorizaceInfo with its own value.
@@ -448,14 +448,14 @@ namespace Telvovio.SzrRob.Server
 
 				GString sSeznamUdaju = GString.Null;
 
-				if (CheckExistKtgEvn((GInt32)iKtgEvn))
+				if (CheckExistKtgEvn(iKtgEvn))
 				{
 					string sZadost = GSzrRobUtils.FormatRobCtiPodleUdajuTypeZadost(parametry.Zadost);
 					// Each protocol value is cut to 254 characters before it is written.
-					sZadost = (string)GString.Left(sZadost, 254);
+					sZadost = GString.Left(sZadost, 254);
 
 					string sZadostInfo = GSzrRobUtils.FormatZadostInfo(parametry.ZadostInfo);
-					sZadostInfo = (string)GString.Left(sZadostInfo, 254);
+					sZadostInfo = GString.Left(sZadostInfo, 254);
 
 					string sVysledek = "";
 					string sStatus = "";
@@ -464,10 +464,10 @@ namespace Telvovio.SzrRob.Server
 					if ((oRobOdpoved != null) && (oRobOdpoved.RobOdpoved != null))
 					{
 						sVysledek = GSzrRobUtils.FormatRobCtiPodleUdajuDataResponseType(oRobOdpoved.RobOdpoved.RobCtiPodleUdajuDataResponse);
-						sVysledek = (string)GString.Left(sVysledek, 254);
+						sVysledek = GString.Left(sVysledek, 254);
 
 						sStatus = GSzrRobUtils.FormatStatusType(oRobOdpoved.OdpovedInfo.Status);
-						sStatus = (string)GString.Left(sStatus, 254);
+						sStatus = GString.Left(sStatus, 254);
 					}
 
 					List<GTransactionProtocolItem> oProtokol = new List<GTransactionProtocolItem>
@@ -490,7 +490,7 @@ namespace Telvovio.SzrRob.Server
 					if (sErr != "")
 					{
 						iVaznostEvn = new GInt16(-1);
-						sErr = (string)GString.Left(sErr, 254);
+						sErr = GString.Left(sErr, 254);
 						oProtokol.Add(new GTransactionProtocolItem("RobCtiAifoIszr.chyba", "RobCtiAifoIszr.chyba", sErr, sErr, 1));
 					}
 
@@ -498,7 +498,7 @@ namespace Telvovio.SzrRob.Server
 					oTxtProtokolServer.Write(
 						"Esu.ginsesu.overeni_v_szr_rob",				//proj
 						sEvnPopis,							//popis
-						(GInt32)iKtgEvn,					//ktg_evn
+						iKtgEvn,							//ktg_evn
 						new GInt16(0).Value,				//nepovinna
 						iVaznostEvn,						//vaznost
 						new GInt16(170).Value,				//kanal
@@ -597,8 +597,8 @@ namespace Telvovio.SzrRob.Server
 
 
 				GIszrRobCtiPodleUdaju2 oIszrWs = new GIszrRobCtiPodleUdaju2();
-				((GIszrWsAppLogic)oIszrWs).SetConfig(m_iszrConfig);
-				((GIszrWsAppLogic)oIszrWs).SetCallLogConfig(m_iszrCallLogConfig);
+				oIszrWs.SetConfig(m_iszrConfig);
+				oIszrWs.SetCallLogConfig(m_iszrCallLogConfig);
 
 				GString szrWsSeznamUdaju = NactiAZkontrolujSeznamUdaju();
 				if (parametry.AutorizaceInfo == null)
