@@ -585,15 +585,15 @@ namespace Telvovio.SzrRob.Server
         {
             // The new instance is replaced below, so only the returned person data is saved.
             RobCtiPodleUdajuDataResponseTypeOsoba osobaData = new RobCtiPodleUdajuDataResponseTypeOsoba();
-            GInt16 lSkodaoNo = new GInt16(10);
+            GInt16 stavAifo = new GInt16(10);
 
             //ziskani dat z requestu
             osobaData = VratRobCtiPodleUdajuOsoba(parametry.RobOdpoved.RobCtiAifoDataResponse);
             // The same person is written twice, to szrsrob and then to szrlrob. Items[0] is taken
             // to be the single mapping sent in the request. Any failure rolls back under error
             // 25600007.
-            RobUlozOsobu(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), osobaData, parametry.OdpovedInfo, new GString("szrsrob"), lSkodaoNo.Value, false);
-            RobUlozOsobu(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), osobaData, parametry.OdpovedInfo, new GString("szrlrob"), lSkodaoNo.Value, false);
+            RobUlozOsobu(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), osobaData, parametry.OdpovedInfo, new GString("szrsrob"), stavAifo.Value, false);
+            RobUlozOsobu(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), osobaData, parametry.OdpovedInfo, new GString("szrlrob"), stavAifo.Value, false);
         }
         #endregion
 
@@ -671,14 +671,14 @@ namespace Telvovio.SzrRob.Server
         private void Trans_Commit_RobUlozOsobuAifo2(RobCtiAifo2ResponseType parametry)
         {
             RobCtiPodleUdajuDataResponseTypeOsoba osobaData = new RobCtiPodleUdajuDataResponseTypeOsoba();
-            GInt16 lSkodaoNo = new GInt16(10);
+            GInt16 stavAifo = new GInt16(10);
 
             //ziskani dat z requestu
             osobaData = VratRobCtiPodleUdajuOsoba(parametry.RobOdpoved.RobCtiAifo2DataResponse);
             // The person is written to szrsrob and then to szrlrob, taking Items[0] as the AIFO
             // that was sent.
-            RobUlozOsobu(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), osobaData, parametry.OdpovedInfo, new GString("szrsrob"), lSkodaoNo.Value, false);
-            RobUlozOsobu(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), osobaData, parametry.OdpovedInfo, new GString("szrlrob"), lSkodaoNo.Value, false);
+            RobUlozOsobu(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), osobaData, parametry.OdpovedInfo, new GString("szrsrob"), stavAifo.Value, false);
+            RobUlozOsobu(Convert.ToBase64String(parametry.MapaAifo.Items[0].GlobalniAifo), osobaData, parametry.OdpovedInfo, new GString("szrlrob"), stavAifo.Value, false);
         }
 
 

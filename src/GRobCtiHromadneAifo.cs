@@ -192,7 +192,7 @@ namespace Telvovio.SzrRob.Server
 		private void Trans_Commit_RobUlozOsobyHromadneAifo(Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType parametry)
 		{
 			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType osoby = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifoDataResponse);
-			GInt16 aplikace = new GInt16(10);
+			GInt16 stavAifo = new GInt16(10);
 			Dictionary<int, string> aifoMap = new Dictionary<int, string>();
 			for (int i = 0; i < parametry.MapaAifo.Items.Length; i++)
 			{
@@ -202,8 +202,8 @@ namespace Telvovio.SzrRob.Server
 			{
 				if (parametry.MapaAifo != null)
 				{
-					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrsrob"), aplikace.Value, false);
-					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrlrob"), aplikace.Value, false);
+					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrsrob"), stavAifo.Value, false);
+					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrlrob"), stavAifo.Value, false);
 				}
 			}
 		}
@@ -263,7 +263,7 @@ namespace Telvovio.SzrRob.Server
 		private void Trans_Commit_RobUlozOsobyHromadneAifo2(Telvovio.Iszr.Interface.RobCtiHromadneAifo2ResponseType parametry)
 		{
 			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType osoby = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifo2DataResponse);
-			GInt16 aplikace = new GInt16(10);
+			GInt16 stavAifo = new GInt16(10);
 			Dictionary<int, string> aifoMap = new Dictionary<int, string>();
 			for (int i = 0; i < parametry.MapaAifo.Items.Length; i++)
 			{
@@ -273,8 +273,8 @@ namespace Telvovio.SzrRob.Server
 			{
 				if (parametry.MapaAifo != null)
 				{
-					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrsrob"), aplikace.Value, false);
-					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrlrob"), aplikace.Value, false);
+					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrsrob"), stavAifo.Value, false);
+					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrlrob"), stavAifo.Value, false);
 				}
 			}
 		}
