@@ -507,7 +507,7 @@ namespace Telvovio.SzrRob.Server
                 {
                     var szadost = GSzrRobUtils.RobCtiAifoData(parametry.Zadost);
                     // Logged values are cut to 254 characters.
-                    szadost = GString.Left(szadost, (ushort)254);
+                    szadost = GString.Left(szadost, 254);
 
                     var sOdpovedNetId = GSzrRobUtils.FormatZadostInfo(parametry.ZadostInfo);
                     sOdpovedNetId = GString.Left(sOdpovedNetId, 254);
@@ -519,7 +519,7 @@ namespace Telvovio.SzrRob.Server
                     if (response?.RobOdpoved != null)
                     {
                         sOdpovedData = GSzrRobUtils.FormatRobCtiAifoDataResponseType(response.RobOdpoved.RobCtiAifoDataResponse);
-                        sOdpovedData = GString.Left(sOdpovedData, (ushort)254);
+                        sOdpovedData = GString.Left(sOdpovedData, 254);
                         sOdpovedStatus = GSzrRobUtils.FormatStatusType(response.OdpovedInfo.Status);
                         sOdpovedStatus = GString.Left(sOdpovedStatus, 254);
                     }
