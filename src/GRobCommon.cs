@@ -1571,75 +1571,75 @@ namespace Telvovio.SzrRob.Server
 
             // Each proposed value is written only when present, so columns for values not proposed
             // stay null in the inserted row.
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).AdresaPobytu != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.AdresaPobytu != null)
             {
-                inBuild.Add("adresni_misto_kod", (GDbType)new GInt32(((AdresaPobytuType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).AdresaPobytu).Value));
+                inBuild.Add("adresni_misto_kod", (GDbType)new GInt32(navrhovaneHodnoty.RobZmenObyvateleData.AdresaPobytu.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatovaSchranka?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DatovaSchranka?.Value != null)
             {
-                inBuild.Add("id_ds", (GDbType)new GString(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatovaSchranka.Value));
+                inBuild.Add("id_ds", (GDbType)new GString(navrhovaneHodnoty.RobZmenObyvateleData.DatovaSchranka.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumNarozeni?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DatumNarozeni?.Value != null)
             {
-                inBuild.Add("datum_narozeni", (GDbType)new GDate(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumNarozeni.Value));
+                inBuild.Add("datum_narozeni", (GDbType)new GDate(navrhovaneHodnoty.RobZmenObyvateleData.DatumNarozeni.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumUmrti?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DatumUmrti?.Value != null)
             {
-                inBuild.Add("datum_umrti", (GDbType)new GDate(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumUmrti.Value));
+                inBuild.Add("datum_umrti", (GDbType)new GDate(navrhovaneHodnoty.RobZmenObyvateleData.DatumUmrti.Value));
 
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumPravniMociUmrti?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DatumPravniMociUmrti?.Value != null)
             {
-                inBuild.Add("dat_prav_moc_umrti", (GDbType)new GDate(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumPravniMociUmrti.Value));
+                inBuild.Add("dat_prav_moc_umrti", (GDbType)new GDate(navrhovaneHodnoty.RobZmenObyvateleData.DatumPravniMociUmrti.Value));
 
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Jmeno?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Jmeno?.Value != null)
             {
-                inBuild.Add("jmeno", (GDbType)new GString(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Jmeno.Value));
+                inBuild.Add("jmeno", (GDbType)new GString(navrhovaneHodnoty.RobZmenObyvateleData.Jmeno.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Prijmeni?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Prijmeni?.Value != null)
             {
-                inBuild.Add("prijmeni", (GDbType)new GString(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Prijmeni.Value));
+                inBuild.Add("prijmeni", (GDbType)new GString(navrhovaneHodnoty.RobZmenObyvateleData.Prijmeni.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa != null)
             {
-                inBuild.Add("doruc_adr_cr", (GDbType)new GInt32(((DorucovaciAdresaType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa).AdresaCr));
+                inBuild.Add("doruc_adr_cr", (GDbType)new GInt32(navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa.AdresaCr));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa != null && ((DorucovaciAdresaType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa).AdresaOstatni != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa != null && navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa.AdresaOstatni != null)
             {
-                inBuild.Add("doruc_adr_ostatni", (GDbType)new GString(((DorucovaciAdresaType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa).AdresaOstatni));
+                inBuild.Add("doruc_adr_ostatni", (GDbType)new GString(navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa.AdresaOstatni));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni != null)
             {
                 // A place of birth is either a domestic code or a foreign place with a state code.
                 // Any other item type writes neither.
-                if (((MistoNarozeniType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni).Item is MistoCrType)
+                if (navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni.Item is MistoCrType)
                 {
-                    MistoCrType mistoNarozeni = (MistoCrType)((MistoNarozeniType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni).Item;
+                    MistoCrType mistoNarozeni = (MistoCrType)navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni.Item;
                     inBuild.Add("misto_naroz_cr", (GDbType)new GInt32(mistoNarozeni.Value));
                 }
                 else
                 {
-                    if (((MistoNarozeniType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni).Item is MistoSvetType)
+                    if (navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni.Item is MistoSvetType)
                     {
-                        MistoSvetType mistoNarozeniSvet = (MistoSvetType)((MistoNarozeniType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni).Item;
+                        MistoSvetType mistoNarozeniSvet = (MistoSvetType)navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni.Item;
                         inBuild.Add("misto_naroz_svet", (GDbType)new GString(mistoNarozeniSvet.MistoSvet));
                         inBuild.Add("stat_kod_naroz", (GDbType)new GInt16(mistoNarozeniSvet.Stat));
                     }
                 }
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti != null)
             {
-                if (((MistoUmrtiType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti).Item is MistoCrType)
+                if (navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti.Item is MistoCrType)
                 {
-                    MistoCrType mistoUmrti = (MistoCrType)((MistoUmrtiType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti).Item;
+                    MistoCrType mistoUmrti = (MistoCrType)navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti.Item;
                     inBuild.Add("misto_umrti_cr", (GDbType)new GInt32(mistoUmrti.Value));
                 }
                 else
                 {
-                    if (((MistoUmrtiType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti).Item is MistoSvetType)
+                    if (navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti.Item is MistoSvetType)
                     {
-                        MistoSvetType mistoUmrtiSvet = (MistoSvetType)((MistoUmrtiType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti).Item;
+                        MistoSvetType mistoUmrtiSvet = (MistoSvetType)navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti.Item;
                         inBuild.Add("misto_umrti_svet", (GDbType)new GString(mistoUmrtiSvet.MistoSvet));
                         inBuild.Add("stat_kod_umrti", (GDbType)new GInt16(mistoUmrtiSvet.Stat));
                     }
@@ -1653,7 +1653,7 @@ namespace Telvovio.SzrRob.Server
 
             // The child rows are written only when the proposal contains documents or
             // citizenships.
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Doklady != null || ((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Obcanstvi != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Doklady != null || navrhovaneHodnoty.RobZmenObyvateleData.Obcanstvi != null)
             {
                 RobUlozReklamaceUdajuDoklObanRequest(agendaZadostId, navrhovaneHodnoty);
             }
@@ -1672,9 +1672,9 @@ namespace Telvovio.SzrRob.Server
             // are processed here in this order.
             Int32 poradoveCislo = 0;
 
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Obcanstvi != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Obcanstvi != null)
             {
-                foreach (ObcanstviZmenaStavType obcanstvi in ((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Obcanstvi)
+                foreach (ObcanstviZmenaStavType obcanstvi in navrhovaneHodnoty.RobZmenObyvateleData.Obcanstvi)
                 {
                     poradoveCislo++;
 
@@ -1701,9 +1701,9 @@ namespace Telvovio.SzrRob.Server
                 }
             }
 
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Doklady != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Doklady != null)
             {
-                foreach (DokladZmenaStavType doklad in ((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Doklady)
+                foreach (DokladZmenaStavType doklad in navrhovaneHodnoty.RobZmenObyvateleData.Doklady)
                 {
                     poradoveCislo++;
 
