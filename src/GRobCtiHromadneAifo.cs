@@ -292,7 +292,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				// Transakce je rozloena ? Pokud ano,j e treba zajistit novy kontext
+				// Transakce je rozložena ? Pokud ano, je treba zajistit novy kontext
 				if (newTransaction)
 				{
 					ReinitServerContext();
@@ -321,7 +321,7 @@ namespace Telvovio.SzrRob.Server
 			}
 			finally
 			{
-				// Transakce je rozloena ? Pokud ano, je treba uvolnit aktualni spojeni do DB
+				// Transakce je rozložena ? Pokud ano, je treba uvolnit aktualni spojeni do DB
 				if (newTransaction)
 				{
 					CondDbDisconnect();
@@ -342,7 +342,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				// Transakce je rozloena ? Pokud ano,j e treba zajistit novy kontext
+				// Transakce je rozložena ? Pokud ano, je treba zajistit novy kontext
 				if (newTransaction)
 				{
 					ReinitServerContext();
@@ -371,7 +371,7 @@ namespace Telvovio.SzrRob.Server
 			}
 			finally
 			{
-				// Transakce je rozloena ? Pokud ano, je treba uvolnit aktualni spojeni do DB
+				// Transakce je rozložena ? Pokud ano, je treba uvolnit aktualni spojeni do DB
 				if (newTransaction)
 				{
 					CondDbDisconnect();
