@@ -292,10 +292,7 @@ namespace Telvovio.SzrRob.Server
         public GString Trans_VratSeznamUdajuDleRole(GString agenda, GString role)
         {
             GSzrCommon common = new GSzrCommon();
-            GString vysledekMetody = new GString(254);
-            // The GString made above is replaced by this result, so its length of 254 has no
-            // effect on what is returned.
-            vysledekMetody = common.VratSeznamUdajuDleRole(agenda, role, false);
+            GString vysledekMetody = common.VratSeznamUdajuDleRole(agenda, role, false);
             return vysledekMetody;
         }
 

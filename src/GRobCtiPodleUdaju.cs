@@ -593,9 +593,6 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				RobCtiPodleUdaju2ResponseType oRobOdpoved = new RobCtiPodleUdaju2ResponseType();
-
-
 				GIszrRobCtiPodleUdaju2 oIszrWs = new GIszrRobCtiPodleUdaju2();
 				oIszrWs.SetConfig(m_iszrConfig);
 				oIszrWs.SetCallLogConfig(m_iszrCallLogConfig);
