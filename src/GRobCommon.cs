@@ -199,7 +199,7 @@ namespace Telvovio.SzrRob.Server
                 // STAV ADR POBYTU 
                 if (osoba.AdresaPobytu != null)
                 {
-                    AdresniMstoKod = new GInt32(((AdresaPobytuType)osoba.AdresaPobytu).Value);
+                    AdresniMstoKod = new GInt32(osoba.AdresaPobytu.Value);
                     StavAdrPobytu = VratStavTypeIszr(osoba.AdresaPobytu.stav);
                     if (osoba.AdresaPobytu.zmenaCasSpecified)
                     {
@@ -207,9 +207,9 @@ namespace Telvovio.SzrRob.Server
                     }
                     // The office-address flag is 1 only when it is both specified and true.
                     // Otherwise it stays 0.
-                    if (((AdresaPobytuType)osoba.AdresaPobytu).adresaUraduSpecified && ((AdresaPobytuType)osoba.AdresaPobytu).adresaUradu == true)
+                    if (osoba.AdresaPobytu.adresaUraduSpecified && osoba.AdresaPobytu.adresaUradu == true)
                     {
-                        adresaUradu = (GInt16)1;
+                        adresaUradu = 1;
                     }
                 }
 
@@ -282,8 +282,8 @@ namespace Telvovio.SzrRob.Server
                 if (osoba.DorucovaciAdresa != null)
                 {
                     // STAV DORUČOVACÍ ADRESY
-                    DorucAdrCr = new GInt32(((DorucovaciAdresaType)osoba.DorucovaciAdresa).AdresaCr);
-                    DorucAdrOstatni = new GString(((DorucovaciAdresaType)osoba.DorucovaciAdresa).AdresaOstatni);
+                    DorucAdrCr = new GInt32(osoba.DorucovaciAdresa.AdresaCr);
+                    DorucAdrOstatni = new GString(osoba.DorucovaciAdresa.AdresaOstatni);
                     StavDorucAdr_ = VratStavTypeIszr(osoba.DorucovaciAdresa.stav);
                     if (osoba.DorucovaciAdresa.zmenaCasSpecified)
                     {
@@ -294,23 +294,23 @@ namespace Telvovio.SzrRob.Server
                 // STAV MÍSTA NAROZENÍ
                 if (osoba.MistoNarozeni != null)
                 {
-                    if (((MistoNarozeniType)osoba.MistoNarozeni).Item is MistoCrType)
+                    if (osoba.MistoNarozeni.Item is MistoCrType)
                     {
-                        MistoCrType mistoNarozeniCr = (MistoCrType)((MistoNarozeniType)osoba.MistoNarozeni).Item;
+                        MistoCrType mistoNarozeniCr = (MistoCrType)osoba.MistoNarozeni.Item;
 
                         MistoNarozeniCr = new GInt32(mistoNarozeniCr.Value);
                         // The municipality flag is set only for a domestic place that explicitly
                         // says so. Foreign places leave it 0.
                         if (mistoNarozeniCr.obecSpecified && mistoNarozeniCr.obec == true)
                         {
-                            MistoNaroz = (GInt16)1;
+                            MistoNaroz = 1;
                         }
                     }
                     else
                     {
-                        if (((MistoNarozeniType)osoba.MistoNarozeni).Item is MistoSvetType)
+                        if (osoba.MistoNarozeni.Item is MistoSvetType)
                         {
-                            MistoSvetType mistoNarozeniSvet = (MistoSvetType)((MistoNarozeniType)osoba.MistoNarozeni).Item;
+                            MistoSvetType mistoNarozeniSvet = (MistoSvetType)osoba.MistoNarozeni.Item;
 
                             MistoNarozeniSvet = new GString(mistoNarozeniSvet.MistoSvet);
                             MistoNarozeniStat = new GInt16(mistoNarozeniSvet.Stat);
@@ -327,22 +327,22 @@ namespace Telvovio.SzrRob.Server
                 // STAV MÍSTA ÚMRTÍ
                 if (osoba.MistoUmrti != null)
                 {
-                    if (((MistoUmrtiType)osoba.MistoUmrti).Item is MistoCrType)
+                    if (osoba.MistoUmrti.Item is MistoCrType)
                     {
-                        MistoCrType mistoUmrtiCr = (MistoCrType)((MistoUmrtiType)osoba.MistoUmrti).Item;
+                        MistoCrType mistoUmrtiCr = (MistoCrType)osoba.MistoUmrti.Item;
 
                         MistoUmrtiCr = new GInt32(mistoUmrtiCr.Value);
                         if (mistoUmrtiCr.obecSpecified && mistoUmrtiCr.obec == true)
                         {
-                            MistoUmrt = (GInt16)1;
+                            MistoUmrt = 1;
                         }
 
                     }
                     else
                     {
-                        if (((MistoUmrtiType)osoba.MistoUmrti).Item is MistoSvetType)
+                        if (osoba.MistoUmrti.Item is MistoSvetType)
                         {
-                            MistoSvetType mistoUmrtiSvet = (MistoSvetType)((MistoUmrtiType)osoba.MistoUmrti).Item;
+                            MistoSvetType mistoUmrtiSvet = (MistoSvetType)osoba.MistoUmrti.Item;
 
                             MistoUmrtiSvet = new GString(mistoUmrtiSvet.MistoSvet);
                             MistoUmrtiStat = new GInt16(mistoUmrtiSvet.Stat);
@@ -368,8 +368,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.OmezeniSvepravnosti != null)
                 {
-                    // The enum value is narrowed through Int32 to Int16, so codes must fit Int16.
-                    OmezeniSvp = new GInt16((short)(Int32)osoba.OmezeniSvepravnosti.Value);
+                    OmezeniSvp = new GInt16(osoba.OmezeniSvepravnosti.Value);
                     StavOmezeniSvp_ = VratStavTypeIszr(osoba.OmezeniSvepravnosti.stav);
                     if (osoba.OmezeniSvepravnosti.zmenaCasSpecified)
                     {
@@ -379,7 +378,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.RodinnyStavPartnerstvi != null)
                 {
-                    RodParStav = new GInt16((short)(Int32)osoba.RodinnyStavPartnerstvi.Value);
+                    RodParStav = new GInt16(osoba.RodinnyStavPartnerstvi.Value);
                     StavRodParStav_ = VratStavTypeIszr(osoba.RodinnyStavPartnerstvi.stav);
                     if (osoba.RodinnyStavPartnerstvi.zmenaCasSpecified)
                     {
@@ -389,7 +388,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.Pohlavi != null)
                 {
-                    Pohlavi = new GInt16((short)(Int32)osoba.Pohlavi.Value);
+                    Pohlavi = new GInt16(osoba.Pohlavi.Value);
                     StavPohlavi_ = VratStavTypeIszr(osoba.Pohlavi.stav);
                     if (osoba.Pohlavi.zmenaCasSpecified)
                     {
@@ -491,11 +490,11 @@ namespace Telvovio.SzrRob.Server
                             // The enum is cast straight to its numeric value here, whereas the
                             // database writer maps it through VratStavTypeIszr, so the two stores
                             // may hold different codes for the same status.
-                            Stav = new GInt16((short)(Int32)doklad.stav);
+                            Stav = new GInt16((short)doklad.stav);
                         }
 
                         doklady.AddSzrsdokRow(aifo, Doklad_Druh,
-                            Doklad_Cislo, Zmena_cas, Stav, (GDateTime)odpovedInfo.CasOdpovedi);
+                            Doklad_Cislo, Zmena_cas, Stav, odpovedInfo.CasOdpovedi);
                     }
                 }
                 
@@ -537,10 +536,10 @@ namespace Telvovio.SzrRob.Server
                         {
                             // Raw enum value, as in the document table. The database path converts
                             // through VratStavTypeIszr instead.
-                            Stav = new GInt16((short)(Int32)obcan.stav);
+                            Stav = new GInt16((short)obcan.stav);
                         }
 
-                        obcanstvi.AddSzrsoboRow(aifo, Stat_kod, Zmena_cas, Stav, (GDateTime)odpovedInfo.CasOdpovedi);
+                        obcanstvi.AddSzrsoboRow(aifo, Stat_kod, Zmena_cas, Stav, odpovedInfo.CasOdpovedi);
                     }
                 }
 
@@ -577,7 +576,7 @@ namespace Telvovio.SzrRob.Server
                         {
                             //*************Při validaci xml schématu -Seriove_cislo prvek je type xs:long */
                             Int64 intCer = (Int64)objCer;
-                            seriove_cislo = (GInt64)intCer;
+                            seriove_cislo = intCer;
                         }
                         else
                         {
@@ -593,17 +592,17 @@ namespace Telvovio.SzrRob.Server
                                 // Arrays shorter than 8 bytes throw, and longer ones are cut to
                                 // their first 8 bytes. An item that is neither form keeps the
                                 // previous value, 0 for the first certificate.
-                                seriove_cislo = (GInt64)BitConverter.ToInt64(bytCer, 0);
+                                seriove_cislo = BitConverter.ToInt64(bytCer, 0);
                             }
 
                         }
 
                         if (certifikat.Vydavatel != null)
                         {
-                            vydavatel = (GString)certifikat.Vydavatel;
+                            vydavatel = certifikat.Vydavatel;
                         }
 
-                        platnost_do = (GDateTime)certifikat.PlatnostDo;
+                        platnost_do = certifikat.PlatnostDo;
 
                         // Each certificate starts without a revocation time; only a revoked one sets it.
                         odvolano_od = GDateTime.Null;
@@ -692,7 +691,7 @@ namespace Telvovio.SzrRob.Server
 
             if (osoba.AdresaPobytu != null)
             {
-                AdresniMstoKod = new GInt32(((AdresaPobytuType)osoba.AdresaPobytu).Value);
+                AdresniMstoKod = new GInt32(osoba.AdresaPobytu.Value);
                 // A status column is added only for items present in the reply, so on update the
                 // old status of a missing item stays. The value column itself is always written,
                 // as null.
@@ -703,9 +702,9 @@ namespace Telvovio.SzrRob.Server
                     ZmenaCasAdrPobytu = new GDateTime(osoba.AdresaPobytu.zmenaCas);
                 }
 
-                if (((AdresaPobytuType)osoba.AdresaPobytu).adresaUraduSpecified)
+                if (osoba.AdresaPobytu.adresaUraduSpecified)
                 {
-                    inBuild.Add("adresa_uradu", ((AdresaPobytuType)osoba.AdresaPobytu).adresaUradu == true ? (GInt16)1 : (GInt16)0);
+                    inBuild.Add("adresa_uradu", osoba.AdresaPobytu.adresaUradu == true ? (GInt16)1 : (GInt16)0);
                 }
             }
             else
@@ -783,8 +782,8 @@ namespace Telvovio.SzrRob.Server
 
             if (osoba.DorucovaciAdresa != null)
             {
-                DorucAdrCr = new GInt32(((DorucovaciAdresaType)osoba.DorucovaciAdresa).AdresaCr);
-                DorucAdrOstatni = new GString(((DorucovaciAdresaType)osoba.DorucovaciAdresa).AdresaOstatni);
+                DorucAdrCr = new GInt32(osoba.DorucovaciAdresa.AdresaCr);
+                DorucAdrOstatni = new GString(osoba.DorucovaciAdresa.AdresaOstatni);
                 inBuild.Add("stav_doruc_adr", (GDbType)VratStavTypeIszr(osoba.DorucovaciAdresa.stav));
 
                 if (osoba.DorucovaciAdresa.zmenaCasSpecified)
@@ -795,20 +794,20 @@ namespace Telvovio.SzrRob.Server
 
             if (osoba.MistoNarozeni != null)
             {
-                if (((MistoNarozeniType)osoba.MistoNarozeni).Item is MistoCrType)
+                if (osoba.MistoNarozeni.Item is MistoCrType)
                 {
-                    MistoCrType mistoNarozeni = (MistoCrType)((MistoNarozeniType)osoba.MistoNarozeni).Item;
+                    MistoCrType mistoNarozeni = (MistoCrType)osoba.MistoNarozeni.Item;
                     MistoNarozeniCr = new GInt32(mistoNarozeni.Value);
                     if (mistoNarozeni.obecSpecified && mistoNarozeni.obec == true)
                     {
-                        MistoNarozeniObec = (GInt16)1;
+                        MistoNarozeniObec = 1;
                     }
                 }
                 else
                 {
-                    if (((MistoNarozeniType)osoba.MistoNarozeni).Item is MistoSvetType)
+                    if (osoba.MistoNarozeni.Item is MistoSvetType)
                     {
-                        MistoSvetType mistoNarozeniSvet = (MistoSvetType)((MistoNarozeniType)osoba.MistoNarozeni).Item;
+                        MistoSvetType mistoNarozeniSvet = (MistoSvetType)osoba.MistoNarozeni.Item;
                         MistoNarozeniSvet = new GString(mistoNarozeniSvet.MistoSvet);
                         MistoNarozeniStat = new GInt16(mistoNarozeniSvet.Stat);
                     }
@@ -824,20 +823,20 @@ namespace Telvovio.SzrRob.Server
 
             if (osoba.MistoUmrti != null)
             {
-                if (((MistoUmrtiType)osoba.MistoUmrti).Item is MistoCrType)
+                if (osoba.MistoUmrti.Item is MistoCrType)
                 {
-                    MistoCrType mistoUmrti = (MistoCrType)((MistoUmrtiType)osoba.MistoUmrti).Item;
+                    MistoCrType mistoUmrti = (MistoCrType)osoba.MistoUmrti.Item;
                     MistoUmrtiCr = new GInt32(mistoUmrti.Value);
                     if (mistoUmrti.obecSpecified && mistoUmrti.obec == true)
                     {
-                        MistoUmrtiObec = (GInt16)1;
+                        MistoUmrtiObec = 1;
                     }
                 }
                 else
                 {
-                    if (((MistoUmrtiType)osoba.MistoUmrti).Item is MistoSvetType)
+                    if (osoba.MistoUmrti.Item is MistoSvetType)
                     {
-                        MistoSvetType mistoUmrtiSvet = (MistoSvetType)((MistoUmrtiType)osoba.MistoUmrti).Item;
+                        MistoSvetType mistoUmrtiSvet = (MistoSvetType)osoba.MistoUmrti.Item;
                         MistoUmrtiSvet = new GString(mistoUmrtiSvet.MistoSvet);
                         MistoUmrtiStat = new GInt16(mistoUmrtiSvet.Stat);
                     }
@@ -878,7 +877,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.OmezeniSvepravnosti != null)
                 {
-                    OmezeniSvp = new GInt16((short)(Int32)osoba.OmezeniSvepravnosti.Value);
+                    OmezeniSvp = new GInt16(osoba.OmezeniSvepravnosti.Value);
                     inBuild.Add("stav_omezeni_svp", (GDbType)VratStavTypeIszr(osoba.OmezeniSvepravnosti.stav));
 
                     if (osoba.OmezeniSvepravnosti.zmenaCasSpecified)
@@ -892,7 +891,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.Pohlavi != null)
                 {
-                    Pohlavi = new GInt16((short)(Int32)osoba.Pohlavi.Value);
+                    Pohlavi = new GInt16(osoba.Pohlavi.Value);
                     inBuild.Add("stav_pohlavi", (GDbType)VratStavTypeIszr(osoba.Pohlavi.stav));
 
                     if (osoba.Pohlavi.zmenaCasSpecified)
@@ -905,7 +904,7 @@ namespace Telvovio.SzrRob.Server
 
                 if (osoba.RodinnyStavPartnerstvi != null)
                 {
-                    RodParStav = new GInt16((short)(Int32)osoba.RodinnyStavPartnerstvi.Value);
+                    RodParStav = new GInt16(osoba.RodinnyStavPartnerstvi.Value);
                     inBuild.Add("stav_rod_par_stav", (GDbType)VratStavTypeIszr(osoba.RodinnyStavPartnerstvi.stav));
 
                     if (osoba.RodinnyStavPartnerstvi.zmenaCasSpecified)
@@ -1095,8 +1094,8 @@ namespace Telvovio.SzrRob.Server
                         // Kind and number are part of the key. A document whose number changes
                         // becomes a new row, and the old one stays at 900 after the deactivation
                         // pass.
-                        inBuild.AddKey("doklad_druh", (GDbType)new GString(((DokladType)doklad).Druh));
-                        inBuild.AddKey("doklad_cislo", (GDbType)new GString(((DokladType)doklad).Cislo));
+                        inBuild.AddKey("doklad_druh", (GDbType)new GString(doklad.Druh));
+                        inBuild.AddKey("doklad_cislo", (GDbType)new GString(doklad.Cislo));
                         inBuild.Add("aktivita", (GDbType)new GInt16(100));
 
                         inBuild.RunInsertOrUpdate(Database, table.ToString(), true);
@@ -1106,8 +1105,8 @@ namespace Telvovio.SzrRob.Server
                         if (table.ToString() == "szrldok")
                         {
                             inBuild.Add("aifo", (GDbType)aifo);
-                            inBuild.Add("doklad_druh", (GDbType)new GString(((DokladType)doklad).Druh));
-                            inBuild.Add("doklad_cislo", (GDbType)new GString(((DokladType)doklad).Cislo));
+                            inBuild.Add("doklad_druh", (GDbType)new GString(doklad.Druh));
+                            inBuild.Add("doklad_cislo", (GDbType)new GString(doklad.Cislo));
                             inBuild.Add("agendova_role", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole));
                             inBuild.Add("uzivatel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel));
                             inBuild.Add("duvod_ucel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel));
@@ -1250,7 +1249,7 @@ namespace Telvovio.SzrRob.Server
                 {
                     // The serial number is reset to 0 for every certificate here, so an unreadable
                     // item is keyed under serial number 0.
-                    GInt64 seriove_cislo = (Telvovio.General.GInt64)0L;
+                    GInt64 seriove_cislo = 0L;
 
                     object objCer = certifikat.Item;
 
@@ -1258,7 +1257,7 @@ namespace Telvovio.SzrRob.Server
                     {
                         //*************Při validaci xml schématu -Seriove_cislo prvek je type xs:long */
                         Int64 intCer = (Int64)objCer;
-                        seriove_cislo = (Telvovio.General.GInt64)intCer;
+                        seriove_cislo = intCer;
                     }
                     else
                     {
@@ -1270,7 +1269,7 @@ namespace Telvovio.SzrRob.Server
                         Byte[] bytCer = objCer as Byte[];
                         if (bytCer != null)
                         {
-                            seriove_cislo = (Telvovio.General.GInt64)BitConverter.ToInt64(bytCer, 0);
+                            seriove_cislo = BitConverter.ToInt64(bytCer, 0);
                         }
 
                     }
@@ -1280,7 +1279,7 @@ namespace Telvovio.SzrRob.Server
                     inBuild.AddKey("aifo", (GDbType)aifo);
                     // aifo and serial number together form the upsert key, so two certificates
                     // whose bytes give the same Int64 write to one row.
-                    inBuild.AddKey("seriove_cislo", (GDbType)new GInt64((long)seriove_cislo));
+                    inBuild.AddKey("seriove_cislo", seriove_cislo);
                     inBuild.Add("vydavatel", (GDbType)new GString(certifikat.Vydavatel));
                     inBuild.Add("platnost_do", (GDbType)new GDateTime(certifikat.PlatnostDo));
                     if (certifikat.OdvolanoOdSpecified)
@@ -1433,7 +1432,7 @@ namespace Telvovio.SzrRob.Server
             inBuild.AddKey("aifo", (GDbType)aifo);
             // With aisv true the same value also goes into aisv_zmena. prihlaseni_zmen is written
             // in both cases.
-            if ((bool)aisv)
+            if (aisv)
             {
                 inBuild.Add("aisv_zmena", (GDbType)prihlaseniZmen);
             }
@@ -1572,75 +1571,75 @@ namespace Telvovio.SzrRob.Server
 
             // Each proposed value is written only when present, so columns for values not proposed
             // stay null in the inserted row.
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).AdresaPobytu != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.AdresaPobytu != null)
             {
-                inBuild.Add("adresni_misto_kod", (GDbType)new GInt32(((AdresaPobytuType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).AdresaPobytu).Value));
+                inBuild.Add("adresni_misto_kod", (GDbType)new GInt32(navrhovaneHodnoty.RobZmenObyvateleData.AdresaPobytu.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatovaSchranka?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DatovaSchranka?.Value != null)
             {
-                inBuild.Add("id_ds", (GDbType)new GString(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatovaSchranka.Value));
+                inBuild.Add("id_ds", (GDbType)new GString(navrhovaneHodnoty.RobZmenObyvateleData.DatovaSchranka.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumNarozeni?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DatumNarozeni?.Value != null)
             {
-                inBuild.Add("datum_narozeni", (GDbType)new GDate(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumNarozeni.Value));
+                inBuild.Add("datum_narozeni", (GDbType)new GDate(navrhovaneHodnoty.RobZmenObyvateleData.DatumNarozeni.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumUmrti?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DatumUmrti?.Value != null)
             {
-                inBuild.Add("datum_umrti", (GDbType)new GDate(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumUmrti.Value));
+                inBuild.Add("datum_umrti", (GDbType)new GDate(navrhovaneHodnoty.RobZmenObyvateleData.DatumUmrti.Value));
 
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumPravniMociUmrti?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DatumPravniMociUmrti?.Value != null)
             {
-                inBuild.Add("dat_prav_moc_umrti", (GDbType)new GDate(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DatumPravniMociUmrti.Value));
+                inBuild.Add("dat_prav_moc_umrti", (GDbType)new GDate(navrhovaneHodnoty.RobZmenObyvateleData.DatumPravniMociUmrti.Value));
 
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Jmeno?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Jmeno?.Value != null)
             {
-                inBuild.Add("jmeno", (GDbType)new GString(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Jmeno.Value));
+                inBuild.Add("jmeno", (GDbType)new GString(navrhovaneHodnoty.RobZmenObyvateleData.Jmeno.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Prijmeni?.Value != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Prijmeni?.Value != null)
             {
-                inBuild.Add("prijmeni", (GDbType)new GString(((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Prijmeni.Value));
+                inBuild.Add("prijmeni", (GDbType)new GString(navrhovaneHodnoty.RobZmenObyvateleData.Prijmeni.Value));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa != null)
             {
-                inBuild.Add("doruc_adr_cr", (GDbType)new GInt32(((DorucovaciAdresaType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa).AdresaCr));
+                inBuild.Add("doruc_adr_cr", (GDbType)new GInt32(navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa.AdresaCr));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa != null && ((DorucovaciAdresaType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa).AdresaOstatni != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa != null && navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa.AdresaOstatni != null)
             {
-                inBuild.Add("doruc_adr_ostatni", (GDbType)new GString(((DorucovaciAdresaType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).DorucovaciAdresa).AdresaOstatni));
+                inBuild.Add("doruc_adr_ostatni", (GDbType)new GString(navrhovaneHodnoty.RobZmenObyvateleData.DorucovaciAdresa.AdresaOstatni));
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni != null)
             {
                 // A place of birth is either a domestic code or a foreign place with a state code.
                 // Any other item type writes neither.
-                if (((MistoNarozeniType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni).Item is MistoCrType)
+                if (navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni.Item is MistoCrType)
                 {
-                    MistoCrType mistoNarozeni = (MistoCrType)((MistoNarozeniType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni).Item;
+                    MistoCrType mistoNarozeni = (MistoCrType)navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni.Item;
                     inBuild.Add("misto_naroz_cr", (GDbType)new GInt32(mistoNarozeni.Value));
                 }
                 else
                 {
-                    if (((MistoNarozeniType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni).Item is MistoSvetType)
+                    if (navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni.Item is MistoSvetType)
                     {
-                        MistoSvetType mistoNarozeniSvet = (MistoSvetType)((MistoNarozeniType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoNarozeni).Item;
+                        MistoSvetType mistoNarozeniSvet = (MistoSvetType)navrhovaneHodnoty.RobZmenObyvateleData.MistoNarozeni.Item;
                         inBuild.Add("misto_naroz_svet", (GDbType)new GString(mistoNarozeniSvet.MistoSvet));
                         inBuild.Add("stat_kod_naroz", (GDbType)new GInt16(mistoNarozeniSvet.Stat));
                     }
                 }
             }
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti != null)
             {
-                if (((MistoUmrtiType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti).Item is MistoCrType)
+                if (navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti.Item is MistoCrType)
                 {
-                    MistoCrType mistoUmrti = (MistoCrType)((MistoUmrtiType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti).Item;
+                    MistoCrType mistoUmrti = (MistoCrType)navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti.Item;
                     inBuild.Add("misto_umrti_cr", (GDbType)new GInt32(mistoUmrti.Value));
                 }
                 else
                 {
-                    if (((MistoUmrtiType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti).Item is MistoSvetType)
+                    if (navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti.Item is MistoSvetType)
                     {
-                        MistoSvetType mistoUmrtiSvet = (MistoSvetType)((MistoUmrtiType)((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).MistoUmrti).Item;
+                        MistoSvetType mistoUmrtiSvet = (MistoSvetType)navrhovaneHodnoty.RobZmenObyvateleData.MistoUmrti.Item;
                         inBuild.Add("misto_umrti_svet", (GDbType)new GString(mistoUmrtiSvet.MistoSvet));
                         inBuild.Add("stat_kod_umrti", (GDbType)new GInt16(mistoUmrtiSvet.Stat));
                     }
@@ -1654,7 +1653,7 @@ namespace Telvovio.SzrRob.Server
 
             // The child rows are written only when the proposal contains documents or
             // citizenships.
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Doklady != null || ((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Obcanstvi != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Doklady != null || navrhovaneHodnoty.RobZmenObyvateleData.Obcanstvi != null)
             {
                 RobUlozReklamaceUdajuDoklObanRequest(agendaZadostId, navrhovaneHodnoty);
             }
@@ -1673,9 +1672,9 @@ namespace Telvovio.SzrRob.Server
             // are processed here in this order.
             Int32 poradoveCislo = 0;
 
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Obcanstvi != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Obcanstvi != null)
             {
-                foreach (ObcanstviZmenaStavType obcanstvi in ((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Obcanstvi)
+                foreach (ObcanstviZmenaStavType obcanstvi in navrhovaneHodnoty.RobZmenObyvateleData.Obcanstvi)
                 {
                     poradoveCislo++;
 
@@ -1686,13 +1685,13 @@ namespace Telvovio.SzrRob.Server
 
                     // Old or new state code is written only when flagged as specified. An entry
                     // with neither stores just the sequence number.
-                    if (((ObcanstviZmenaType)obcanstvi).NovySpecified)
+                    if (obcanstvi.NovySpecified)
                     {
-                        inBuild.Add("kod_stat_novy", (GDbType)new GInt32(((ObcanstviZmenaType)obcanstvi).Novy));
+                        inBuild.Add("kod_stat_novy", (GDbType)new GInt32(obcanstvi.Novy));
                     }
-                    if (((ObcanstviZmenaType)obcanstvi).PuvodniSpecified)
+                    if (obcanstvi.PuvodniSpecified)
                     {
-                        inBuild.Add("kod_stat_puv", (GDbType)new GInt32(((ObcanstviZmenaType)obcanstvi).Puvodni));
+                        inBuild.Add("kod_stat_puv", (GDbType)new GInt32(obcanstvi.Puvodni));
                     }
 
                     inBuild.AddDirect("dat_zmena", Database.DBConst.Sysdate);
@@ -1702,9 +1701,9 @@ namespace Telvovio.SzrRob.Server
                 }
             }
 
-            if (((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Doklady != null)
+            if (navrhovaneHodnoty.RobZmenObyvateleData.Doklady != null)
             {
-                foreach (DokladZmenaStavType doklad in ((RobZmenObyvateleDataType)navrhovaneHodnoty.RobZmenObyvateleData).Doklady)
+                foreach (DokladZmenaStavType doklad in navrhovaneHodnoty.RobZmenObyvateleData.Doklady)
                 {
                     poradoveCislo++;
 
@@ -1715,15 +1714,15 @@ namespace Telvovio.SzrRob.Server
 
                     // A document change can carry only the new document, only the old one, or
                     // both. The missing side leaves its columns unset.
-                    if ((object)((DokladZmenaType)doklad).Novy != null)
+                    if (doklad.Novy != null)
                     {
-                        inBuild.Add("doklad_druh_novy", (GDbType)new GString(((DokladZmenaType)doklad).Novy.Druh));
-                        inBuild.Add("doklad_cislo_novy", (GDbType)new GString(((DokladZmenaType)doklad).Novy.Cislo));
+                        inBuild.Add("doklad_druh_novy", (GDbType)new GString(doklad.Novy.Druh));
+                        inBuild.Add("doklad_cislo_novy", (GDbType)new GString(doklad.Novy.Cislo));
                     }
-                    if ((object)((DokladZmenaType)doklad).Puvodni != null)
+                    if (doklad.Puvodni != null)
                     {
-                        inBuild.Add("doklad_druh_puv", (GDbType)new GString(((DokladZmenaType)doklad).Puvodni.Druh));
-                        inBuild.Add("doklad_cislo_puv", (GDbType)new GString(((DokladZmenaType)doklad).Puvodni.Cislo));
+                        inBuild.Add("doklad_druh_puv", (GDbType)new GString(doklad.Puvodni.Druh));
+                        inBuild.Add("doklad_cislo_puv", (GDbType)new GString(doklad.Puvodni.Cislo));
                     }
 
                     inBuild.AddDirect("dat_zmena", Database.DBConst.Sysdate);

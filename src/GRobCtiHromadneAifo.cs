@@ -27,7 +27,7 @@ namespace Telvovio.SzrRob.Server
 		/// <returns>RobCtiHromadneAifoResponseType</returns>
 		public Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType RobCtiHromadneAifo(List<GString> aifo, Dictionary<ParametryAsyncUlozeni, GString> paramAsync = null)
 		{
-			Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType f___retValIszr = new RobCtiHromadneAifoResponseType();
+			Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType odpovedIszr = new RobCtiHromadneAifoResponseType();
 			Dictionary<ParametryAsyncUlozeni, GString> iAsync;
 			if (paramAsync != null)
 			{
@@ -38,44 +38,44 @@ namespace Telvovio.SzrRob.Server
 				iAsync = new Dictionary<ParametryAsyncUlozeni, GString>();
 			}
 			iAsync.Add(ParametryAsyncUlozeni.NazevTransakce, new GString("E08"));
-			f___retValIszr = RobCtiHromadneAifoIszr(aifo);
+			odpovedIszr = RobCtiHromadneAifoIszr(aifo);
 			//uloz errInfoTxt do promene
-			if (f___retValIszr.OdpovedInfo != null)
+			if (odpovedIszr.OdpovedInfo != null)
 			{
-				m_sErrInfoTxt = f___retValIszr.OdpovedInfo.Status.VysledekKod.ToString();
-				if (f___retValIszr.OdpovedInfo.Status.VysledekDetail != null)
+				m_sErrInfoTxt = odpovedIszr.OdpovedInfo.Status.VysledekKod.ToString();
+				if (odpovedIszr.OdpovedInfo.Status.VysledekDetail != null)
 				{
-					if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null)
+					if (odpovedIszr.OdpovedInfo.Status.VysledekDetail[0] != null)
 					{
-						m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
+						m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
 					}
-					if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null && f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
+					if (odpovedIszr.OdpovedInfo.Status.VysledekDetail[0] != null && odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
 					{
-						m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
+						m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
 					}
 				}
-				if (f___retValIszr.RobOdpoved != null)
+				if (odpovedIszr.RobOdpoved != null)
 				{
-					m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekKod;
-					m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekRobKodType;
-					if (f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail != null)
+					m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekKod;
+					m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekRobKodType;
+					if (odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail != null)
 					{
-						if (f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
+						if (odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
 						{
-							m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
+							m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
 						}
-						if (f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0] != null && f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
+						if (odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0] != null && odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
 						{
-							m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
+							m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifoDataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
 						}
 					}
 				}
 			}
-			if (f___retValIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
+			if (odpovedIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
 			{
-				RobUlozAsyncOdpoved(f___retValIszr.OdpovedInfo.IszrZadostId, f___retValIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
+				RobUlozAsyncOdpoved(odpovedIszr.OdpovedInfo.IszrZadostId, odpovedIszr.OdpovedInfo, new GInt16(10), new GInt16(-1), iAsync, true);
 			}
-			return (f___retValIszr);
+			return (odpovedIszr);
 		}
 
 		/// <summary>
@@ -88,7 +88,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				Telvovio.Iszr.Interface.RobCtiHromadneAifo2ResponseType f___retValIszr = new RobCtiHromadneAifo2ResponseType();
+				Telvovio.Iszr.Interface.RobCtiHromadneAifo2ResponseType odpovedIszr = new RobCtiHromadneAifo2ResponseType();
 				Dictionary<ParametryAsyncUlozeni, GString> iAsync;
 				if (paramAsync != null)
 				{
@@ -99,44 +99,44 @@ namespace Telvovio.SzrRob.Server
 					iAsync = new Dictionary<ParametryAsyncUlozeni, GString>();
 				}
 				iAsync.Add(ParametryAsyncUlozeni.NazevTransakce, new GString("E277"));
-				f___retValIszr = RobCtiHromadneAifo2Iszr(aifo);
+				odpovedIszr = RobCtiHromadneAifo2Iszr(aifo);
 				//uloz errInfoTxt do promene
-				if (f___retValIszr.OdpovedInfo != null)
+				if (odpovedIszr.OdpovedInfo != null)
 				{
-					m_sErrInfoTxt = f___retValIszr.OdpovedInfo.Status.VysledekKod.ToString();
-					if (f___retValIszr.OdpovedInfo.Status.VysledekDetail != null)
+					m_sErrInfoTxt = odpovedIszr.OdpovedInfo.Status.VysledekKod.ToString();
+					if (odpovedIszr.OdpovedInfo.Status.VysledekDetail != null)
 					{
-						if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null)
+						if (odpovedIszr.OdpovedInfo.Status.VysledekDetail[0] != null)
 						{
-							m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
+							m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod;
 						}
-						if (f___retValIszr.OdpovedInfo.Status.VysledekDetail[0] != null && f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
+						if (odpovedIszr.OdpovedInfo.Status.VysledekDetail[0] != null && odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
 						{
-							m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
+							m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
 						}
 					}
-					if (f___retValIszr.RobOdpoved != null)
+					if (odpovedIszr.RobOdpoved != null)
 					{
-						m_sErrInfoTxt += " " + f___retValIszr.OdpovedInfo.Status.VysledekKod;
-						m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekRobKodType;
-						if (f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail != null)
+						m_sErrInfoTxt += " " + odpovedIszr.OdpovedInfo.Status.VysledekKod;
+						m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekRobKodType;
+						if (odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail != null)
 						{
-							if (f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
+							if (odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0] != null)
 							{
-								m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
+								m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekSubKod;
 							}
-							if (f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0] != null && f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
+							if (odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0] != null && odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis != null)
 							{
-								m_sErrInfoTxt += " " + f___retValIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
+								m_sErrInfoTxt += " " + odpovedIszr.RobOdpoved.RobCtiHromadneAifo2DataResponse.RobAplikacniStatus.VysledekDetail[0].VysledekPopis;
 							}
 						}
 					}
 				}
-				if (f___retValIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
+				if (odpovedIszr.OdpovedInfo?.Status.VysledekKod == VysledekKodType.OK)
 				{
-					RobUlozAsyncOdpoved(f___retValIszr.OdpovedInfo.IszrZadostId, f___retValIszr.OdpovedInfo, new GInt16(10), new GInt16((short)-1), iAsync, true);
+					RobUlozAsyncOdpoved(odpovedIszr.OdpovedInfo.IszrZadostId, odpovedIszr.OdpovedInfo, new GInt16(10), new GInt16(-1), iAsync, true);
 				}
-				return (f___retValIszr);
+				return (odpovedIszr);
 			}
 			catch (GNonFatalException ex)
 			{
@@ -150,30 +150,28 @@ namespace Telvovio.SzrRob.Server
 
 		private Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType RobCtiHromadneAifoIszr(List<GString> aifo)
 		{
-			Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType f___retValIszr = new RobCtiHromadneAifoResponseType();
-
 			Telvovio.Iszr.Interface.RobCtiHromadneAifoType iszrVstupniData = new RobCtiHromadneAifoType();
 			GIszrRobCtiHromadneAifo iszr = new GIszrRobCtiHromadneAifo();
 			iszr.SetConfig(m_iszrConfig);
 			iszr.SetCallLogConfig(m_iszrCallLogConfig);
 			GString seznamUdaju = NactiAZkontrolujSeznamUdaju();
 
-			string seznamUdaju2 = (string)seznamUdaju;
+			string seznamUdaju2 = seznamUdaju;
 			// Bez Aifo nejde (Smi) => pokud tam nebylo (pokud vubec byli zadany)
 			if (seznamUdaju.ToString().ToLower().IndexOf("aifo") == -1)
 			{
 				seznamUdaju2 = seznamUdaju2.Trim() + " Aifo";
 			}
 			List<PrevodAifoType> list_prevodAifo = new List<PrevodAifoType>();
-			int nUrnika = 0;
+			int nLokalniAifo = 0;
 			foreach (GString aifoGstr in aifo)
 			{
-				string aifoStr = (string)aifoGstr;
-				nUrnika++;
+				string aifoStr = aifoGstr;
+				nLokalniAifo++;
 				Telvovio.Iszr.Interface.PrevodAifoType prevodAifo = new PrevodAifoType();
 				prevodAifo.GlobalniAifo = System.Convert.FromBase64String(aifoStr.ToString());
 				prevodAifo.LokalniAifo = new LokalniAifoType();
-				prevodAifo.LokalniAifo.Value = nUrnika;
+				prevodAifo.LokalniAifo.Value = nLokalniAifo;
 				list_prevodAifo.Add(prevodAifo);
 			}
 
@@ -193,20 +191,19 @@ namespace Telvovio.SzrRob.Server
 		[GTransactionException(CHybaSluzby.Hc25600038, CHybaSluzby.Hc25600001)]
 		private void Trans_Commit_RobUlozOsobyHromadneAifo(Telvovio.Iszr.Interface.RobCtiHromadneAifoResponseType parametry)
 		{
-			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType t___osoba = new RobCtiPodleUdajuDataResponseType();
-			t___osoba = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifoDataResponse);
-			GInt16 aplikace = new GInt16(10);
+			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType osoby = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifoDataResponse);
+			GInt16 stavAifo = new GInt16(10);
 			Dictionary<int, string> aifoMap = new Dictionary<int, string>();
 			for (int i = 0; i < parametry.MapaAifo.Items.Length; i++)
 			{
 				aifoMap.Add(parametry.MapaAifo.Items[i].LokalniAifo.Value, System.Convert.ToBase64String(parametry.MapaAifo.Items[i].GlobalniAifo));
 			}
-			foreach (RobCtiPodleUdajuDataResponseTypeOsoba o in t___osoba.Osoba)
+			foreach (RobCtiPodleUdajuDataResponseTypeOsoba o in osoby.Osoba)
 			{
 				if (parametry.MapaAifo != null)
 				{
-					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrsrob"), aplikace.Value, false);
-					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrlrob"), aplikace.Value, false);
+					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrsrob"), stavAifo.Value, false);
+					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrlrob"), stavAifo.Value, false);
 				}
 			}
 		}
@@ -215,30 +212,28 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				Telvovio.Iszr.Interface.RobCtiHromadneAifo2ResponseType f___retValIszr = new RobCtiHromadneAifo2ResponseType();
-
 				Telvovio.Iszr.Interface.RobCtiHromadneAifo2Type iszrVstupniData = new RobCtiHromadneAifo2Type();
 				GIszrRobCtiHromadneAifo2 iszr = new GIszrRobCtiHromadneAifo2();
 				iszr.SetConfig(m_iszrConfig);
 				iszr.SetCallLogConfig(m_iszrCallLogConfig);
 				GString seznamUdaju = NactiAZkontrolujSeznamUdaju();
 
-				string seznamUdaju2 = (string)seznamUdaju;
+				string seznamUdaju2 = seznamUdaju;
 				// Bez Aifo nejde (Smi) => pokud tam nebylo (pokud vubec byli zadany)
 				if (seznamUdaju.ToString().ToLower().IndexOf("aifo") == -1)
 				{
 					seznamUdaju2 = seznamUdaju2.Trim() + " Aifo";
 				}
 				List<PrevodAifoType> list_prevodAifo = new List<PrevodAifoType>();
-				int nUrnika = 0;
+				int nLokalniAifo = 0;
 				foreach (GString aifoGstr in aifo)
 				{
-					string aifoStr = (string)aifoGstr;
-					nUrnika++;
+					string aifoStr = aifoGstr;
+					nLokalniAifo++;
 					Telvovio.Iszr.Interface.PrevodAifoType prevodAifo = new PrevodAifoType();
 					prevodAifo.GlobalniAifo = System.Convert.FromBase64String(aifoStr.ToString());
 					prevodAifo.LokalniAifo = new LokalniAifoType();
-					prevodAifo.LokalniAifo.Value = nUrnika;
+					prevodAifo.LokalniAifo.Value = nLokalniAifo;
 					list_prevodAifo.Add(prevodAifo);
 				}
 
@@ -267,19 +262,19 @@ namespace Telvovio.SzrRob.Server
 		[GTransactionException(CHybaSluzby.Hc34200091, CHybaSluzby.Hc34200091)]
 		private void Trans_Commit_RobUlozOsobyHromadneAifo2(Telvovio.Iszr.Interface.RobCtiHromadneAifo2ResponseType parametry)
 		{
-			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType t___osoba = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifo2DataResponse);
-			GInt16 aplikace = new GInt16(10);
+			Telvovio.Iszr.Interface.RobCtiPodleUdajuDataResponseType osoby = VratRobCtiPodleUdajuOsoby(parametry.RobOdpoved.RobCtiHromadneAifo2DataResponse);
+			GInt16 stavAifo = new GInt16(10);
 			Dictionary<int, string> aifoMap = new Dictionary<int, string>();
 			for (int i = 0; i < parametry.MapaAifo.Items.Length; i++)
 			{
 				aifoMap.Add(parametry.MapaAifo.Items[i].LokalniAifo.Value, System.Convert.ToBase64String(parametry.MapaAifo.Items[i].GlobalniAifo));
 			}
-			foreach (RobCtiPodleUdajuDataResponseTypeOsoba o in t___osoba.Osoba)
+			foreach (RobCtiPodleUdajuDataResponseTypeOsoba o in osoby.Osoba)
 			{
 				if (parametry.MapaAifo != null)
 				{
-					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrsrob"), aplikace.Value, false);
-					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrlrob"), aplikace.Value, false);
+					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrsrob"), stavAifo.Value, false);
+					RobUlozOsobu(new GString(aifoMap[o.Aifo.Value]), o, parametry.OdpovedInfo, new GString("szrlrob"), stavAifo.Value, false);
 				}
 			}
 		}
@@ -297,7 +292,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				// Transakce je rozloena ? Pokud ano,j e treba zajistit novy kontext
+				// Transakce je rozložena ? Pokud ano, je treba zajistit novy kontext
 				if (newTransaction)
 				{
 					ReinitServerContext();
@@ -326,7 +321,7 @@ namespace Telvovio.SzrRob.Server
 			}
 			finally
 			{
-				// Transakce je rozloena ? Pokud ano, je treba uvolnit aktualni spojeni do DB
+				// Transakce je rozložena ? Pokud ano, je treba uvolnit aktualni spojeni do DB
 				if (newTransaction)
 				{
 					CondDbDisconnect();
@@ -347,7 +342,7 @@ namespace Telvovio.SzrRob.Server
 		{
 			try
 			{
-				// Transakce je rozloena ? Pokud ano,j e treba zajistit novy kontext
+				// Transakce je rozložena ? Pokud ano, je treba zajistit novy kontext
 				if (newTransaction)
 				{
 					ReinitServerContext();
@@ -376,7 +371,7 @@ namespace Telvovio.SzrRob.Server
 			}
 			finally
 			{
-				// Transakce je rozloena ? Pokud ano, je treba uvolnit aktualni spojeni do DB
+				// Transakce je rozložena ? Pokud ano, je treba uvolnit aktualni spojeni do DB
 				if (newTransaction)
 				{
 					CondDbDisconnect();
