@@ -19,13 +19,13 @@ namespace Telvovio.SzrRob.Server
         /// </summary>
         protected GString NactiAZkontrolujSeznamUdaju()
         {
-            GString agendovaRole = new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole);
-            GString agenda = new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda);
+            GString agendovaRole = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole);
+            GString agenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
             GString seznamUdaju = VratSeznamUdajuDleRole(agenda, agendovaRole, false);
 
             if (seznamUdaju == null || seznamUdaju == GString.Null || seznamUdaju.Trim() == "")
             {
-                throw new GNonFatalException(25600124, 25600057, ((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole);
+                throw new GNonFatalException(25600124, 25600057, m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole);
             }
             return seznamUdaju;
         }
@@ -418,9 +418,9 @@ namespace Telvovio.SzrRob.Server
 
                 // DATA Z ODPOVEDINFO
                 CasOdpovedi = new GDateTime(odpovedInfo.CasOdpovedi);
-                Ovm = new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm);
-                Ais = new GInt32(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais);
-                Agenda = new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda);
+                Ovm = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Ovm);
+                Ais = new GInt32(m_iszrConfig.ISZR_ZadostInfoIszr.Ais);
+                Agenda = new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda);
 
                 // *** IFO OSOBY SI DOHLEDÁVÁME VŽDY V NADŘÍZENÉ FUNKCI *** //
                 ds.Szrsrob.AddSzrsrobRow(aifo, AdresniMstoKod, StavAdrPobytu, (GDateTime)DatumNarozeni, DatumUmrti, Dat_prav_moc_umrti, Jmeno,
@@ -963,9 +963,9 @@ namespace Telvovio.SzrRob.Server
             // The change timestamp is the database's own time, not the server clock.
             inBuild.AddDirect("dat_zmena", Database.DBConst.Sysdate);
             inBuild.Add("zmenu_prov", (GDbType)SessionInfo.IxsZmp);
-            inBuild.Add("agenda", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda));
-            inBuild.Add("ovm", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm));
-            inBuild.Add("ais", (GDbType)new GInt32(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais));
+            inBuild.Add("agenda", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda));
+            inBuild.Add("ovm", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Ovm));
+            inBuild.Add("ais", (GDbType)new GInt32(m_iszrConfig.ISZR_ZadostInfoIszr.Ais));
             inBuild.Add("misto_nar_obec", (GDbType)MistoNarozeniObec);
             inBuild.Add("misto_umr_obec", (GDbType)MistoUmrtiObec);
             inBuild.Add("stav_aifo", (GDbType)new GInt16(stavAifo));
@@ -1025,10 +1025,10 @@ namespace Telvovio.SzrRob.Server
             {
                 if (table.ToString() == "szrlrob")
                 {
-                    inBuild.Add("agendova_role", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole));
-                    inBuild.Add("uzivatel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel));
-                    inBuild.Add("duvod_ucel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel));
-                    inBuild.Add("agenda_zadost_id", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendaZadostId));
+                    inBuild.Add("agendova_role", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole));
+                    inBuild.Add("uzivatel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel));
+                    inBuild.Add("duvod_ucel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel));
+                    inBuild.Add("agenda_zadost_id", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendaZadostId));
                     inBuild.Add("iszr_zadost_id", (GDbType)new GString(odpovedInfo.IszrZadostId));
                     // The register reply id is optional. Without it the column is left out of the
                     // insert.
@@ -1107,10 +1107,10 @@ namespace Telvovio.SzrRob.Server
                             inBuild.Add("aifo", (GDbType)aifo);
                             inBuild.Add("doklad_druh", (GDbType)new GString(doklad.Druh));
                             inBuild.Add("doklad_cislo", (GDbType)new GString(doklad.Cislo));
-                            inBuild.Add("agendova_role", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole));
-                            inBuild.Add("uzivatel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel));
-                            inBuild.Add("duvod_ucel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel));
-                            inBuild.Add("agenda_zadost_id", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendaZadostId));
+                            inBuild.Add("agendova_role", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole));
+                            inBuild.Add("uzivatel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel));
+                            inBuild.Add("duvod_ucel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel));
+                            inBuild.Add("agenda_zadost_id", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendaZadostId));
                             inBuild.Add("iszr_zadost_id", (GDbType)new GString(odpovedInfo.IszrZadostId));
                             if (odpovedInfo.RegOdpovedId != null)
                             {
@@ -1196,10 +1196,10 @@ namespace Telvovio.SzrRob.Server
                         {
                             inBuild.Add("aifo", (GDbType)aifo);
                             inBuild.Add("kod_stat", (GDbType)new GInt32(obcanstvi.Value));
-                            inBuild.Add("agendova_role", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole));
-                            inBuild.Add("uzivatel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel));
-                            inBuild.Add("duvod_ucel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel));
-                            inBuild.Add("agenda_zadost_id", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendaZadostId));
+                            inBuild.Add("agendova_role", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole));
+                            inBuild.Add("uzivatel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel));
+                            inBuild.Add("duvod_ucel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel));
+                            inBuild.Add("agenda_zadost_id", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendaZadostId));
                             inBuild.Add("iszr_zadost_id", (GDbType)new GString(odpovedInfo.IszrZadostId));
                             if (odpovedInfo.RegOdpovedId != null)
                             {
@@ -1379,14 +1379,14 @@ namespace Telvovio.SzrRob.Server
             inBuild.Add("stav_async", (GDbType)stavAsync);
             inBuild.Add("pocet_dotazu", (GDbType)(pocetDotazuDb + new GInt16(1)));
             inBuild.Add("ixs_fun", (GDbType)SessionInfo.IxsFun);
-            inBuild.Add("agenda", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda.ToString()));
-            inBuild.Add("ais", (GDbType)new GInt32(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais));
-            inBuild.Add("ovm", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm));
+            inBuild.Add("agenda", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda.ToString()));
+            inBuild.Add("ais", (GDbType)new GInt32(m_iszrConfig.ISZR_ZadostInfoIszr.Ais));
+            inBuild.Add("ovm", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Ovm));
             inBuild.Add("dat_odpoved", (GDbType)new GDateTime(odpovedInfo.CasOdpovedi));
             inBuild.AddDirect("dat_zmena", Database.DBConst.Sysdate);
             inBuild.Add("zmenu_prov", (GDbType)SessionInfo.IxsZmp);
-            inBuild.Add("agendova_role", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole));
-            inBuild.Add("duvod_ucel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel));
+            inBuild.Add("agendova_role", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole));
+            inBuild.Add("duvod_ucel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel));
 
 
             if (paramAsync != null)
@@ -1463,14 +1463,14 @@ namespace Telvovio.SzrRob.Server
 
             inBuild.AddKey("agenda_zadost_id", (GDbType)new GString(odpovedInfo.AgendaZadostId));
             inBuild.Add("iszr_zadost_id", (GDbType)new GString(odpovedInfo.IszrZadostId));
-            inBuild.Add("cas_zadosti", (GDbType)new GDateTime(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).CasZadosti));
+            inBuild.Add("cas_zadosti", (GDbType)new GDateTime(m_iszrConfig.ISZR_ZadostInfoIszr.CasZadosti));
             inBuild.Add("aifo", (GDbType)aifo);
-            inBuild.Add("ovm", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm));
-            inBuild.Add("ais", (GDbType)new GInt32(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais));
-            inBuild.Add("agenda", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda));
-            inBuild.Add("agendova_role", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole));
-            inBuild.Add("uzivatel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel));
-            inBuild.Add("duvod_ucel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel));
+            inBuild.Add("ovm", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Ovm));
+            inBuild.Add("ais", (GDbType)new GInt32(m_iszrConfig.ISZR_ZadostInfoIszr.Ais));
+            inBuild.Add("agenda", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda));
+            inBuild.Add("agendova_role", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole));
+            inBuild.Add("uzivatel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel));
+            inBuild.Add("duvod_ucel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel));
             inBuild.Add("cas_od", (GDbType)casOd);
             inBuild.Add("cas_do", (GDbType)casDo);
             inBuild.AddDirect("dat_zmena", Database.DBConst.Sysdate);
@@ -1536,14 +1536,14 @@ namespace Telvovio.SzrRob.Server
 
             inBuild.AddKey("agenda_zadost_id", (GDbType)new GString(odpovedInfo.AgendaZadostId));
             inBuild.Add("iszr_zadost_id", (GDbType)new GString(odpovedInfo.IszrZadostId));
-            inBuild.Add("cas_zadosti", (GDbType)new GDateTime(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).CasZadosti));
+            inBuild.Add("cas_zadosti", (GDbType)new GDateTime(m_iszrConfig.ISZR_ZadostInfoIszr.CasZadosti));
             inBuild.Add("aifo", (GDbType)aifo);
-            inBuild.Add("ovm", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ovm));
-            inBuild.Add("ais", (GDbType)new GInt32(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Ais));
-            inBuild.Add("agenda", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Agenda));
-            inBuild.Add("agendova_role", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).AgendovaRole));
-            inBuild.Add("uzivatel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).Uzivatel));
-            inBuild.Add("duvod_ucel", (GDbType)new GString(((ZadostInfoType)m_iszrConfig.ISZR_ZadostInfoIszr).DuvodUcel));
+            inBuild.Add("ovm", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Ovm));
+            inBuild.Add("ais", (GDbType)new GInt32(m_iszrConfig.ISZR_ZadostInfoIszr.Ais));
+            inBuild.Add("agenda", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Agenda));
+            inBuild.Add("agendova_role", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.AgendovaRole));
+            inBuild.Add("uzivatel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.Uzivatel));
+            inBuild.Add("duvod_ucel", (GDbType)new GString(m_iszrConfig.ISZR_ZadostInfoIszr.DuvodUcel));
             inBuild.Add("popis_reklamace", (GDbType)popisReklamace);
             inBuild.Add("zduvodneni", (GDbType)zduvodneni);
             inBuild.AddDirect("dat_zmena", Database.DBConst.Sysdate);
